@@ -1,0 +1,5 @@
+using GeoCommonUtils;
+
+namespace IL_License
+{
+}

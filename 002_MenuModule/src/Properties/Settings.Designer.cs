@@ -1,0 +1,45 @@
+namespace MenuModule.Properties
+{
+    using System.Runtime.CompilerServices;
+
+    [System.Runtime.CompilerServices.CompilerGenerated()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "10.0.0.0")]
+    internal sealed class Settings : global::System.Configuration.ApplicationSettingsBase
+    {
+        private static Settings defaultInstance;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static Settings()
+        {
+            PDPHLLHNKJMIDMCAEKLBNDDOBDBNNAPHNCKH.OOLGACIPNHKMMHEGJDGFLKCBAHHMBKHANPGO.SLV0fFIsptsZtjvFft17();
+            defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Settings()
+        {
+            PDPHLLHNKJMIDMCAEKLBNDDOBDBNNAPHNCKH.OOLGACIPNHKMMHEGJDGFLKCBAHHMBKHANPGO.SLV0fFIsptsZtjvFft17();
+        }
+
+        public static Settings Default
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return defaultInstance;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("EC7Piles")]
+        public string CalculationUnitId
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return ((string)(this[OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(314)]));
+            }
+        }
+    }
+}

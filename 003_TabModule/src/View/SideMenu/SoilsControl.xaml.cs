@@ -1,0 +1,16 @@
+using System.Runtime.CompilerServices;
+using System.Windows.Controls;
+
+namespace TabModule.View.SideMenu
+{
+	public partial class SoilsControl : UserControl
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public SoilsControl()
+		{
+			RegisterInstance(this);
+			// InitializeComponent builds the SoilsView content host from the XAML.
+			this.InitializeComponent();
+		}
+	}
+}

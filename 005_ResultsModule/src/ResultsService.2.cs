@@ -1,0 +1,359 @@
+#pragma warning disable 1591
+namespace ResultsModule
+{
+    using System;
+    using System.Collections.ObjectModel;
+    using System.ComponentModel;
+    using System.Linq;
+    using System.Runtime.Serialization;
+
+    using GeoCommonUtils;
+    using GeoCommonUtils.Resources;
+    using GeoSoilDatabase.DB;
+    using GeoSoilProfile;
+    using GeoSoilProfile.SoilViewer;
+    using GeoSoilProfile.Solvers;
+    using ResultsModule.Component;
+
+    using Resource = ResultsModule.Resource.ResultsModuleStrings;
+
+    public partial class ResultsService : IResultsValidation, IResultsService, ISerializable, INotifyPropertyChanged
+    {
+
+# region model objects
+
+        public ObservableCollection<GeoSoilProfile.SoilViewer.kResults> kResultsFiltered
+        {
+            get
+            {
+                // A selector value of zero chooses the first result set and its matching headers;
+                // any other value chooses the second set.
+                if (this.JPAEDDGFHKHHCKNPFCMLIHHGOGADILPNNGHM == 0)
+                    return GLEGGJOMMDIABBDEPKLLNJHCCLOCFGJIIKKD;
+                else return ECENDBGCJNDBJIHPOJPKPBLAKPHJFIMPNNDC;
+            }
+            set { }
+        }
+
+        public string KxKsColumnHeader
+        {
+            get
+            {
+                return JPAEDDGFHKHHCKNPFCMLIHHGOGADILPNNGHM == 0 ? Resource.ResultsModule_Rig_Kx : Resource.ResultsModule_Rig_Ks;
+            }
+            set { }
+        }
+        public string KyKwColumnHeader
+        {
+            get
+            {
+                return JPAEDDGFHKHHCKNPFCMLIHHGOGADILPNNGHM == 0 ? Resource.ResultsModule_Rig_Kf : Resource.ResultsModule_Rig_Kw;
+            }
+            set { }
+        }
+
+        public string kxksColumnHeader
+        {
+            get
+            {
+                return JPAEDDGFHKHHCKNPFCMLIHHGOGADILPNNGHM == 0 ? Resource.ResultsModule_Rig_kx : Resource.ResultsModule_Rig_ks;
+            }
+            set { }
+        }
+        public string kykwColumnHeader
+        {
+            get
+            {
+                return JPAEDDGFHKHHCKNPFCMLIHHGOGADILPNNGHM == 0 ? Resource.ResultsModule_Rig_kf : Resource.ResultsModule_Rig_kw;
+            }
+            set { }
+        }
+
+        public string KpKtToolTip
+        {
+            get
+            {
+                return JPAEDDGFHKHHCKNPFCMLIHHGOGADILPNNGHM == 0 ? Resource.ResultsModule_Rig_kp_tooltip : Resource.ResultsModule_Rig_kt_tooltip;
+            }
+            set { }
+        }
+
+        public ObservableCollection<string> kAxis
+        {
+            get
+            {
+                // The same collection instance is cleared and refilled on every read, so bindings
+                // holding it see the new two labels.
+                PBLKIICCIGEACJHMHJCDMOMHIMGOMIMFJGLC.Clear();
+                // Mode zero labels the chart axes by the X and Y directions, any other mode by the
+                // pressed and pulled cases.
+                if (this.SelectedKResults == 0)
+                {
+                    PBLKIICCIGEACJHMHJCDMOMHIMGOMIMFJGLC.Add(Resource.ResultsModule_Direction_X);
+                    PBLKIICCIGEACJHMHJCDMOMHIMGOMIMFJGLC.Add(Resource.ResultsModule_Direction_Y);
+                }
+                else
+                {
+                    PBLKIICCIGEACJHMHJCDMOMHIMGOMIMFJGLC.Add(Resource.ResultsModule_Pressed);
+                    PBLKIICCIGEACJHMHJCDMOMHIMGOMIMFJGLC.Add(Resource.ResultsModule_Pulled);
+                }
+                return PBLKIICCIGEACJHMHJCDMOMHIMGOMIMFJGLC;
+            }
+            set { }
+        }
+
+        public bool KxChartRefresh
+        {
+            get
+            {
+                return CKKPJEBNFKBAFIAKBLPHPKBIDDHFDGICGOGB;
+            }
+            set
+            {
+                CKKPJEBNFKBAFIAKBLPHPKBIDDHFDGICGOGB = value;
+            }
+        }
+
+        public bool IsWaterPresent
+        {
+            get
+            {
+                return DJJCMBJNHGOIIOJGKDEHEAEMMFFNPHPNEHNA;
+            }
+            set
+            {
+                DJJCMBJNHGOIIOJGKDEHEAEMMFFNPHPNEHNA = value;
+            }
+        }
+
+        public double WaterLevel
+        {
+            get
+            {
+                return ANPKDHIBCGANEGOOHHPHNKALONIKELBPINGI;
+            }
+            set
+            {
+                ANPKDHIBCGANEGOOHHPHNKALONIKELBPINGI = value;
+            }
+        }
+
+        public bool IsAnySoil
+        {
+            get
+            {
+                if (geoDataService != null)
+                {
+                    // The count must exceed one for any soil to be reported, so a collection
+                    // holding a single entry counts as no soil.
+                    if (geoDataService.DataTestCollection == null || geoDataService.DataTestCollection.Count() <= 1)
+                    {
+                        return false;
+                    }
+                    else
+                    {
+                        return true;
+                    }
+                }
+                else return false;
+            }
+        }
+
+        #endregion
+
+        public void SetSoilsModel(IGeoDataService geoDataService) 
+        {
+            this.geoDataService = geoDataService;
+            // Each subscription is wrapped separately so a failure in GetCollection does not stop
+            // the PropertyChanged handler from being attached.
+            try
+            {
+                geoDataService.GetCollection().CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(ResultsService_CollectionChanged);
+            }
+            catch { }
+            try
+            {
+                geoDataService.PropertyChanged += new PropertyChangedEventHandler(geoDataService_PropertyChanged);
+            }
+            catch { }
+        }
+
+        public IGeoDataService GetGeoDataService
+        {
+            get
+            {
+                return geoDataService;
+            }
+            set
+            {
+                geoDataService = value;
+            }
+        }
+
+        public void geoDataService_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            // The "ClearData" notification resets the soil collection regardless of how many
+            // calculation rows exist; every other property name is checked against the row count
+            // first.
+            if (e.PropertyName == "ClearData")
+            {
+                ResetSoilCollectionData();
+            }
+            else if (LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP.Count > geoDataService.GetCollection().Count() - 1)
+            {
+                return;
+            }
+            else if (e.PropertyName == "value")
+            {
+                return;
+            }
+            else if (LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP.Count > 0)
+            {
+                // Walks the rows looking for the first pair of neighbours with the same Ident; a
+                // differing pair stops the handler without change, and a matching pair replaces
+                // only the second row with a fresh model.
+                for (int i = 0; i < LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP.Count; i++)
+                {
+                    if (i + 1 < LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP.Count)
+                    {
+                        if (LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i].Ident != LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i + 1].Ident)
+                        {
+                            return;
+                        }
+                        else
+                        {
+                            LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i + 1] = new CalculationDataModel();
+                            break;
+                        }
+                    }
+                    else
+                    {
+                        // Reached only on the last row, so a single-row collection always gets its
+                        // row replaced with a fresh model.
+                        LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i] = new CalculationDataModel();
+                    }
+                }
+            }
+        }
+
+        #region event handlers
+
+        public void ResultsService_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
+        {
+            if (geoDataService.DataTestCollection != null)
+                if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Remove && LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP.Count > 0)
+                {
+                    // The removed index must still exist in the calculation rows before AddItemAt
+                    // is called with it; a removal past the end is ignored.
+                    if (LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP.Count > e.OldStartingIndex)
+                    {
+                        AddItemAt(LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP, e.OldStartingIndex);
+                    }
+                }
+        }
+        #endregion
+
+        #region protected methods
+
+        // Build new soils collection
+        protected ObservableCollectionExtended<CalculationDataModel> SetModel()
+        {
+            LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP = SoilCollectionPreparation(CGBFJJNEKHILDAPEHHEFFBGIANNMNEMEBENF, LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP);
+            return LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP;
+        }
+
+        // Solve pile problem and build chart table
+        protected void CalculateModel(ObservableCollectionExtended<CalculationDataModel> soilCollectionData)
+        {
+            if (GeneralConfiguration.NoRes) return;
+            if (FBDDJAHPCEFGHMOCEJOGOKAAIKHJHJEBFFFG.Count > 0) FBDDJAHPCEFGHMOCEJOGOKAAIKHJHJEBFFFG.Clear();
+            if (CEKCFNDMIAKOIHGBIIJMLKHKGJFKFFIEOBFN.Count > 0) CEKCFNDMIAKOIHGBIIJMLKHKGJFKFFIEOBFN.Clear();
+
+            // Per layer, Fi must be set before GammaPrim, Hzi and the initial arrays are computed;
+            // GammaPrim is only recomputed when missing or not positive, so a positive value
+            // already on the layer is kept.
+            for (int j = 0; j < LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP.Count; j++)
+            {
+                LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j].Fi = GetFi(LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j]);
+                // The non-short-circuit | still evaluates the comparison when GammaPrim is null; a
+                // lifted comparison with null yields false, so this does not throw.
+                if ((LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j].GammaPrim == null | (LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j].GammaPrim <= 0)))
+                    LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j].GammaPrim = GetGammaPrim(LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j]);
+                LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j].Hzi = GetHzi(LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j], LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP);
+                LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j].TangensAlpha = CalculateTangensAlpha(LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j].IdIl, LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j].IsCohesive);
+                CalculateInitialValuesOfArrays(pileDataModel, LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j], CEKCFNDMIAKOIHGBIIJMLKHKGJFKFFIEOBFN);
+            }
+
+            double levelOfCap = pileDataModel.LevelOfCap;
+            {
+                // The pile tip lies Length below the cap, taken as negative; for example a cap at
+                // 2 and a length of 12 gives a tip level of -10.
+                double levelOfPile = -(pileDataModel.Length - levelOfCap);
+                // Display increments are updated at both the cap and tip levels, so these rows are
+                // present in the table.
+                CEKCFNDMIAKOIHGBIIJMLKHKGJFKFFIEOBFN = UpdateDisplayIncrement(CEKCFNDMIAKOIHGBIIJMLKHKGJFKFFIEOBFN, levelOfCap);
+                CEKCFNDMIAKOIHGBIIJMLKHKGJFKFFIEOBFN = UpdateDisplayIncrement(CEKCFNDMIAKOIHGBIIJMLKHKGJFKFFIEOBFN, levelOfPile);
+
+                LMHAMBJCEHKLNGDDFDLIJNNAFKHCJFPAPNHI = GetInterpolationLevel(soilCollectionData);
+
+                foreach (GeoSoilProfile.SoilViewer.KResults item in CEKCFNDMIAKOIHGBIIJMLKHKGJFKFFIEOBFN)
+                {
+                    FBDDJAHPCEFGHMOCEJOGOKAAIKHJHJEBFFFG.Add(item);
+                }
+
+                // The first filtered table is built before CalculateKt runs and the second after
+                // it, so kResultsFiltered reads whichever matches the selected mode.
+                CreateFiltered(FBDDJAHPCEFGHMOCEJOGOKAAIKHJHJEBFFFG, ref GLEGGJOMMDIABBDEPKLLNJHCCLOCFGJIIKKD);
+                CalculateKt(pileDataModel);
+                CreateFiltered(ECIADPCOBOCCCAFEHBHKPHGKCBIHIOEJACMH, ref ECENDBGCJNDBJIHPOJPKPBLAKPHJFIMPNNDC);
+                UpdateResultsTables();
+                // Toggling the flag, rather than setting it, makes every call register as a change
+                // for a chart bound to it.
+                KxChartRefresh = !KxChartRefresh;
+                OnPropertyChanged(Resource.ResultsModule_OnPropertyChanged_SoilValues);
+                OnPropertyChanged(Resource.ResultsModule_OnPropertyChanged_kAxis);
+                return;
+            }
+        }
+
+        protected void SetParameters()
+        {
+            // The parameter collection is created once and holds the current pileDataModel; later
+            // calls only raise the change notification.
+            if (KCLBHDALGEFOEINCNCHCFMCACLKCOPIFPBNN == null)
+            {
+                KCLBHDALGEFOEINCNCHCFMCACLKCOPIFPBNN = new ObservableCollection<PileDataModel>();
+                KCLBHDALGEFOEINCNCHCFMCACLKCOPIFPBNN.Add(pileDataModel);
+            }
+            OnPropertyChanged(Resource.ResultsModule_OnPropertyChanged_PileParameters);
+
+        }
+
+        protected void InitializeSoilsCollection(ObservableCollection<GeoSoilDataModel> soilDataModel, bool isWaterPresent, double waterLevel, int startUmNumber)
+        {
+            CGBFJJNEKHILDAPEHHEFFBGIANNMNEMEBENF = soilDataModel;
+            this.DJJCMBJNHGOIIOJGKDEHEAEMMFFNPHPNEHNA = isWaterPresent;
+            this.ANPKDHIBCGANEGOOHHPHNKALONIKELBPINGI = waterLevel;
+            this.ENNKACGAAJPCJKHDJOAIDOFCGAFJNBOCDCEA = startUmNumber;
+        }
+        protected void InitializeSoilsCollection(ObservableCollection<GeoSoilDataModel> soilDataModel, bool isWaterPresent, double waterLevel, int startUmNumber, double interpolationLevel, bool isInterpolDefiniedByUser)
+        {
+            CGBFJJNEKHILDAPEHHEFFBGIANNMNEMEBENF = soilDataModel;
+            this.DJJCMBJNHGOIIOJGKDEHEAEMMFFNPHPNEHNA = isWaterPresent;
+            this.ANPKDHIBCGANEGOOHHPHNKALONIKELBPINGI = waterLevel;
+            this.ENNKACGAAJPCJKHDJOAIDOFCGAFJNBOCDCEA = startUmNumber;
+            // When the user has not fixed the interpolation level, it is derived from the start
+            // number before being copied to the pile model.
+            if (!isInterpolDefiniedByUser) geoDataService.InterpolationLevel = GetInterpolationLevel(isInterpolDefiniedByUser, startUmNumber);
+            pileDataModel.IfInterpolDefiniedByUser = isInterpolDefiniedByUser;
+            pileDataModel.InterpolationLevel = geoDataService.InterpolationLevel;
+            // Derived again after the copy, so the service holds a freshly computed level even if
+            // the pile model assignment affected it.
+            if (!isInterpolDefiniedByUser) geoDataService.InterpolationLevel = GetInterpolationLevel(isInterpolDefiniedByUser, startUmNumber);
+            PileParameters = KCLBHDALGEFOEINCNCHCFMCACLKCOPIFPBNN;
+        }
+        #endregion
+    }
+
+}
+#pragma warning restore 1591

@@ -1,0 +1,363 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.Serialization;
+using System.Windows;
+
+using Microsoft.Practices.Composite.Events;
+using Microsoft.Practices.Composite.Logging;
+using Microsoft.Practices.Composite.Modularity;
+using Microsoft.Practices.Composite.Regions;
+using Microsoft.Practices.Unity;
+using System.Windows.Controls;
+using System.Windows.Threading;
+
+using GeoCommonUtils;
+using ResultsModule.Component;
+using GeoSoilProfile;
+using GeoSoilDatabase.Resource;
+
+
+namespace ResultsModule
+{
+    public partial class ResultsService : IResultsValidation, IResultsService, ISerializable, INotifyPropertyChanged
+    {
+        #region public properties
+
+        void RefreshKxResults(System.Collections.ObjectModel.ObservableCollection<SoilViewer.KResults> _KResults, ref System.Collections.ObjectModel.ObservableCollection<SoilViewer.kResults> e)
+        {
+            // Nothing is refreshed unless both the K results and the support distribution have
+            // entries, so an empty or null collection leaves the caller's k results as they are.
+            if (_KResults != null && _KResults.Count > 0
+                && pileDataModel.SupportsDistribution != null && pileDataModel.SupportsDistribution.Count > 0)
+            {
+                GeoLayerCollection _data = new GeoLayerCollection(_KResults, pileDataModel.SupportsDistribution);
+
+                _data.Refresh_kxResults(ref e);
+                // The filtered set is collected only after the refresh, so it is built from the
+                // refreshed k results.
+                if (kResultsFilterEnabled)
+                {
+                    Collect_kresults_forFilterEnabled();
+                }
+
+            }
+
+
+        }
+
+
+        #endregion
+        /// <summary>
+        /// Loose soil gives 0.105 up to il 0, 0.07 up to 0.5 and 0.017 up to 1. Otherwise it gives
+        /// 0.087 up to 0.333, 0.105 up to 0.667 and 0.123 up to 0.8. For example, il 0.4 gives 0.07
+        /// when loose and 0.105 when not. Values beyond the last band (il above 1 when loose, above
+        /// 0.8 otherwise) fall through and return 0.
+        /// </summary>
+        private double GetIdIl(double il, bool loose)
+        {
+
+            double IdIl = 0;
+
+            if (loose)
+            {
+                if (il <= 0)
+                {
+                    IdIl = 0.105;
+                }
+                else if (il <= 0.5)
+                {
+                    IdIl = 0.07;
+                }
+                else if (il <= 1)
+                {
+                    IdIl = 0.017;
+                }
+            }
+            else
+            {
+                if (il <= 0.333)
+                {
+                    IdIl = 0.087;
+                }
+                else if (il <= 0.667)
+                {
+                    IdIl = 0.105;
+                }
+                else if (il <= 0.8)
+                {
+                    IdIl = 0.123;
+                }
+            }
+            return IdIl;
+        }
+
+        private double GetKxs(CalculationDataModel CalculationDataModel)
+        {
+            double e_50, L31_60, Kxs = 1;
+
+            // Every pile type except T03_SteelPipeOppened keeps the neutral factor of 1.
+            if (pileDataModel.CurrentType != PileDataModel.AllTypes.T03_SteelPipeOppened)
+            {
+                return Kxs;
+            }
+
+            double L32_8 = HbDw;
+
+            // Cohesive rows get 0.8 when IdIl is at most 0.5 and 1 otherwise, whatever the value
+            // of HbDw.
+            if (CalculationDataModel.IsCohesive)
+            {
+                if (CalculationDataModel.IdIl <= 0.5)
+                {
+                    Kxs = 0.8;
+                }
+                return Kxs;
+            }
+
+            // From HbDw 17 upward the factor depends only on pile length. For example, a length of
+            // 5.4 gives 0.62 + 5.0 / 10 = 1.12.
+            if (L32_8 >= 17.0)
+            {
+                Kxs = 0.62 + ((CalculationDataModel.GetPileLength() - 0.4) / 10);
+                return Kxs;
+            }
+
+            // Below a pile length of 0.7 the factor is scaled from 0.61 by IdIl. For example, S2
+            // with HbDw 10 gives L31_60 = 0.39, and IdIl 0.5 then gives 0.61 - 0.22 * 0.1 * 3 =
+            // 0.544.
+            if (CalculationDataModel.GetPileLength() < 0.7)
+            {
+                e_50 = 0.61;
+                if (String.Equals(CalculationDataModel.GetDepositShortName(), "S2"))
+                {
+                    L31_60 = 0.27 + ((L32_8 - 4d) * 0.02);
+                }
+                else if (String.Equals(CalculationDataModel.GetDepositShortName(), Strings.Combo_DB_MoistureType3))
+                {
+                    L31_60 = 0.27 + ((L32_8 - 6d) * 0.025);
+                }
+                else
+                {
+                    L31_60 = 0.27 + ((L32_8 - 5d) * 0.02);
+                }
+                Kxs = 0.61 - (e_50 - L31_60) * (CalculationDataModel.IdIl - 0.4) * 3;
+                return Kxs;
+            }
+
+            // This branch compares MoistureType, while the short-pile branch above compares the
+            // deposit short name. For example, S2 with HbDw 10 gives 0.27 + 6 * 0.02 = 0.39.
+            if (String.Equals(CalculationDataModel.GetDepositShortName(), "S2"))
+            {
+                Kxs = 0.27 + ((L32_8 - 4d) * 0.02);
+            }
+            else if (String.Equals(CalculationDataModel.MoistureType, BaseAccessor.StrGetValue(166)))
+            {
+                Kxs = 0.27 + ((L32_8 - 6d) * 0.025);
+            }
+            else
+            {
+                Kxs = 0.27 + ((L32_8 - 5d) * 0.022);
+            }
+            return Kxs;
+        }
+
+        public void ResetSoilCollectionData()
+        {
+            if (LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP != null && LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP.Count > 0)
+            {
+                LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP.Clear();
+            }
+        }
+
+        #region monitor changes of current cell in the datagrid
+
+        public int currentRow
+        {
+            get
+            {
+                return PAGDNJDLMCCEPOIFGLCJCCHCGPHHAEMPDONM;
+            }
+            set { PAGDNJDLMCCEPOIFGLCJCCHCGPHHAEMPDONM = value; }
+        }
+        public int currentColumn
+        {
+            get
+            {
+                return LLIHOJDLMIFCGFJAKDNHAOCMDBIABDDLMDPN;
+            }
+            set { LLIHOJDLMIFCGFJAKDNHAOCMDBIABDDLMDPN = value; }
+        }
+        public void SelectedCell(int row, int column)
+        {
+            this.PAGDNJDLMCCEPOIFGLCJCCHCGPHHAEMPDONM = row;
+            this.LLIHOJDLMIFCGFJAKDNHAOCMDBIABDDLMDPN = column;
+        }
+
+        /// <summary>
+        /// Passing either argument makes both arguments be used as given. With no arguments the
+        /// stored cell is used, and nothing happens while its row or column is still -1.
+        /// </summary>
+        public void CheckIfOrginal(int row = -1, int column = -1)
+        {
+            PileDataModel _pileDataModel;
+
+            int currentColumn, currentRow;
+
+            if (row != -1 || column != -1)
+            {
+                currentColumn = column;
+                currentRow = row;
+            }
+            else
+            {
+                currentRow = PAGDNJDLMCCEPOIFGLCJCCHCGPHHAEMPDONM;
+
+                if (currentRow == -1) return;
+
+                currentColumn = LLIHOJDLMIFCGFJAKDNHAOCMDBIABDDLMDPN;
+
+                if (currentColumn == -1) return;
+            }
+
+            // CalculatedResults and DefaultValuesCollection are indexed by the same row, so they
+            // must stay aligned. The comparisons use exact double equality, so any difference at
+            // all marks the value as user-modified.
+            if (CalculatedResults.Count > 0 && DefaultValuesCollection.Count > 0)
+            {
+                #region CalculatedResults
+
+                bool isGammaIL_CPEqual, isGammaPrimEqual, isM2Equal,
+                    isM3Equal, isIdilEqual, isDMinEqual;
+                // Grid columns map to fields as follows: 3 GammaPrim, 4 GammaIL_CP, 7 IdIl, 8
+                // kE_50 (flagged through IsDMinUserModified), 9 M2 and 11 M3. Any other column
+                // leaves the row flags untouched.
+                switch (currentColumn)
+                {
+                    case 3:
+                        isGammaPrimEqual = CalculatedResults[currentRow].GammaPrim
+                                         == DefaultValuesCollection[currentRow].GammaPrim;
+                        if (isGammaPrimEqual)
+                        {
+                            CalculatedResults[currentRow].IsGammaPrimUserModified = false;
+                            break;
+                        }
+                        else
+                        {
+                            CalculatedResults[currentRow].IsGammaPrimUserModified = true;
+                            break;
+                        }
+                    case 4:
+                        isGammaIL_CPEqual = CalculatedResults[currentRow].GammaIL_CP
+                                          == DefaultValuesCollection[currentRow].GammaIL_CP;
+                        if (isGammaIL_CPEqual)
+                        {
+                            CalculatedResults[currentRow].IsGammaIL_CPUserModified = false;
+                            break;
+                        }
+                        else
+                        {
+                            CalculatedResults[currentRow].IsGammaIL_CPUserModified = true;
+                            break;
+                        }
+                    case 7:
+                        isIdilEqual = CalculatedResults[currentRow].IdIl
+                                    == DefaultValuesCollection[currentRow].IdIl;
+                        if (isIdilEqual)
+                        {
+                            CalculatedResults[currentRow].IsIdilUserModified = false;
+                            break;
+                        }
+                        else
+                        {
+                            CalculatedResults[currentRow].IsIdilUserModified = true;
+                            break;
+                        }
+                    case 8:
+                        isDMinEqual = CalculatedResults[currentRow].kE_50
+                                    == DefaultValuesCollection[currentRow].kE_50;
+                        if (isDMinEqual)
+                        {
+                            CalculatedResults[currentRow].IsDMinUserModified = false;
+                            break;
+                        }
+                        else
+                        {
+                            CalculatedResults[currentRow].IsDMinUserModified = true;
+                            break;
+                        }
+                    case 9:
+                        isM2Equal = CalculatedResults[currentRow].M2
+                                  == DefaultValuesCollection[currentRow].M2;
+                        if (isM2Equal)
+                        {
+                            CalculatedResults[currentRow].IsM2UserModified = false;
+                            break;
+                        }
+                        else
+                        {
+                            CalculatedResults[currentRow].IsM2UserModified = true;
+                            break;
+                        }
+                    case 11:
+                        isM3Equal = CalculatedResults[currentRow].M3
+                                  == DefaultValuesCollection[currentRow].M3;
+                        if (isM3Equal)
+                        {
+                            CalculatedResults[currentRow].IsM3UserModified = false;
+                            break;
+                        }
+                        else
+                        {
+                            CalculatedResults[currentRow].IsM3UserModified = true;
+                            break;
+                        }
+                }
+                #endregion
+            }
+
+            #region pile dataModel
+            // This cast throws if pileDataModel is not a PileDataModel.
+            _pileDataModel = (PileDataModel)pileDataModel;
+
+            // The pile-level checks run even when the row collections are empty. Column 23
+            // compares M2 with GetM2_calculated(), 22 compares M3 with M3_calculated, and 21
+            // compares GammaPrim with GetGammaPrim().
+            switch (currentColumn)
+            {
+                case 23: if (pileDataModel.M2 != pileDataModel.GetM2_calculated())
+                    { _pileDataModel.IsM2UserModified = true; }
+                    else
+                    { _pileDataModel.IsM2UserModified = false; }
+                    break;
+                case 22: if (pileDataModel.M3 != pileDataModel.M3_calculated)
+                    { _pileDataModel.IsM3UserModified = true; }
+                    else
+                    { _pileDataModel.IsM3UserModified = false; }
+                    break;
+                case 21: if (pileDataModel.GammaPrim != pileDataModel.GetGammaPrim())
+                    { _pileDataModel.IsGammaPrimUserModified = true; }
+                    else
+                    { _pileDataModel.IsGammaPrimUserModified = false; }
+                    break;
+                default: break;
+
+            }
+            #endregion
+        }
+
+        /// <summary>
+        /// IsContentLoading is raised for the duration of the recalculation and lowered once
+        /// CalculateModel returns.
+        /// </summary>
+        public void solisDataModel_ItemPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            geoDataService.IsContentLoading = true;
+
+            this.CalculateModel(LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP);
+
+            geoDataService.IsContentLoading = false;
+        }
+
+        #endregion
+    }
+}

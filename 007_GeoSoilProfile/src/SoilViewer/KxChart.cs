@@ -1,0 +1,237 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Globalization;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using System.Windows.Input;
+using System.Windows.Interop;
+using GeoSoilProfile.SoilViewer.Resource;
+using BIMCommonUtils.Converters.Units;
+using GeoSoilProfile.DataEngine;
+using GeoCommonUtils;
+
+namespace GeoSoilProfile.SoilViewer
+{
+    public partial class KxChart
+    {
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void PositionValueLines(System.Collections.Generic.List<LevelLine> mainLevelLines, double offset)
+        {
+            if (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(80)) { }
+            else
+            {
+                // The step between value lines is 3% of the last main level's Y coordinate, so the
+                // spacing grows with chart height. With a last YCoord of 400 the step is 12. This
+                // fails if mainLevelLines is empty.
+                var levelStep = .03 * System.Linq.Enumerable.Last(mainLevelLines).YCoord;
+                var top = (double)KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.GetValue(Canvas.TopProperty) + 0.25;
+                int lineIndex = 0;
+                // Lines are taken in dictionary enumeration order. X2 is the value divided by the
+                // scale, offset by 0.5 from the base X.
+                foreach (var entry in JHDGGKGHNMOCHJDGEPLOABBBNALAEOOCMMFC)
+                {
+                    BPAKEHFBCEHJHIDAINPJJINGAKEGMICIMKPJ[lineIndex].Y1 = top + levelStep * entry.Key;
+                    BPAKEHFBCEHJHIDAINPJJINGAKEGMICIMKPJ[lineIndex].X2 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO + 0.5 + entry.Value / AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL;
+                    BPAKEHFBCEHJHIDAINPJJINGAKEGMICIMKPJ[lineIndex].Y2 = top + levelStep * entry.Key;
+                    lineIndex++;
+                }
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void CreateValueLabels()
+        {
+            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(84))
+            {
+                return;
+            }
+
+            int labelIndex = 0;
+            // One label is made per pair of entries and shows the odd-indexed value of the pair.
+            // Because the bound is Count - 1, a trailing unpaired entry gets no label. With 6
+            // entries, indices 0, 2 and 4 give three labels.
+            for (int valueIndex = 0; valueIndex < da(DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH) - 1; valueIndex += 2)
+            {
+                var label = new TextBlock();
+                ee(label, UnitsHelper.GetDisplay(NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(valueIndex + 1), (System.Xml.Linq.XElement)dj(IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD)));
+                ef(label, HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush);
+                cx(label, 10d);
+                MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG.Add(label);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[labelIndex], Panel.ZIndexProperty, 100);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[labelIndex], Canvas.TopProperty, dd(FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[labelIndex]) - 13d);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[labelIndex], Canvas.LeftProperty, dk(FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[labelIndex]) + 8d);
+                labelIndex++;
+            }
+
+            // The first label is always created, with no comparison, because entry 0 has no
+            // previous entry to match against. It becomes item 0, which is why the loop below
+            // starts at labelIndex 1.
+            var firstLabel = new TextBlock();
+            ee(firstLabel, AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(0), dj(IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD)));
+            ef(firstLabel, HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush);
+            cx(firstLabel, 10d);
+            NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL.Add(firstLabel);
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0], Panel.ZIndexProperty, 100);
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0], Canvas.TopProperty, db(FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[0]));
+            NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0].SetValue(Canvas.LeftProperty, df(FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[0]) + 8d);
+
+            labelIndex = 1;
+            int lineIndex = labelIndex;
+            // The line-to-value map is rebuilt on each call, so PositionValueLabels sees only the
+            // labels made in this pass.
+            dl(MCOILODMGAJFGGJNCOCOEFOIBEBCLOLCEGMA);
+            // Entries are read in pairs starting at index 2. A label is added only when an entry
+            // differs from the one before it, so a value that continues unchanged across a
+            // boundary gets a single label. lineIndex still advances on every pair to stay on the
+            // matching line.
+            for (int valueIndex = 2; valueIndex < da(DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH) - 1; valueIndex += 2)
+            {
+                double value = NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(valueIndex);
+                if (value != NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(valueIndex - 1))
+                {
+                    var label = new TextBlock();
+                    ee(label, AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(value, IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD.RobotStress));
+                    ef(label, HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush);
+                    cx(label, 10d);
+                    NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL.Add(label);
+                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[labelIndex], Panel.ZIndexProperty, 100);
+                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[labelIndex], Canvas.TopProperty, db(FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[lineIndex]));
+                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[labelIndex], Canvas.LeftProperty, df(FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[lineIndex]) + 8d);
+                    // This records which line the label sits on so that repositioning can find it
+                    // without repeating the value comparison.
+                    MCOILODMGAJFGGJNCOCOEFOIBEBCLOLCEGMA.Add(lineIndex, value);
+                    labelIndex++;
+                }
+                lineIndex++;
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void PositionValueLabels()
+        {
+            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(88))
+            {
+                return;
+            }
+
+            int labelIndex = 0;
+            // This pass must follow the same stride and bound as the first loop in
+            // CreateValueLabels, since it indexes the labels created there.
+            for (int valueIndex = 0; valueIndex < DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count - 1; valueIndex += 2)
+            {
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[labelIndex], Canvas.TopProperty, dd(FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[labelIndex]) - 13d);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[labelIndex], Canvas.LeftProperty, dk(FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[labelIndex]) + 8d);
+                labelIndex++;
+            }
+
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0], Canvas.TopProperty, db(FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[0]));
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0], Canvas.LeftProperty, df(FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[0]) + 8d);
+
+            labelIndex = 1;
+            // The dictionary filled in CreateValueLabels maps each label after the first to the
+            // line it belongs to. Labels skipped there for repeated values have no entry here,
+            // which keeps labelIndex aligned with the label list.
+            foreach (var entry in MCOILODMGAJFGGJNCOCOEFOIBEBCLOLCEGMA)
+            {
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[labelIndex], Canvas.TopProperty, db(FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[entry.Key]));
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[labelIndex], Canvas.LeftProperty, df(FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[entry.Key]) + 8d);
+                labelIndex++;
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void CreateLevelLines(System.Collections.Generic.List<LevelLine> mainLevelLines)
+        {
+            if (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(92))
+            {
+                // Only every second entry of DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH is read
+                // (resultIndex += 2 per line), so the list holds two entries per line in
+                // FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO. resultIndex advances for main levels too,
+                // keeping it tied to lineIndex. In imperial units Z is divided by 0.30487 before
+                // formatting, so 3.0 shows as about 9.84.
+                int resultIndex = 0; for (int lineIndex = 0; lineIndex < FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO.Count; lineIndex++) { if (IsNotMainLevel(lineIndex, mainLevelLines)) { LJODCNMBLDBEKPALFOGGNILGHDHNMLCNIGGC.Add(new LevelLine(30, HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[lineIndex].Y1, GeoCommonUtils.ProjectProperties.GetThis.IsMetricStructureDimension ? DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[resultIndex].Z.ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(758), CultureInfo.CurrentCulture.NumberFormat) : (DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[resultIndex].Z / 0.30487).ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(744), CultureInfo.CurrentCulture.NumberFormat), HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL)); } resultIndex += 2; }
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void PositionLevelLines(System.Collections.Generic.List<LevelLine> mainLevelLines)
+        {
+            // This walks the same lines and applies the same IsNotMainLevel filter as
+            // CreateLevelLines, so levelLineIndex reaches the dashed lines in the order they were
+            // created. Changing the filter in one method and not the other puts each line at the
+            // wrong depth.
+            int levelLineIndex = 0; for (int lineIndex = 0; lineIndex < FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO.Count; lineIndex++) { if (IsNotMainLevel(lineIndex, mainLevelLines)) { LJODCNMBLDBEKPALFOGGNILGHDHNMLCNIGGC[levelLineIndex].SetPosition(LJODCNMBLDBEKPALFOGGNILGHDHNMLCNIGGC[levelLineIndex].X1, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[lineIndex].Y1, HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[lineIndex].Y1); levelLineIndex += 1; } }
+        }
+
+        /// <summary>
+        /// Main levels are matched by exact double equality on the Y coordinate. A line counts as
+        /// main only when its Y1 equals a main YCoord exactly, so any rounding difference turns it
+        /// into a dashed intermediate line.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private bool IsNotMainLevel(int lineIndex, System.Collections.Generic.List<LevelLine> mainLevelLines) { for (int levelIndex = 0; levelIndex < mainLevelLines.Count; levelIndex++) { if (FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[lineIndex].Y1 == mainLevelLines[levelIndex].YCoord) { return false; } } return true; }
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void CreatePointLabels()
+        {
+            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(96))
+            {
+                return;
+            }
+
+            int labelIndex = 0;
+            // Only odd-indexed points get a label, so a point collection of length n yields n/2
+            // labels, rounded down.
+            for (int pointIndex = 1; pointIndex < dn(AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM); pointIndex += 2)
+            {
+                var label = new TextBlock();
+                ee(label, AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(LGEOBAPPIBGMDOOJEFMFMIMGEAMGIBGGKHBK(labelIndex), dm(IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD)));
+                ef(label, HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush);
+                cx(label, 10d);
+                PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL.Add(label);
+                // The Z-index of 99 puts point labels just below the value labels, which use 100.
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[labelIndex], Panel.ZIndexProperty, 99);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[labelIndex], Canvas.TopProperty, (double)eg(AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[pointIndex], Canvas.TopProperty) - 9.9);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[labelIndex], Canvas.LeftProperty, (double)eg(AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[pointIndex], Canvas.LeftProperty) + 27d);
+                labelIndex++;
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void PositionPointLabels()
+        {
+            if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(100))
+            {
+                return;
+            }
+
+            int labelIndex = 0;
+            // This must use the same odd-index stride as CreatePointLabels so that each label
+            // stays paired with its point.
+            for (int pointIndex = 1; pointIndex < dn(AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM); pointIndex += 2)
+            {
+                PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[labelIndex].SetValue(Canvas.TopProperty, (double)eg(AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[pointIndex], Canvas.TopProperty) - 9.9);
+                PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[labelIndex].SetValue(Canvas.LeftProperty, (double)eg(AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[pointIndex], Canvas.LeftProperty) + 27d);
+                labelIndex++;
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void DrawChartContent()
+        {
+            // Ks and Kw modes draw two content sets, while every other mode draws one. The final
+            // call always runs, whatever the mode.
+            if (ChartMode == ChartMode.Ks || ChartMode == ChartMode.Kw)
+            {
+                HDEODOKHLDPBFLCGGGADMKLPFAINCFCDGLPG();
+                OMNKGPMCJEPENMHFNPHFLLHEJOPOJOPPHDAJ();
+            }
+            else
+            {
+                FHFKJFFHDGKHPECEAFEFKEOIJGDOGNIOAKNE();
+            }
+            MLELDPDHGBJNCPFIABIJFKPMNMGNBMEGJECB();
+        }
+    }
+}
