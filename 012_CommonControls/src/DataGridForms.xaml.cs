@@ -22,6 +22,9 @@ namespace CommonControls
         private int m_HitrowIndex;
         private double m_SelectionWidthvalue;
         private string m_hitColumnPropertyName;
+
+        // Protector instance hook: it does nothing.
+        partial void InitCommonComponents();
         #endregion
 
         #region ======2 Öļïŋ―ïŋ―ïŋ―ïŋ―ïŋ―======

@@ -11,6 +11,9 @@ namespace CommonControls
     {
         private System.Windows.Forms.TextBox textbox;
 
+		// Protector instance hook: it does nothing.
+		partial void PrepareControl(object instance);
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public TextBoxForms()
 		{

@@ -12,6 +12,11 @@ namespace CommonControls.Containers
     /// </summary>
     public class WPFHost<T> : WPFHostBase where T : Control
     {
+        public WPFHost(T control, string title, Icon icon)
+        {
+            Initialize(control, title, icon);
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void Initialize(Control control, string title, Icon icon)
         {

@@ -10,6 +10,9 @@ namespace CommonControls.Containers
 	{
 		private UIElement element;
 
+		// Protector instance hook: it does nothing.
+		partial void PrepareWindow(object instance);
+
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public WPFWindow(UIElement elem, string title)
 		{

@@ -43,6 +43,8 @@ namespace CommonControls.ODBMS
             InitCurrentState(this);
         }
 
+        static partial void InitCurrentState(XmlDBState state);
+
         #endregion Constructors
 
         static XmlDBState()

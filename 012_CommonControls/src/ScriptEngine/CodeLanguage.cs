@@ -1,0 +1,8 @@
+namespace CommonControls.ScriptEngine
+{
+    public enum CodeLanguage
+    {
+        CSharp,
+        VBNet
+    }
+}
