@@ -18,6 +18,9 @@ namespace CommunicationComponents
     /// </summary>
     public partial class ContactControl : UserControl
     {
+        // Protector instance hook: it does nothing.
+        partial void InitializeInstance(object instance);
+
         protected void Container_Loaded(System.Object sender, System.Windows.RoutedEventArgs e)
         {
             ContainerLoadedHandler();

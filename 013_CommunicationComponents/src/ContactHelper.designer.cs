@@ -11,6 +11,9 @@ namespace CommunicationComponents
 	{
 		private static WPFHost<ContactControl> contactHost;
 
+		// Protector instance hook: it does nothing.
+		partial void InitializeInstance(object instance);
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void ShowContactControl(IWin32Window owner, CommonControls.Configuration.ICommonAppSettings settings)
 		{

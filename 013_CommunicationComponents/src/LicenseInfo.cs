@@ -2,6 +2,8 @@ using System.Runtime.CompilerServices;
 
 namespace CommunicationComponents
 {
+    public delegate void LicenceInfoDelegate(LicenseInfoRecord record);
+
     public partial class LicenseInfo
     {
         public static event LicenceInfoDelegate LicenseInfoEvent;

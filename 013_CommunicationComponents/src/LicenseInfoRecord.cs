@@ -11,6 +11,9 @@ namespace CommunicationComponents
         private string textInfo;
         private bool handled;
 
+        // Protector instance hook: it does nothing.
+        partial void InitializeRecord(object record);
+
         /// <summary>
         /// Used by GetLicenseInfo to create the record that listeners fill.
         /// </summary>

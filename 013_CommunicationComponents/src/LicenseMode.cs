@@ -37,14 +37,12 @@ namespace CommunicationComponents
             // builds the visual tree.
             _contentLoaded = true;
             AssemblyName assemblyName = GetType().Assembly.GetName();
-            // The leading dot is part of the relative component path passed to LoadComponent, so
-            // it joins the assembly name and version into the resource name of the matching XAML
-            // file.
-            string path = "." + GetType().Name;
-            // The pack URI names the assembly by both name and version, so the XAML is loaded from
-            // this exact assembly even when the control is hosted from another application's
-            // resource context.
-            System.Windows.Application.LoadComponent(this, new Uri(string.Format("pack://application:,,,/{0};{1};{2}.xaml", assemblyName.Name, assemblyName.Version, path), System.UriKind.Relative));
+            // The XAML file stands at the root of the assembly.
+            string path = GetType().Name;
+            // The relative component URI names the assembly by both name and version, so the XAML
+            // is loaded from this exact assembly even when the control is hosted from another
+            // application's resource context.
+            System.Windows.Application.LoadComponent(this, new Uri(string.Format("/{0};v{1};component/{2}.xaml", assemblyName.Name, assemblyName.Version, path), System.UriKind.Relative));
 #pragma warning disable CS0436
             InitializeComponent();
 #pragma warning restore CS0436
@@ -121,8 +119,8 @@ namespace CommunicationComponents
         private string GetRegistrationLink()
         {
             // The culture name is appended as is, for example "de-DE", which gives
-            // "...?language==de-DE".
-            return "http://www.seldebex.example/en/seldebex-create/reader_forms/evaluation-en/?language==" + GetCultureInfo().ToString();
+            // "...?language=de-DE".
+            return "http://www.seldebex.example/en/seldebex-create/reader_forms/evaluation-en/?language=" + GetCultureInfo().ToString();
         }
 
         /// <summary>

@@ -281,7 +281,7 @@ namespace CommonControls.Configuration
                 }
 
                 config.Save(ConfigurationSaveMode.Modified);
-                ConfigurationManager.RefreshSection(configPath);
+                ConfigurationManager.RefreshSection("appSettings");
             }
             catch (ConfigurationNotImplementedException exn)
             {

@@ -17,9 +17,10 @@ namespace CommunicationComponents.Helpers
   public abstract class CommonLicenseHelper
   {
     /// <summary>
-    /// The WPF host window of the last show operation
+    /// The WPF host window of the last show operation (a WPFHost&lt;LicenseMode&gt;; held as a
+    /// Form, so this class loads where the WPF assemblies are absent)
     /// </summary>
-    private static WPFHost<LicenseMode> wpfHost;
+    private static Form wpfHost;
     /// <summary>
     /// Groups the application settings (registry, file or web) that can be used to read the 
     /// application settings from and also to write the settings to depending on the implementation
@@ -357,6 +358,14 @@ namespace CommunicationComponents.Helpers
     }
     
     /// <summary>
+    /// Tells the user the outcome of a license delivery
+    /// </summary>
+    protected virtual void ShowDeliveryMessage(string message)
+    {
+      MessageBox.Show(message, Resources.InformationTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+    }
+
+    /// <summary>
     /// Handles the license of a trial license is delivered
     /// </summary>
     void licenseControl_TrialLicenseDelivered(string license)
@@ -375,18 +384,18 @@ namespace CommunicationComponents.Helpers
           // WriteAllText replaces any existing trial license file completely.
           File.WriteAllText(this.TrialLicenseFilePath, license);
 
-          MessageBox.Show(Resources.LicenseDelivered, Resources.InformationTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+          this.ShowDeliveryMessage(Resources.LicenseDelivered);
 
           return;
         }
 
         // This is reached only for a null or blank license, because the success path returns
         // above.
-        MessageBox.Show(Resources.LicenseDeliveredEmpty, Resources.InformationTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        this.ShowDeliveryMessage(Resources.LicenseDeliveredEmpty);
       }
       catch (Exception ex) 
       {
-        MessageBox.Show(ex.Message, Resources.InformationTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        this.ShowDeliveryMessage(ex.Message);
       }
     }
 
@@ -437,18 +446,18 @@ namespace CommunicationComponents.Helpers
           // if the loop removed the copy written above.
           File.WriteAllText(this.LicenseFilePath, license);
 
-          MessageBox.Show(Resources.LicenseDelivered, Resources.InformationTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+          this.ShowDeliveryMessage(Resources.LicenseDelivered);
         }
         else 
         {
-          MessageBox.Show(Resources.LicenseDeliveredEmpty, Resources.InformationTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+          this.ShowDeliveryMessage(Resources.LicenseDeliveredEmpty);
         }
       }
       catch (Exception ex) 
       {
         // Directory, listing and write errors all end here. A partial state, with old files
         // deleted and the new write failed, is reported only through this message.
-        MessageBox.Show(ex.Message, Resources.InformationTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        this.ShowDeliveryMessage(ex.Message);
       }
     }
   }

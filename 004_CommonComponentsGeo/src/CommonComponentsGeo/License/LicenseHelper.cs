@@ -38,6 +38,14 @@ namespace CommonComponentsGeo.License
             }
         }
 
+        /// <summary>
+        /// Hands the base logic the program's settings object, which holds the license folder and
+        /// file names, the portal addresses and the license mode.
+        /// </summary>
+        public LicenseHelper() : base(Settings.Instance())
+        {
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static LicenseHelper Instance()
         {
