@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.Serialization;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects.DataClasses;
 
-[assembly: global::System.Data.Objects.DataClasses.EdmSchemaAttribute()]
+[assembly: global::System.Data.Entity.Core.Objects.DataClasses.EdmSchemaAttribute()]
 
 namespace GeoSoilDatabase.DB {
     /// <summary>

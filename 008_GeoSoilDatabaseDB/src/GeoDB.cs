@@ -11,6 +11,12 @@ namespace GeoSoilDatabase.DB
         private string _ConnectionString;		
         private SQLiteDataAdapter _adapter;
 
+        public GeoDB(string connectionString)
+        {
+            _ConnectionString = connectionString;
+            InitializeAdapter(out _adapter);
+        }
+
 
         #region "Function for database initialization"
         /// <summary>

@@ -1,16 +1,31 @@
-using System.Data.Objects;
-using System.Data.EntityClient;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Core.EntityClient;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Runtime.CompilerServices;
 
 namespace GeoSoilDatabase.DB
 {
-using System.Data.Objects;
-using System.Data.EntityClient;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Core.EntityClient;
 
 
 public partial class GeoDBEntities : ObjectContext
 {
+    public GeoDBEntities() : base("name=GeoDBEntities", "GeoDBEntities")
+    {
+        this.ContextOptions.LazyLoadingEnabled = true;
+    }
+
+    public GeoDBEntities(string connectionString) : base(connectionString, "GeoDBEntities")
+    {
+        this.ContextOptions.LazyLoadingEnabled = true;
+    }
+
+    public GeoDBEntities(EntityConnection connection) : base(connection, "GeoDBEntities")
+    {
+        this.ContextOptions.LazyLoadingEnabled = true;
+    }
+
     /// <summary>
     /// Typed entry points for this context. Each AddTo method and each ObjectSet property is tied
     /// to an entity set by a string name. That name must match the entity set name in the model's

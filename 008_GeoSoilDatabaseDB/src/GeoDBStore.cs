@@ -1,8 +1,8 @@
 using GeoSoilDatabase.DB;
 using System.Data.SqlClient;
-using System.Data.EntityClient;
-using System.Data.Metadata.Edm;
-using System.Data.Mapping;
+using System.Data.Entity.Core.EntityClient;
+using System.Data.Entity.Core.Metadata.Edm;
+using System.Data.Entity.Core.Mapping;
 
 namespace GeoSoilDatabase.DB
 {
@@ -15,6 +15,17 @@ namespace GeoSoilDatabase.DB
         /// Строка подключения.
         /// </summary>
         public string EntityConnectionString;
+
+        /// <summary>
+        /// Connects to the database file given as "data source=path", in the given language; the
+        /// norm recalculation of the layers uses the same database and language.
+        /// </summary>
+        public GeoDBStore(string dbPath, LocalizationNameEnum cultureDBName)
+        {
+            EntityConnectionString = BuildEntityConnectionString(dbPath);
+            GeoSoilDatabase.DB.Norm.NormParameter.EntityConnectionString = EntityConnectionString;
+            GeoSoilDatabase.DB.Norm.NormParameter.CultureDBName = cultureDBName;
+        }
         /// <summary>
         /// Метод строящий строку подключения к ЕФ.
         /// </summary>

@@ -15,6 +15,11 @@ namespace GeoSoilDatabase.DB
     private GeoSoilDataModel previousModel;
     public static double ProfileScale = 1.0;
 
+    public GeoSoilDataModel(GeoSoilDataModel previous)
+    {
+      this.SetNewPreviousModel(previous);
+    }
+
     public bool IsLastLayer
     {
       get

@@ -8,7 +8,7 @@ namespace GeoSoilDatabase.DB
     {
         public static string GetConnectionString()
         {
-            return string.Concat("", GetDatabaseFilePath());
+            return string.Concat("data source=", GetDatabaseFilePath());
         }
 
         /// <summary>
@@ -17,13 +17,13 @@ namespace GeoSoilDatabase.DB
         /// </summary>
         private static string GetDatabaseFilePath()
         {
-            string databaseFilePath = Path.Combine(FileUtil.GetApplicationDataBasesFolder(), "");
+            string databaseFilePath = Path.Combine(FileUtil.GetApplicationDataBasesFolder(), "GeoDB.sqlite");
 
             bool copyRequired = !File.Exists(databaseFilePath);
 
             string executableFolderPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetLoadedModules()[0].FullyQualifiedName);
 
-            string sourceFilePath = Path.Combine(executableFolderPath, "");
+            string sourceFilePath = Path.Combine(executableFolderPath, "GeoDB.sqlite");
 
             // Versions are compared only when a local copy exists. Any mismatch, not just an older
             // local copy, triggers the overwrite.

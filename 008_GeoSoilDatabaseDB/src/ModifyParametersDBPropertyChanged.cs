@@ -19,7 +19,7 @@ namespace GeoSoilDatabase.DB
             GeoSoilEntity idilEntity = null;
             GeoSoilEntity motherEntity = null;
             GeoSoilEntity modifiedEntity = null;
-            if (e.PropertyName == "DefaultName")
+            if (e.PropertyName == "G_Name")
             {
                 // Senders that are not GeoSoilEntity are silently ignored in every branch, as are
                 // property names not listed here.
@@ -33,7 +33,7 @@ namespace GeoSoilDatabase.DB
                     daughterEntity.CopyParameters(ref normName);
                 }
             }
-            else if (e.PropertyName == "IDIL")
+            else if (e.PropertyName == "G_IDIL")
             {
                 idilEntity = sender as GeoSoilEntity;
                 if (idilEntity != null)
@@ -41,7 +41,7 @@ namespace GeoSoilDatabase.DB
                     GeoSoilDatabase.DB.Norm.NormParameter.ModifiedIDIL(ref idilEntity, idilEntity.G_IDIL);
                 }
             }
-            else if (e.PropertyName == "Consolid")
+            else if (e.PropertyName == "G_Consolid")
             {
                 motherEntity = sender as GeoSoilEntity;
                 if (motherEntity != null)
@@ -50,7 +50,7 @@ namespace GeoSoilDatabase.DB
                     GeoSoilDatabase.DB.Norm.NormParameter.ModifiedConsolid(ref motherEntity, motherEntity.G_Consolid, 1.1);
                 }
             }
-            else if (e.PropertyName == "MoistureType")
+            else if (e.PropertyName == "G_MoistureType")
             {
                 modifiedEntity = sender as GeoSoilEntity;
                 if (modifiedEntity != null)

@@ -64,5 +64,11 @@ namespace GeoSoilDatabase.DB {
                 return ResourceManager.GetString("DataBasesFolder", resourceCulture);
             }
         }
+        
+        public static string DataHelperFolder {
+            get {
+                return ResourceManager.GetString("DataHelperFolder", resourceCulture);
+            }
+        }
     }
 }

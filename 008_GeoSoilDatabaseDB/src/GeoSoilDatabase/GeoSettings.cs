@@ -20,6 +20,8 @@ namespace GeoSoilDatabase
         /// </summary>
         private LocalizationNameEnum databaseLanguage;
 
+        partial void Initialize(GeoSettings settings);
+
         /// <summary>
         /// Konstruktor klasy.
         /// </summary>

@@ -1,9 +1,8 @@
 using System;
 using System.Linq;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Data.SQLite;
 using System.Runtime.CompilerServices;
-using BIMCommonUtils;
 using System.Diagnostics.CodeAnalysis;
 using GeoSoilDatabase.Properties;
 
@@ -102,15 +101,14 @@ namespace GeoSoilDatabase.DB.Norm
         /// </summary>
         /// <param name="cohesiveProperty">粘性土属性</param>
         /// <param name="IL">液性指数</param>
-        /// <returns>内摩擦角（弧度）</returns>
+        /// <returns>内摩擦角（度）</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static double GetCohesiveFIU(CohesiveProperty cohesiveProperty, double IL)
         {
             double a1 = (double)cohesiveProperty.ShearAngleCurveCoefA;
             double a0 = (double)cohesiveProperty.ShearAngleCurveCoefB;
-            // The line gives degrees, and the factor PI/180 turns them into radians. For example,
-            // a1*IL + a0 = 30 gives about 0.5236.
-            return (a1 * IL + a0) * Math.PI / 180;
+            // The line gives degrees, the unit GetMiFrictionCoef takes.
+            return a1 * IL + a0;
         }
         #endregion
 

@@ -1,7 +1,5 @@
 #region using
-using Geo.DB;
 using GeoSoilDatabase;
-using GeoSoilDatabase.Misc;
 using System;
 using System.Runtime.CompilerServices;
 #endregion
@@ -44,14 +42,14 @@ namespace GeoSoilDatabase.DB.Norm
 
             userCohesiveSoil = (UserCohesiveSoil)GetUserCohesiveSoilRow(soilID, geoDBEntities);
 
-            ilLenient = (double)userCohesiveSoil.IL;
+            ilLenient = userCohesiveSoil == null ? 0 : (double)userCohesiveSoil.IL;
 
             // The consistency state is chosen from the liquidity index on the user record. The
             // characteristic row below is keyed by that state, so changing IL changes the moisture
             // and wet density that get loaded.
             soilState = NormCommonCalc.GetSoilState(geoDBEntities.SoilState, ilLenient, true);
 
-            if (soilState == null && userCohesiveSoil == null)
+            if (soilState == null || userCohesiveSoil == null)
             {
                 return null;
             }

@@ -1,5 +1,5 @@
 using System;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Linq;
 using System.Windows.Media;
 
@@ -139,22 +139,9 @@ namespace GeoSoilDatabase.DB.Norm
         /// <returns></returns>
         public static int GetUserColor(byte colourR, byte colourG, byte colourB)
         {
-            // Color.ToString gives "#AARRGGBB"; dropping three characters removes '#' and alpha
-            // and leaves six hex digits.
-            String token = "";
-
-            Int32 result = 0;
-
-            Color c = Color.FromRgb(colourR, colourG, colourB);
-
-            token = c.ToString();
-
-            token = token.Remove(0, 3);
-
-            // For R=255, G=0, B=0 the digits "FF0000" parse to 16711680.
-            result = int.Parse(token, System.Globalization.NumberStyles.HexNumber);//转换成10进制数
-
-            return result;
+            // The six hex digits RRGGBB as a number, without alpha: for R=255, G=0, B=0 this is
+            // 16711680. Computed directly, so the soil catalogue needs no presentation assembly.
+            return (colourR << 16) | (colourG << 8) | colourB;
         }
 
 

@@ -1,5 +1,5 @@
 using System;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 
 namespace GeoSoilDatabase.DB.Norm
 {
@@ -131,9 +131,8 @@ namespace GeoSoilDatabase.DB.Norm
 
             B = (Double)nonCohesiveProperty.ShearAngleCurveCoefB;
 
-            // The linear fit gives degrees but radians are returned; callers such as
-            // GetMiFrictionCoef expect degrees.
-            Double result = (A * ID + B) * Math.PI / 180;//度转 弧度
+            // The linear fit gives degrees, the unit GetMiFrictionCoef takes.
+            Double result = A * ID + B;
 
             return result;
         }

@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using GeoCore;
 using GeoSoilDatabase.DB.Norm;
-using GEO;
 
 namespace GeoSoilDatabase.DB.Norm
 {

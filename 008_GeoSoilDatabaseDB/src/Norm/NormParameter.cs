@@ -2,7 +2,6 @@
 
 using System.Windows;
 using GeoSoilDatabase.DB.Norm;
-using BIMCommonUtils;
 
 #endregion
 

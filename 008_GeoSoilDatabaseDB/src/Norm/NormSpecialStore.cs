@@ -1,12 +1,6 @@
-using BIMCommonUtils.Common.SoilUtils;
-using GeoSoilDatabase.Common;
-using GeoSoilDatabase.DB.Common;
-using GeoSoilDatabase.DB.Special;
 using System;
 using System.Linq;
 using System.Linq.Expressions;
-using GeoCommonCalculator.Common.SimpleTypeExtension;
-using GeoCommonCalculator.Common;
 using System.Runtime.CompilerServices;
 
 namespace GeoSoilDatabase.DB.Norm

@@ -1,6 +1,6 @@
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.CodeDom.Compiler;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Runtime.CompilerServices;
 using System;
 using System.Diagnostics.CodeAnalysis;

@@ -1,6 +1,7 @@
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using GeoSoilDatabase;
+using CommonControls.SpecialFolders;
 
 namespace GeoSoilDatabase.DB.SpecialFolders
 {
