@@ -26,13 +26,17 @@ namespace GeoRobot
             Uudefined = 7,
             Volume = 8,
             Node = 9,
-            All = 10
+            All = 10,
+            Support = Node
         }
         public enum LanguageEnum
         {
             RegionalSettings=0,
             WorkingLanguage=1,
-            PrintoutLanguage=2
+            PrintoutLanguage=2,
+            Regional = RegionalSettings,
+            Working = WorkingLanguage,
+            Printout = PrintoutLanguage
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -347,7 +351,7 @@ namespace GeoRobot
                     foreach (RobotGeoPile pile in RobotGeoData.GetThis.Piles)
                     {
                         if (pile.IsSelectedForCalculation)
-                            gidsNumbers = String.Format(@" #{0}", pile.Id);
+                            gidsNumbers += String.Format(@" #{0}", pile.Id);
                     }
                     _message+=String.Format(RobotGeoStrings.DetailAnalysisPileNo, gidsNumbers);
                 }

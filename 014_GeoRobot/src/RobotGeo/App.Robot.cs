@@ -331,7 +331,7 @@ namespace RobotGeo
             n.SetRobotUnit(GroupsEnum.Force.ToString(), "Global0", 0.01);
             n.SetRobotUnit(GroupsEnum.Length.ToString(), "Global0", 0.01);
             n.SetRobotUnit(GroupsEnum.D_Length.ToString(), "Global0", 0.01);
-            n.SetRobotUnit(GroupsEnum.D_Length.ToString(), "Global0", 0.01);
+            n.SetRobotUnit(GroupsEnum.D_Force.ToString(), "Global0", 0.01);
             n.SetRobotUnit(GroupsEnum.N_A.ToString(), "Global0", 0.01);
         }
 

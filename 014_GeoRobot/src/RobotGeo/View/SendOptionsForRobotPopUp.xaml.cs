@@ -38,6 +38,8 @@ namespace RobotGeo.View
         public SendOptionsForRobotPopUp()
         {
             InitializeComponent();
+            viewModel = new SendOptionsForRobotPopUpViewModel(this);
+            DataContext = viewModel;
         }
     }
 }

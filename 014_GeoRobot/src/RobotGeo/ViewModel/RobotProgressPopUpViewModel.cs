@@ -15,10 +15,14 @@ namespace RobotGeo.ViewModel
     public class RobotProgressPopUpViewModel : INotifyPropertyChanged
     {
         /// <summary>
-        /// Never assigned in this class, so it stays null and SetDialogResult does nothing unless
-        /// something else sets it.
+        /// The dialog that the commands close; SetDialogResult does nothing when it is null.
         /// </summary>
         private Window view;
+
+        public RobotProgressPopUpViewModel(Window view)
+        {
+            this.view = view;
+        }
 
         private string actualRobotProcess;
 
