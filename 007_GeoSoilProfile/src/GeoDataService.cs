@@ -7,7 +7,6 @@ using System.Windows;
 using System.Collections.ObjectModel;
 using System.Runtime.Serialization;
 using GeoSoilDatabase.DB;
-using GeoSoilDatabase.Visualization;
 
 namespace GeoSoilProfile
 {
@@ -83,6 +82,16 @@ namespace GeoSoilProfile
         /// </summary>
         [OptionalField]
         private LocalizationNameEnum _databaseLanguage;
+
+        /// <summary>
+        /// Starts with no layers and the strata list {0}; every layer added later is watched.
+        /// </summary>
+        public GeoDataService()
+        {
+            _soilData = new ObservableCollection<GeoSoilDataModel>();
+            _soilData.CollectionChanged += _soilData_CollectionChanged;
+            RefreshStrataList();
+        }
 
         public bool ObColl_Move_SLWorkaround
         {
@@ -176,9 +185,8 @@ namespace GeoSoilProfile
             set
             {
                 if (_activeViewerId == value) return;
-                // The change is announced as "SaveViewWithId", not as "ActiveViewerId".
                 _activeViewerId = value; //e.g. 1, 2, 3
-                OnPropertyChanged("SaveViewWithId");
+                OnPropertyChanged("ActiveViewerId");
             }
         }
 
@@ -339,7 +347,7 @@ namespace GeoSoilProfile
                 OnPropertyChanged("WaterLevel");
 
                 //inform user that water level can not be smaller than min z
-                if (value < _soilData.Last().GetPreviousModel().Z && !_isCopying)
+                if (!_isCopying && value < _soilData.Last().GetPreviousModel().Z)
                 {
                     MessageBox.Show(GeoSoilDatabase.Resource.Strings.WaterLevelTooLow, GeoSoilDatabase.Resource.Strings.MessageBox_Information,
                         MessageBoxButton.OK, MessageBoxImage.Exclamation);
@@ -466,7 +474,7 @@ namespace GeoSoilProfile
             OnPropertyChanged("IloscOsiadajacychChecked");
 
             _iloscOsiadajacych = _geoDataService._iloscOsiadajacych;
-            OnPropertyChanged("SaveViewWithId");
+            OnPropertyChanged("ActiveViewerId");
             _isCopying = false;
 
         }

@@ -1,4 +1,5 @@
 using GeoSoilDatabase;
+using Resource = GeoSoilDatabase.Resource;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;

@@ -45,6 +45,16 @@ namespace GeoSoilProfile
 
 		#endregion
 
+		/// <summary>
+		/// The lists the grid's combo boxes offer; SetCollections fills them.
+		/// </summary>
+		public GeoSoilViewModel()
+		{
+			_nameProvider = new CollectionViewSource();
+			_symbolProvider = new CollectionViewSource();
+			_moistureProvider = new CollectionViewSource();
+		}
+
 		#region Properties
 		
 		public bool IsUserSoilWithin
@@ -191,7 +201,7 @@ namespace GeoSoilProfile
 		{
 			get
 			{
-				if (GeoSettings.GetEnumDBName(System.Globalization.CultureInfo.CurrentCulture) == LocalizationNameEnum.Polish) return System.Windows.Visibility.Visible;
+				if (GeoSettings.GetEnumDBName(System.Globalization.CultureInfo.CurrentCulture) == LocalizationNameEnum.PL_048) return System.Windows.Visibility.Visible;
 				else
 				{
 					IsCurrentMethodB = false;
@@ -219,7 +229,7 @@ namespace GeoSoilProfile
 
 				if (!DataTest[_currentIndex].IsInitialized)
 				{
-					if (SelectedIndex > 1)
+					if (_currentIndex > 0)
 						DataTest[_currentIndex].SetNewPreviousModel(DataTest[_currentIndex - 1]);
 					else
 						DataTest[_currentIndex].SetNewPreviousModel(null);
@@ -362,7 +372,7 @@ namespace GeoSoilProfile
 		{
 			GeoSettings.GetThis.DatabaseLanguage = GeoSettings.GetEnumDBName(System.Globalization.CultureInfo.CurrentCulture);
 
-			if (GeoSettings.GetThis.DatabaseLanguage == LocalizationNameEnum.Polish)
+			if (GeoSettings.GetThis.DatabaseLanguage == LocalizationNameEnum.PL_048)
 			{
 				_currentMethodB = true;
 				OnPropertyChanged("IsCurrentMethodB");
@@ -592,7 +602,7 @@ namespace GeoSoilProfile
 			ExitPopup(null);
 
 			DataTest[_currentIndex].G_CalcMet = IsCurrentMethodB ? "B" : "A";
-			DataTest[_currentIndex].SetPropertyValue("G_Name", DataTable[PopupSelectedIndex].G_Name);
+			DataTest[_currentIndex].SetPropertyValue("G_Soil_Name", DataTable[PopupSelectedIndex].G_Name);
 		}
 		protected virtual void DeleteRow()
 		{

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Input;
-using CommonUtils;
 using System.Windows.Forms;
 using System.Windows;
 using GeoSoilDatabase;

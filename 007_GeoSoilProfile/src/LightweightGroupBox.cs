@@ -4,6 +4,7 @@ namespace GeoSoilProfile
     using System.Runtime.CompilerServices;
     using System.Windows;
     using System.Windows.Controls;
+    using System.Windows.Markup;
     using System.Windows.Media;
 
     public class LightweightGroupBox : ContentControl
@@ -13,6 +14,28 @@ namespace GeoSoilProfile
         private RectangleGeometry borderClipGeometry;
         private RectangleGeometry headerClipGeometry;
         private ContentControl headerContainer;
+
+        /// <summary>
+        /// A border whose top line is cut out where the header stands, the header and the content;
+        /// {0}, {1} and {2} are the names OnApplyTemplate looks the parts up by.
+        /// </summary>
+        private const string TemplateXaml =
+            "<ControlTemplate TargetType=\"ContentControl\" xmlns=\"http://schemas.microsoft.com/winfx/2006/xaml/presentation\" xmlns:x=\"http://schemas.microsoft.com/winfx/2006/xaml\"><Grid>" +
+            "<Border BorderBrush=\"Gray\" BorderThickness=\"1\" CornerRadius=\"3\" Margin=\"0,8,0,0\"><Border.Clip><CombinedGeometry GeometryCombineMode=\"Exclude\">" +
+            "<CombinedGeometry.Geometry1><RectangleGeometry x:Name=\"{0}\" /></CombinedGeometry.Geometry1>" +
+            "<CombinedGeometry.Geometry2><RectangleGeometry x:Name=\"{1}\" /></CombinedGeometry.Geometry2></CombinedGeometry></Border.Clip></Border>" +
+            "<ContentControl x:Name=\"{2}\" Margin=\"8,0,0,0\" Padding=\"3,0\" HorizontalAlignment=\"Left\" VerticalAlignment=\"Top\" " +
+            "Content=\"{{Binding Header, RelativeSource={{RelativeSource TemplatedParent}}}}\" ContentTemplate=\"{{Binding HeaderTemplate, RelativeSource={{RelativeSource TemplatedParent}}}}\" />" +
+            "<ContentPresenter Margin=\"6,22,6,6\" /></Grid></ControlTemplate>";
+
+        public LightweightGroupBox()
+        {
+            this.Template = (ControlTemplate) XamlReader.Parse(string.Format(TemplateXaml,
+                OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(0x23a),
+                OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(0x24e),
+                OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(0x266)));
+            this.SizeChanged += new SizeChangedEventHandler(this.OnSizeChanged);
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         static LightweightGroupBox()

@@ -21,12 +21,19 @@ namespace GeoCommonUtils
             this.canExecute = canExecute;
         }
 
-        public event EventHandler CanExecuteChanged;
+        private EventHandler canExecuteChanged;
+
+        /// <summary>Raised by RaiseCanExecuteChanged, and whenever WPF requeries its commands.</summary>
+        public event EventHandler CanExecuteChanged
+        {
+            add { canExecuteChanged += value; CommandManager.RequerySuggested += value; }
+            remove { canExecuteChanged -= value; CommandManager.RequerySuggested -= value; }
+        }
 
         public bool CanExecute(object parameter) => canExecute == null || canExecute();
 
         public void Execute(object parameter) => execute();
 
-        public void RaiseCanExecuteChanged() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+        public void RaiseCanExecuteChanged() => canExecuteChanged?.Invoke(this, EventArgs.Empty);
     }
 }

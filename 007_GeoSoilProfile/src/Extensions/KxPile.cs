@@ -62,6 +62,29 @@ namespace GeoSoilProfile.Extensions
 
         private double textHeight;
 
+        /// <summary>
+        /// The pile standing on the given support levels (negative downwards, the first at the
+        /// pile head), drawn from Initialize on.
+        /// </summary>
+        public KxPile(List<double> itemsSource, PileParameters pileParameters)
+        {
+            this.itemsSource = itemsSource;
+            this.pileParameters = pileParameters;
+            axisLine = new Line();
+            pileBody = new Rectangle();
+            pileCap = new Rectangle();
+            layerMarkers = new List<Ellipse>();
+            dimensionDots = new List<Ellipse>();
+            widthLines = new Line[5];
+            depthLines = new Line[5];
+            dimensionTexts = new TextBlock[4];
+            dashPattern = new DoubleCollection { 8.0, 3.0, 2.0, 3.0 };
+            verticalTextTransform = new RotateTransform(-90.0);
+            fillBrush = Brushes.LightGray;
+            axisBrush = Brushes.Black;
+            lineBrush = Brushes.Black;
+        }
+
         private static string LookupString(int id)
         {
             return OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(id);

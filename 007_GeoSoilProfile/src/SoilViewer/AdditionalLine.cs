@@ -4,10 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
-using QualeLix;
-using BIM;
-using GS.Common;
-using GS.Soil;
 
 namespace GeoSoilProfile.SoilViewer
 {
@@ -15,6 +11,15 @@ namespace GeoSoilProfile.SoilViewer
     {
         private Polygon arrow = new Polygon();
         private bool original = false;
+
+        /// <summary>
+        /// A level line at Y along the given level line, stopping 20 short of its right end, as
+        /// Resize places it.
+        /// </summary>
+        public AdditionalLine(LevelLine levelLine, double Y, string description, ViewerSettings vSettings, bool isLastLayer)
+            : base(levelLine.X1, levelLine.X2 - 20, Y, description, vSettings, isLastLayer)
+        {
+        }
         protected override void SetStroke(SolidColorBrush newColor)
         {
             base.SetStroke(newColor);

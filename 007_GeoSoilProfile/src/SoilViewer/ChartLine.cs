@@ -14,6 +14,8 @@ namespace GeoSoilProfile.SoilViewer
     	private List<Line> tickLines;
     	private DoubleCollection dashArray;
 
+    	partial void InitializeInstance(ChartLine chartLine);
+
     	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     	public ChartLine(double chartPixelHeight, double chartPixelwidth, double topOffset, double chartSegmentation, ViewerSettings vSettings)
     	{

@@ -11,6 +11,8 @@ namespace GeoSoilProfile.SoilViewer
 		private TextBlock _text;
 		private Line _line;
 		private Rectangle _background;
+
+		partial void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(ChartTip chartTip);
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ChartTip(double pixelWidth)
 		{

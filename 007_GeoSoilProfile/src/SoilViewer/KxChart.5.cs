@@ -1,6 +1,4 @@
 using BIMCommonUtils.Converters.Units;
-using GeoSoilDatabase.Entities;
-using GeoSoilDatabase.Properties.Resources;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -55,19 +53,19 @@ namespace GeoSoilProfile.SoilViewer
         private double getkr(int e)
         {
             // Reads from a different list than getkx, but follows the same mode pairing: Kxx and
-            // Ks map to Kyy, Kxy and Kw map to Kyx.
+            // Ks map to kxx, Kxy and Kw map to kxy.
             switch ((ChartMode))
             {
                 case ChartMode.Kxx:
-                    return FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[e].Kyy;
+                    return FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[e].kxx;
                 case ChartMode.Kxy:
-                    return FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[e].Kyx;
+                    return FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[e].kxy;
                 case ChartMode.Ks:
-                    return FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[e].Kyy;
+                    return FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[e].kxx;
                 case ChartMode.Kw:
-                    return FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[e].Kyx;
+                    return FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[e].kxy;
                 default:
-                    return FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[e].Kyy;
+                    return FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[e].kxx;
             }
         }
         /// <summary>
@@ -152,7 +150,7 @@ namespace GeoSoilProfile.SoilViewer
                     // Level line i is paired with result i + 1. The results list must therefore
                     // hold at least one more entry than there are level lines, or this index goes
                     // out of range.
-                    offset = -DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[levelLineIndex + 1].Kyy;
+                    offset = -DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[levelLineIndex + 1].Z;
                     kx = getkx(levelLineIndex + 1);
 
                     return true;
@@ -168,10 +166,10 @@ namespace GeoSoilProfile.SoilViewer
             for (int tipPointDetail = 0; tipPointDetail < DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count; tipPointDetail++)
             {
                 // Index 0 is never returned, because the point above y needs a predecessor. Depth
-                // is stored as a negative Kyy, so it is negated here and entries are expected in
+                // is stored as a negative Z, so it is negated here and entries are expected in
                 // order of increasing depth.
-                if (tipPointDetail > 0 && -DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[tipPointDetail].Kyy > y)
-                    return new Point(-DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[tipPointDetail - 1].Kyy, getkx(tipPointDetail - 1));
+                if (tipPointDetail > 0 && -DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[tipPointDetail].Z > y)
+                    return new Point(-DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[tipPointDetail - 1].Z, getkx(tipPointDetail - 1));
             }
 
             return default(Point);
@@ -184,8 +182,8 @@ namespace GeoSoilProfile.SoilViewer
             {
                 // Unlike the upper-bound search, index 0 may be returned, so a y above the first
                 // point yields that first point.
-                if (-DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[tipPointDetail].Kyy > y)
-                    return new Point(-DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[tipPointDetail].Kyy, getkx(tipPointDetail));
+                if (-DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[tipPointDetail].Z > y)
+                    return new Point(-DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[tipPointDetail].Z, getkx(tipPointDetail));
             }
 
             return default(Point);

@@ -8,7 +8,6 @@ using System.Windows.Input;
 using System.Windows.Interop;
 using GeoSoilProfile.SoilViewer.Resource;
 using BIMCommonUtils.Converters.Units;
-using GeoSoilProfile.DataEngine;
 using GeoCommonUtils;
 
 namespace GeoSoilProfile.SoilViewer

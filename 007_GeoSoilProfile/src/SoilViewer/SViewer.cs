@@ -635,6 +635,8 @@ namespace GeoSoilProfile.SoilViewer
 
     private int counter;
 
+    partial void InitializeViewer(SViewer viewer);
+
     #endregion
 
     #region Constructor
@@ -1215,12 +1217,11 @@ namespace GeoSoilProfile.SoilViewer
         return;
       }
       // The water line is always the last thing added: AddChildren adds its shapes last, and the
-      // Water path in Redraw appends them at the end. So the three children at the end of the list
+      // Water path in Redraw appends them at the end. So the two children at the end of the list
       // are taken as the water line shapes. Anything added to the canvas after the water line
       // would be removed here in its place.
       InternalChildren.RemoveAt(InternalChildren.Count - 1);
-      // This relies on the water line contributing exactly three shapes from GetLevelLineShapes.
-      InternalChildren.RemoveAt(InternalChildren.Count - 1);
+      // This relies on the water line contributing exactly two shapes from GetLevelLineShapes.
       InternalChildren.RemoveAt(InternalChildren.Count - 1);
     }
 
@@ -1391,7 +1392,7 @@ namespace GeoSoilProfile.SoilViewer
       var y = e.GetPosition(this).Y;
       var collection = SV_ItemsSource.GetCollection();
       var count = collection.Count;
-      if (y < collection[0].Z + SV_TopOffset)
+      if (y < collection[0].Z * scale + SV_TopOffset)
       {
         SV_SelectedProfile = 0;
       }

@@ -30,6 +30,20 @@ namespace GeoSoilProfile.SoilViewer
 
         #endregion
 
+        /// <summary>
+        /// A dimension between two level lines, offset from their right ends; a chart arrow (the
+        /// last layer's) has no label and no head at its lower end.
+        /// </summary>
+        public VerticalArrow(LevelLine ll1, LevelLine ll2, double offset, string description, ViewerSettings vSettings, bool isChartArrow)
+            : base(ll1.X2 - offset, ll1.YCoord + 2, ll2.X2 + offset, ll2.YCoord - 2, vSettings)
+        {
+            this.ll1 = ll1;
+            this.ll2 = ll2;
+            this.isChartArrow = isChartArrow;
+            viewDescription = new TextBlock();
+            arrowTextRotation = new RotateTransform(-90);
+            InitializeViewDescription(description, vSettings.mainTextBrush);
+        }
 
         public string SoilDescription
         {

@@ -1,0 +1,299 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using System.Windows.Shapes;
+using System.Xml.Linq;
+using BIMCommonUtils.Controls;
+using BIMCommonUtils.Converters.Units;
+using GeoSoilProfile.SoilViewer.Resource;
+
+namespace GeoSoilProfile.SoilViewer
+{
+    /// <summary>
+    /// The stiffness chart drawn over the soil profile. The results come in pairs, the top and the
+    /// bottom of a layer; a result at depth Z (negative downwards) with value v is drawn as a point
+    /// at y = -Z * pixels per metre + top offset and x = value axis + v / values per pixel. Each
+    /// pair is joined by a segment, each point by a line to the value axis; a grey bar runs along
+    /// the axis from the first to the last point, and level lines, value labels, point labels,
+    /// markers and the axis labels go with them.
+    /// </summary>
+    public partial class KxChart
+    {
+        // The results charted and the support springs that go with them.
+        private ObservableCollection<KResults> DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH;
+        private ObservableCollection<kResults> FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA;
+
+        // One point per result, one segment per pair, one line from the axis per result but the last.
+        private List<Ellipse> AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM = new List<Ellipse>();
+        private List<Line> FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO = new List<Line>();
+        private List<Line> PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI = new List<Line>();
+        private List<Line> CCLNPPIFOHACMLDAJFBEKLLADDIOHCCJAIPN = new List<Line>();
+        private List<Line> BPAKEHFBCEHJHIDAINPJJINGAKEGMICIMKPJ = new List<Line>();
+        private List<LevelLine> LJODCNMBLDBEKPALFOGGNILGHDHNMLCNIGGC = new List<LevelLine>();
+        private List<TextBlock> NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL = new List<TextBlock>();
+        private List<TextBlock> MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG = new List<TextBlock>();
+        private List<TextBlock> PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL = new List<TextBlock>();
+        private List<Polygon> GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL = new List<Polygon>();
+        private List<Polygon> BDDAPGIKACLBCFLNNCJDJPEFHAHODMNIMGGN = new List<Polygon>();
+        private List<Polyline> FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC = new List<Polyline>();
+        private List<Polyline> AKEGALJCCDJACLALOFMMDPDJCIOEIMDCNHAK = new List<Polyline>();
+        private Dictionary<int, double> JHDGGKGHNMOCHJDGEPLOABBBNALAEOOCMMFC = new Dictionary<int, double>();
+        private Dictionary<int, double> MCOILODMGAJFGGJNCOCOEFOIBEBCLOLCEGMA = new Dictionary<int, double>();
+
+        // The marker templates, the end symbol, the range bar, the axes, their labels and the legends.
+        private Polygon BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI;
+        private Polyline CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL;
+        private Polyline DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC;
+        private Path FMJPMHHIDAOOFLAFBPNKDJMLAIGGGPLJMMIB = new Path();
+        private Rectangle KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP = new Rectangle();
+        private Line HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL = new Line();
+        private Line JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI = new Line();
+        private LightweightParameterTextBlock NHADBFIOBEBOHLAJPMIEBBBCAJLOCGIJIJJN = new LightweightParameterTextBlock();
+        private LightweightParameterTextBlock KCNDGNMFPCKCHKJGAPPIDEBKGNOCGABGINEP = new LightweightParameterTextBlock();
+        private TextBlock[] DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG = { new TextBlock(), new TextBlock(), new TextBlock() };
+
+        private ViewerSettings HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL;
+        private RobotUnitSettings IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD = new RobotUnitSettings();
+
+        // Values per pixel, pixels per metre of depth, the chart's width, the x of the value axis and
+        // the top offset.
+        private double AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL;
+        private double FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI;
+        private double MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF;
+        private double ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO;
+        private double EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL;
+
+        public ChartMode ChartMode { get; private set; }
+
+        /// <summary>
+        /// Builds the chart and places it: the value axis at leftOffset, the chart pixelWidth wide,
+        /// segmentation pixels per metre of depth.
+        /// </summary>
+        public KxChart(ObservableCollection<KResults> KResults, ObservableCollection<kResults> kResults, List<LevelLine> mainLevelLines, ChartMode chartMode, double topOffset, double leftOffset, double pixelWidth, double segmentation, ViewerSettings vSettings)
+        {
+            DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH = KResults;
+            FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA = kResults;
+            ChartMode = chartMode;
+            EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL = topOffset;
+            ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO = leftOffset;
+            MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF = pixelWidth;
+            FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI = segmentation;
+            HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL = vSettings;
+
+            BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI = new Polygon { Points = new PointCollection { new Point(0d, 0d), new Point(6d, -3d), new Point(6d, 3d) }, Fill = vSettings.chartTextBrush, Stroke = vSettings.chartTextBrush, StrokeThickness = 0d };
+            CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL = new Polyline { Points = new PointCollection { new Point(6d, 0d), new Point(25d, 0d) }, Stroke = vSettings.chartTextBrush, StrokeThickness = 1d };
+            DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC = new Polyline { Points = new PointCollection { new Point(0d, 0d), new Point(0d, 6d) }, Stroke = vSettings.chartTextBrush, StrokeThickness = 1d };
+            foreach (Line axis in new[] { HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL, JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI })
+            {
+                axis.Stroke = vSettings.chartBrush;
+                axis.StrokeThickness = 1d;
+                axis.SetValue(Panel.ZIndexProperty, 90);
+            }
+            NHADBFIOBEBOHLAJPMIEBBBCAJLOCGIJIJJN.Foreground = vSettings.chartTextBrush;
+            KCNDGNMFPCKCHKJGAPPIDEBKGNOCGABGINEP.Foreground = vSettings.chartTextBrush;
+
+            for (int i = 0; i < KResults.Count; i++)
+            {
+                var point = new Ellipse { Width = 5d, Height = 5d, Fill = vSettings.chartTextBrush };
+                point.SetValue(Panel.ZIndexProperty, 100);
+                AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Add(point);
+                if (i < KResults.Count - 1)
+                {
+                    PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI.Add(new Line { Stroke = vSettings.chartBrush, StrokeThickness = 1d });
+                }
+                if (i % 2 == 1)
+                {
+                    var segment = new Line { Stroke = vSettings.chartTextBrush, StrokeThickness = 1.5 };
+                    segment.SetValue(Panel.ZIndexProperty, 95);
+                    FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO.Add(segment);
+                }
+            }
+
+            // The shapes made next are placed from the points and segments, and the segments'
+            // depths decide which of them get a level line of their own.
+            ApplySegments();
+            SetRound();
+            SetTopFlat();
+            SetAxisY();
+            SetAxisX();
+            ApplyGridLines();
+            DrawChartContent();
+            CreateValueLabels();
+            CreateLevelLines(mainLevelLines);
+            CreatePointLabels();
+            ArrangeRangeBar();
+            Resize(pixelWidth, -segmentation, mainLevelLines);
+        }
+
+        private double ValueToX(double value)
+        {
+            return AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL > 0 ? ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO + value / AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL : ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO;
+        }
+
+        private double DepthToY(int index)
+        {
+            return -FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI * DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[index].Z + EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL;
+        }
+
+        /// <summary>The largest value reaches the chart's right edge.</summary>
+        private void ApplySegments()
+        {
+            AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL = GetMaxKx() / MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF;
+        }
+
+        /// <summary>Places the points.</summary>
+        private void SetRound()
+        {
+            for (int i = 0; i < AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Count; i++)
+            {
+                Ellipse point = AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i];
+                point.SetValue(Canvas.TopProperty, DepthToY(i) - point.Height / 2d);
+                point.SetValue(Canvas.LeftProperty, ValueToX(getkx(i)) - point.Width / 2d);
+            }
+        }
+
+        /// <summary>Places the segment of each pair, from its top result to its bottom result.</summary>
+        private void SetTopFlat()
+        {
+            for (int i = 0; i < FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO.Count; i++)
+            {
+                Line segment = FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[i];
+                segment.X1 = ValueToX(getkx(2 * i));
+                segment.Y1 = DepthToY(2 * i);
+                segment.X2 = ValueToX(getkx(2 * i + 1));
+                segment.Y2 = DepthToY(2 * i + 1);
+            }
+        }
+
+        /// <summary>The value axis runs down from the top offset to the last point.</summary>
+        private void SetAxisY()
+        {
+            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO;
+            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X2 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO;
+            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.Y1 = EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL;
+            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.Y2 = DepthToY(DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count - 1);
+        }
+
+        /// <summary>The top axis runs along the top offset, from the chart's right edge back to the value axis.</summary>
+        private void SetAxisX()
+        {
+            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.X1 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO + MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF;
+            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.X2 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO;
+            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.Y1 = EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL;
+            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.Y2 = EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL;
+        }
+
+        private void ApplyLatexMarkers()
+        {
+            ArrangeShapes();
+        }
+
+        private void ApplyTicks()
+        {
+            PositionPointLabels();
+        }
+
+        private void ApplyAnotations(List<LevelLine> mainLevelLines)
+        {
+            PositionLevelLines(mainLevelLines);
+        }
+
+        /// <summary>Places the line from the value axis to each point.</summary>
+        private void ApplyGridLines()
+        {
+            for (int i = 0; i < PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI.Count; i++)
+            {
+                Line line = PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI[i];
+                line.X1 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO;
+                line.X2 = ValueToX(getkx(i));
+                line.Y1 = DepthToY(i);
+                line.Y2 = line.Y1;
+            }
+        }
+
+        private void ApplyGridLabels()
+        {
+            PositionValueLabels();
+        }
+
+        private void ApplyAxisLabels(List<LevelLine> mainLevelLines, double minInterval)
+        {
+            ArrangeAxisLabels();
+        }
+
+        private void ApplyLegends()
+        {
+            setTipPosition();
+        }
+
+        private void HDEODOKHLDPBFLCGGGADMKLPFAINCFCDGLPG()
+        {
+            DrawFrame();
+        }
+
+        private void OMNKGPMCJEPENMHFNPHFLLHEJOPOJOPPHDAJ()
+        {
+            ReDrawYScale();
+        }
+
+        private void FHFKJFFHDGKHPECEAFEFKEOIJGDOGNIOAKNE()
+        {
+            AddIntermediateMarkers();
+        }
+
+        private void MLELDPDHGBJNCPFIABIJFKPMNMGNBMEGJECB()
+        {
+            AddEndMarker();
+        }
+
+        private double NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(int index)
+        {
+            return getkx(index);
+        }
+
+        /// <summary>The depth of the bottom of the given pair.</summary>
+        private double LGEOBAPPIBGMDOOJEFMFMIMGEAMGIBGGKHBK(int pairIndex)
+        {
+            return DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[2 * pairIndex + 1].Z;
+        }
+
+        private static void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(DependencyObject element, DependencyProperty property, object value)
+        {
+            element.SetValue(property, value);
+        }
+
+        private static string AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(double value, XElement unit)
+        {
+            return UnitsHelper.GetDisplay(value, unit);
+        }
+
+        private static int da(ObservableCollection<KResults> e) { return e.Count; }
+        private static int dn(List<Ellipse> e) { return e.Count; }
+        private static int dt(List<Line> e) { return e.Count; }
+        private static int du(List<Polygon> e) { return e.Count; }
+        private static double db(Line e) { return e.Y1; }
+        private static double dd(Line e) { return e.Y2; }
+        private static double df(Line e) { return e.X1; }
+        private static double dk(Line e) { return e.X2; }
+        private static void cs(Line e, double value) { e.X2 = value; }
+        private static void cu(Line e, double value) { e.Y2 = value; }
+        private static double de(FrameworkElement e) { return e.Height; }
+        private static double dg(FrameworkElement e) { return e.Width; }
+        private static object eg(DependencyObject e, DependencyProperty property) { return e.GetValue(property); }
+        private static void eb(Shape e, Brush brush) { e.Fill = brush; }
+        private static void cv(FrameworkElement e, double value) { e.Width = value; }
+        private static void cw(FrameworkElement e, double value) { e.Height = value; }
+        private static void ee(TextBlock e, string text) { e.Text = text; }
+        private static void ef(TextBlock e, Brush brush) { e.Foreground = brush; }
+        private static void cx(TextBlock e, double size) { e.FontSize = size; }
+        private static void ec(LightweightParameterTextBlock e, string text) { e.TextToParse = text; }
+        private static void dl(Dictionary<int, double> e) { e.Clear(); }
+        private static XElement dj(RobotUnitSettings e) { return e.RobotStress; }
+        private static XElement dm(RobotUnitSettings e) { return e.RobotStructureDimension; }
+        private static string dv(XElement unit) { return UnitsHelper.GetFormattedDisplayNameUnit(unit); }
+        private static string el(string format, object argument) { return string.Format(format, argument); }
+    }
+}
