@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using GaltenixControlsModule.ResultsModule.ViewModel;
 using GeoSoilProfile;
 using System.Runtime.CompilerServices;
 
@@ -47,8 +46,8 @@ namespace ResultsModule
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
-        /// Every member carries NoInlining, which keeps each accessor a separate call, so a stack
-        /// trace or profiler sees these methods by name.
+        /// The methods carry NoInlining, which keeps each a separate call, so a stack trace or
+        /// profiler sees them by name.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void NotifyPropertyChanged(String info)
@@ -78,7 +77,6 @@ namespace ResultsModule
 
 
         bool _IsA2UserModified;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsA2UserModified
         {
             get { return _IsA2UserModified; }
@@ -95,7 +93,6 @@ namespace ResultsModule
         }
 
         bool _IsSsUserModified;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsSsUserModified
         {
             get { return _IsSsUserModified; }
@@ -110,7 +107,6 @@ namespace ResultsModule
         }
 
         bool _IsSwUserModified;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsSwUserModified
         {
             get { return _IsSwUserModified; }
@@ -129,7 +125,6 @@ namespace ResultsModule
         /// not set its flag; the caller keeps the two in step.
         /// </summary>
         double _A2;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double A2
         {
             get { return _A2; }
@@ -146,7 +141,6 @@ namespace ResultsModule
         }
 
         double _Sw;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double Sw
         {
             get { return _Sw; }
@@ -161,7 +155,6 @@ namespace ResultsModule
         }
 
         double _Ss;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double Ss
         {
             get { return _Ss; }
@@ -180,7 +173,6 @@ namespace ResultsModule
         /// not see updates made from code.
         /// </summary>
         double _TangensAlpha;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double TangensAlpha
         {
             get { return _TangensAlpha; }
@@ -191,7 +183,6 @@ namespace ResultsModule
         }
 
         string _MoistureType;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string MoistureType
         {
             get { return _MoistureType; }
@@ -206,7 +197,6 @@ namespace ResultsModule
         /// a number as a change and notifies.
         /// </summary>
         double? _Hz = null;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double? Hz
         {
             get { return _Hz; }
@@ -221,7 +211,6 @@ namespace ResultsModule
         }
 
         bool _IsZcUserModified;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsZcUserModified
         {
             get { return _IsZcUserModified; }
@@ -236,7 +225,6 @@ namespace ResultsModule
         }
 
         bool _IsSnUserModified;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsSnUserModified
         {
             get { return _IsSnUserModified; }
@@ -251,7 +239,6 @@ namespace ResultsModule
         }
 
         bool _IsGammaPrimUserModified;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsGammaPrimUserModified
         {
             get { return _IsGammaPrimUserModified; }
@@ -268,42 +255,36 @@ namespace ResultsModule
         // Design layer properties
 
         long _Ident;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public long Ident
         {
             get { return _Ident; }
             set { _Ident = value; }
         }
         double _GammaD;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double GammaD
         {
             get { return _GammaD; }
             set { _GammaD = value; }
         }
         double _Ni;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double Ni
         {
             get { return _Ni; }
             set { _Ni = value; }
         }
         double _GammaS;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double GammaS
         {
             get { return _GammaS; }
             set { _GammaS = value; }
         }
         bool _IsCohesive;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsCohesive
         {
             get { return _IsCohesive; }
             set { _IsCohesive = value; }
         }
         double _IdIl;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double IdIl
         {
             get { return _IdIl; }
@@ -311,20 +292,17 @@ namespace ResultsModule
         }
 
         bool _IsSaturated;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsSaturated
         {
             get { return _IsSaturated; }
             set { _IsSaturated = value; }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double Fi
         {
             get { return _Fi; }
             set { _Fi = value; }
         }
         double _T0;
-         [MethodImpl(MethodImplOptions.NoInlining)]
         public double T0
         {
             get { return _T0; }
@@ -335,7 +313,6 @@ namespace ResultsModule
         /// GammaPrim may stay null, unlike GammaD and GammaS. Readers must handle a null value.
         /// </summary>
         double? _GammaPrim = null;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double? GammaPrim
         {
             get { return _GammaPrim; }
@@ -355,14 +332,12 @@ namespace ResultsModule
         /// IsBaseLayer or any other property.
         /// </summary>
         double _Z;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double Z
         {
             get { return _Z; }
             set { _Z = value; }
         }
         double _Zc;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double Zc
         {
             get { return _Zc; }
@@ -376,7 +351,6 @@ namespace ResultsModule
             }
         }
         double _Hzi;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double Hzi
         {
             get { return _Hzi; }
@@ -390,49 +364,42 @@ namespace ResultsModule
             }
         }
         double _H;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double H
         {
             get { return _H; }
             set { _H = value; }
         }
         long _Color;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public long Color
         {
             get { return _Color; }
             set { _Color = value; }
         }
         string _Symbol;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string Symbol
         {
             get { return _Symbol; }
             set { _Symbol = value; }
         }
         int _LayerNumber;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int LayerNumber
         {
             get { return _LayerNumber; }
             set { _LayerNumber = value; }
         }
         string _LayerNumberDesignation;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string LayerNumberDesignation
         {
             get { return _LayerNumberDesignation; }
             set { _LayerNumberDesignation = value; }
         }
         double _E0;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double E0
         {
             get { return _E0; }
             set { _E0 = value; }
         }
         double _Sn;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double Sn
         {
             get { return _Sn; }
@@ -445,7 +412,6 @@ namespace ResultsModule
                 }
             }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsBaseLayer
         {
             get
@@ -465,35 +431,30 @@ namespace ResultsModule
             }
         }
         string _LayerName;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string LayerName
         {
             get { return _LayerName; }
             set { _LayerName = value; }
         }
         double _M0;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double M0
         {
             get { return _M0; }
             set { _M0 = value; }
         }
         double _G0;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double G0
         {
             get { return _G0; }
             set { _G0 = value; }
         }
         double _Q0;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double Q0
         {
             get { return _Q0; }
             set { _Q0 = value; }
         }
         string _Consolidation;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string Consolidation
         {
             get { return _Consolidation; }

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Controls;
 using GeoSoilProfile.SoilViewer;
-using GeoCommonUtils.Geometry;
 
 namespace ResultsModule
 {
@@ -40,6 +39,19 @@ namespace ResultsModule
         /// kxy v dolní vrstvě
         /// </summary>
         double kxyBottom;
+
+        /// <summary>
+        /// A layer from its top and bottom depths with the kxx and kxy values at each.
+        /// </summary>
+        public GeoLayer(double zTop, double kxxTop, double kxyTop, double zBottom, double kxxBottom, double kxyBottom)
+        {
+            this.zTop = zTop;
+            this.kxxTop = kxxTop;
+            this.kxyTop = kxyTop;
+            this.zBottom = zBottom;
+            this.kxxBottom = kxxBottom;
+            this.kxyBottom = kxyBottom;
+        }
 
         /// <summary>
         /// Vrátí plochu průběhu kxx nebo kxy v daném rozsahu omezeném na vrstvu

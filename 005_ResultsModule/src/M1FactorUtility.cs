@@ -44,9 +44,9 @@ namespace ResultsModule
 		/// <returns></returns>
 		public static double GetM1Value(double relationValue)
 		{
-		  if (relationValue >= TableContainer[0, 0])
+		  if (relationValue >= TableContainer[TableContainer.GetLength(0) - 1, 0])
 		  {
-			return TableContainer[0, 1];
+			return TableContainer[TableContainer.GetLength(0) - 1, 1];
 		  }
 		  else if (relationValue <= TableContainer[6, 0])
 		  {
@@ -55,18 +55,18 @@ namespace ResultsModule
 
 		  double middle;
 
-		  for (int i = 0; i < TableContainer.Length; i++)
+		  for (int i = 0; i < TableContainer.GetLength(0) - 1; i++)
 		  {
-			if (TableContainer[i, 0] >= relationValue && TableContainer[i + 1, 0] <= relationValue)
+			if (TableContainer[i, 0] <= relationValue && TableContainer[i + 1, 0] >= relationValue)
 			{
 			  middle = Math.Round((TableContainer[i, 0] + TableContainer[i + 1, 0]) / 2, 2);
 			  if (middle < relationValue)
 			  {
-				return TableContainer[i, 1];
+				return TableContainer[i + 1, 1];
 			  }
 			  else
 			  {
-				return TableContainer[i + 1, 1];
+				return TableContainer[i, 1];
 			  }
 			}
 		  }

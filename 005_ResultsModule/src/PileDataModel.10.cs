@@ -3,9 +3,6 @@ using System.ComponentModel;
 using System.Windows.Threading;
 using GeoCommonUtils;
 using GeoCommonUtils.ControlUpdate;
-using GeoCommonUtils.DataContract;
-using Microsoft.Practices.Unity;
-using ProgressManager;
 
 
 namespace ResultsModule

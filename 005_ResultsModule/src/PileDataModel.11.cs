@@ -1,6 +1,4 @@
 using System;
-using Microsoft.Practices.Unity;
-using Microsoft.Practices.Composite;
 using System.Runtime.CompilerServices;
 using GeoSoilProfile;
 using System.ComponentModel;
@@ -8,7 +6,7 @@ using GeoCommonUtils;
 
 namespace ResultsModule
 {
-    public partial class PileDataModel : INotifyPropertyChanged, IDisposable, ControlUpdate.IControlUpdate
+    public partial class PileDataModel : INotifyPropertyChanged, IDisposable, GeoCommonUtils.ControlUpdate.IControlUpdate
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public double GetM1w_user()
@@ -64,7 +62,7 @@ namespace ResultsModule
                 // value is returned instead.
                 if (IsM1wUserModified)
                 {
-                    if (GNLNDKKGGHAPPFGMDKKKHBBBMBNJIBEIGMHA.Equals(double.NaN))
+                    if (LJJCHBMHBKAAFEIEEFOBJPFENFGFMMNOLIHN.Equals(double.NaN))
                     {
                         return MCPPFHEANPIPJNPFNKLPFJKGMCACELBFNINE;
                     }
@@ -206,7 +204,7 @@ namespace ResultsModule
             }
         }
 
-        public int NumberOfPilesSelected { [MethodImpl(MethodImplOptions.NoInlining)] get { return EPCIOCIGANKNAKMLDMHNNMBIDIIMAECFBMCE; } }
+        public int NumberOfPilesSelected { [MethodImpl(MethodImplOptions.NoInlining)] get { return pileCount; } }
         #region K Constants with caclulation function
         public bool Kp_checked
         {
@@ -360,7 +358,7 @@ namespace ResultsModule
         {
             switch (CurrentSection)
             {
-                case AllSections.S00_circular:
+                case AllSections.S00_Circular:
                     // This is the inertia of a full circle of diameter Dp, PI * D^4 / 64. For
                     // example, Dp = 0.5 gives PI * 0.0625 / 64 ≈ 0.00307.
                     return System.Math.PI * Math.Pow(Dp, 4.0) / 64;
@@ -371,7 +369,7 @@ namespace ResultsModule
                     // Every section that is neither circular nor square takes the rectangle
                     // formula A * B^3 / 12. For example, A = 0.3 and B = 0.5 give 0.3 * 0.125 / 12
                     // ≈ 0.00313.
-                    return Square_A * Math.Pow(Rectangle_B, 3.0) / 12;
+                    return Rectangle_A * Math.Pow(Rectangle_B, 3.0) / 12;
             }
         }
 

@@ -2,10 +2,7 @@ using System;
 using System.ComponentModel;
 using GeoRobot;
 using GeoCommonUtils.ControlUpdate;
-using GeoCommonUtils.RobotCommon;
 using System.Windows;
-using GeoSoilProfileLib;
-using GeoSoilProfileLib.DAL;
 using System.Runtime.CompilerServices;
 using BIMCommonUtils;
 
@@ -47,9 +44,9 @@ namespace ResultsModule
                 // pi * 0.2 * 0.2, about 0.1257.
                 GOKHCDCGOFJKEDCJBLADLFOLHJEMJLBMJDKE = Math.PI * (HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Width / 2) * (HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Width / 2);
                 FFAGJKKOLCILKBEGJLPIOKMDOCHOPGCLDPJO = HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Width;
-                // Width minus wall thickness. For a solid section the thickness is 0, so this
+                // Width minus both walls. For a solid section the thickness is 0, so this
                 // equals the width.
-                BCEJAKKHLNEMPECJAKDGHPBBAHHFDJFKGDOI = HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Width - HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Thickness;
+                BCEJAKKHLNEMPECJAKDGHPBBAHHFDJFKGDOI = HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Width - 2 * HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Thickness;
             }
             else
             {
@@ -64,10 +61,10 @@ namespace ResultsModule
             }
             // A section is a pipe only when it is round and has a wall thickness. Every other
             // section is user-defined.
-            CFDKCNPKJKNHPJAPGANJJODFBAFIENNGMEEO = HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.IsRound && HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Thickness > 0 ? AllTypes.T02_Pipe : AllTypes.T00_User;
+            CFDKCNPKJKNHPJAPGANJJODFBAFIENNGMEEO = HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.IsRound && HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Thickness > 0 ? AllTypes.T02_SteelPipeClosed : AllTypes.T00_User;
             // Equal height and width makes a square. Exact double comparison is used, so values
             // that differ only by rounding still count as a rectangle.
-            HAIDEFPGNAPHEEICNBDMMDHNFBCCDAMHPKOM = (HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.IsRound ? AllSections.S00_Round : HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Height == HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Width ? AllSections.S01_Square : AllSections.S02_Rectangle);
+            HAIDEFPGNAPHEEICNBDMMDHNFBCCDAMHPKOM = (HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.IsRound ? AllSections.S00_Circular : HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Height == HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Width ? AllSections.S01_Square : AllSections.S02_Rectangle);
             // This runs after the classification above and overrides it. A section with zero
             // height and zero width becomes complex even when it is marked round.
             if (HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Height == 0 && HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Width == 0)
@@ -139,7 +136,7 @@ namespace ResultsModule
                 PBBBCFIIHOMJOJFBCJIFLNMNBGMNEMNDGEDO = HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Width * Math.PI;
                 GOKHCDCGOFJKEDCJBLADLFOLHJEMJLBMJDKE = Math.PI * (HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Width / 2) * (HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Width / 2);
                 FFAGJKKOLCILKBEGJLPIOKMDOCHOPGCLDPJO = HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Width;
-                BCEJAKKHLNEMPECJAKDGHPBBAHHFDJFKGDOI = HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Width - HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Thickness;
+                BCEJAKKHLNEMPECJAKDGHPBBAHHFDJFKGDOI = HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Width - 2 * HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Thickness;
             }
             else
             {
@@ -151,10 +148,10 @@ namespace ResultsModule
                 PBBBCFIIHOMJOJFBCJIFLNMNBGMNEMNDGEDO = 0;
                 GOKHCDCGOFJKEDCJBLADLFOLHJEMJLBMJDKE = HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Area;
             }
-            CFDKCNPKJKNHPJAPGANJJODFBAFIENNGMEEO = HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.IsRound && HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Thickness > 0 ? AllTypes.T02_Pipe : AllTypes.T00_User;
+            CFDKCNPKJKNHPJAPGANJJODFBAFIENNGMEEO = HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.IsRound && HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Thickness > 0 ? AllTypes.T02_SteelPipeClosed : AllTypes.T00_User;
             // Unlike the full load, there is no complex-section override here when both dimensions
             // are zero.
-            HAIDEFPGNAPHEEICNBDMMDHNFBCCDAMHPKOM = (HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.IsRound ? AllSections.S00_Round : HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Height == HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Width ? AllSections.S01_Square : AllSections.S02_Rectangle);
+            HAIDEFPGNAPHEEICNBDMMDHNFBCCDAMHPKOM = (HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.IsRound ? AllSections.S00_Circular : HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Height == HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.Width ? AllSections.S01_Square : AllSections.S02_Rectangle);
         }
 
         /// <summary>

@@ -4,18 +4,16 @@ namespace ResultsModule
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Runtime.CompilerServices;
-    using BIMDB.StringResources;
     using GeoCommonUtils;
     using GeoCommonUtils.ControlUpdate;
     using GeoRobot;
-    using GeoSoilProfile.GeoData;
-    using ResultsModule.Resource;
+    using global::ResultsModule.Resource;
 
     public partial class PileDataModel : INotifyPropertyChanged, IDisposable, IControlUpdate
     {
         /// <summary>
         /// Switches this model to the pile whose Id is _id while keeping the user's Hn, AI, Hz,
-        /// Length and cap level. If no pile in Robot_Data_Helper.robotData.Piles has that Id,
+        /// Length and cap level. If no pile in RobotGeoData.GetThis.Piles has that Id,
         /// nothing changes.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -28,13 +26,13 @@ namespace ResultsModule
                 return;
             }
 
-            // These values are read before the reset because ResetOrSetDefaultDataViaGeoSection
+            // These values are read before the reset because LoadFromPile
             // can overwrite them. Reading them afterwards would put the new pile's defaults back
             // instead of the user's input.
             double hnTemp = this.Hn;
-            // AI and Length are read from the edit model returned by GetPileModel, not from this
+            // AI and Length are read from the shared model returned by GetPileModel, not from this
             // object. The restored values are the ones shown for editing.
-            PileDataEditModel pdEdit = this.GetPileModel();
+            PileDataModel pdEdit = GetPileModel();
             double aiTemp = pdEdit.AI;
             double hzTemp = this.Hz;
             double lengthTemp = pdEdit.Length;
@@ -42,13 +40,13 @@ namespace ResultsModule
 
             // Only the first pile with a matching Id is used; the break skips any later
             // duplicates.
-            foreach (RobotGeoPile aPile in Robot_Data_Helper.robotData.Piles)
+            foreach (RobotGeoPile aPile in RobotGeoData.GetThis.Piles)
             {
                 if (+aPile.Id == _id)
                 {
                     // The reset must run before the restores below. Otherwise it would overwrite
                     // them.
-                    this.ResetOrSetDefaultDataViaGeoSection(aPile);
+                    this.LoadFromPile(aPile);
                     this.Hn = hnTemp;
                     this.AI = aiTemp;
                     this.Hz = hzTemp;
@@ -338,14 +336,14 @@ namespace ResultsModule
             get
             {
                 // The list is created empty on first read, so the getter never returns null.
-                if (PCDACGGEALOHACMLADACDBLKNIHEJCIKEPOC == null)
+                if (selectedPiles == null)
                 {
-                    PCDACGGEALOHACMLADACDBLKNIHEJCIKEPOC = new List<int>();
+                    selectedPiles = new List<int>();
                 }
                 // The list is sorted in place on every read, so callers always see ascending
                 // order. Items added between reads stay unsorted until the next read.
-                PCDACGGEALOHACMLADACDBLKNIHEJCIKEPOC.Sort();
-                return PCDACGGEALOHACMLADACDBLKNIHEJCIKEPOC;
+                selectedPiles.Sort();
+                return selectedPiles;
             }
         }
 
@@ -491,5 +489,27 @@ namespace ResultsModule
                 OnPropertyChanged("Square_A");
             }
         }
+
+        /// <summary>
+        /// The names the service and the piles screen use for the shared model, its refresh, its
+        /// type, technology and function.
+        /// </summary>
+        public static PileDataModel Instance => GetPileModel();
+
+        public void UpdateParameters() => ControlUpdate();
+
+        public AllTypes CheckedRadio => CurrentType;
+
+        public AllTypes SelectedTypeIndex => CurrentType;
+
+        public AllTypes PileType => CurrentType;
+
+        public AllTypes CurrentPileType => CurrentType;
+
+        public AllTechnologies SelectedTechnologyIndex => CurrentTechnologie;
+
+        public AllTechnologies CurrentTechnology => CurrentTechnologie;
+
+        public AllFunctions FunctionIndex => CurrentFunction;
     }
 }

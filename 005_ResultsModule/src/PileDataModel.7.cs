@@ -1,6 +1,5 @@
 namespace ResultsModule
 {
-	using BIM_GEO.Module_Base.UIBase;
 	using GeoCommonUtils.ControlUpdate;
 	using System;
 	using System.ComponentModel;
@@ -84,7 +83,7 @@ namespace ResultsModule
 			{
 				// The override flag is compared at two decimals, so typing back the computed area
 				// (e.g. 0.785 for Dp = 1) clears the override instead of setting it.
-				if (value.RoundNumbers(2) != this.GetAp().RoundNumbers(2))
+				if (Math.Round(value, 2) != Math.Round(this.GetAp(), 2))
 				{
 					this.IsApUserModified = true;
 				}
@@ -94,7 +93,7 @@ namespace ResultsModule
 				}
 				// Stored rounded even when not an override, so the getter then returns the
 				// unrounded GetAp value.
-				this.LFJNGHKFLPNBKBJANHDAOJGDDFNJBIBEJEKI = value.RoundNumbers(2);
+				this.LFJNGHKFLPNBKBJANHDAOJGDDFNJBIBEJEKI = Math.Round(value, 2);
 				this.OnKChanged(this, "Ap");
 				this.OnPropertyChanged("Ap");
 			}
@@ -105,7 +104,7 @@ namespace ResultsModule
 			double result = 0.0;
 			// Cohesive soil keeps smaller enlargement factors: Franki 1.5 versus 1.75, and Vibro
 			// gets 1.1 only in non-cohesive soil.
-			bool ionFlag = BaseSoil.CheckSoilForCohesive(this.BaseSoil);
+			bool ionFlag = this.BaseSoil.IsCohesive;
 			switch (this.CurrentSection)
 			{
 			case PileDataModel.AllSections.S00_Circular:
@@ -187,7 +186,7 @@ namespace ResultsModule
 		public double GetSp()
 		{
 			// Sp, Ss and Sw all use the same CalculateSSS result for BaseSoil.
-			return this.CalculateSSS(BaseSoil);
+			return this.CalculateSSS(BaseSoil).Sp;
         }
 
 
@@ -228,7 +227,7 @@ namespace ResultsModule
 
 		public double GetSs()
 		{
-		    return this.CalculateSSS(BaseSoil);
+		    return this.CalculateSSS(BaseSoil).Ss;
 		}
 
 		public bool IsSsUserModified
@@ -266,7 +265,7 @@ namespace ResultsModule
 
 		public double GetSw()
 		{
-		    return this.CalculateSSS(BaseSoil);
+		    return this.CalculateSSS(BaseSoil).Sw;
 		}
 
 		public bool IsSwUserModified

@@ -7,6 +7,14 @@ namespace ResultsModule
     public partial class PileDataModel: INotifyPropertyChanged, IDisposable, IControlUpdate
     {
         /// <summary>
+        /// Two states of the pile that the rules below read: a filled pile, and a technology without
+        /// injection. No screen of the program sets them, so they keep false until code does.
+        /// </summary>
+        public bool CurrentTypeIsFilled { get; set; }
+
+        public bool CurrentTechnologieIsNotInjected { get; set; }
+
+        /// <summary>
         /// Inlining is disabled so this method keeps its own frame in stack traces and profiling;
         /// the result does not depend on it.
         /// </summary>
@@ -596,14 +604,14 @@ namespace ResultsModule
                     // Beaten-in CFA returns neutral factors.
                     if (cfa != AllTechnologies.T00_BeatenIn)                            //(1)(1)
                     {
-                        // Soil.Type is compared with localized resource strings, so the match
+                        // Soil.Symbol is compared with localized resource strings, so the match
                         // follows the current UI culture's resource values. The BeatenIn resource
                         // is compared as a soil symbol here.
-                        if ((soil.Type == global::ResultsModule.Resource.ResultsModuleStrings.SoilSymbol_Pog) || (soil.Type == global::ResultsModule.Resource.ResultsModuleStrings.BeatenIn))
+                        if ((soil.Symbol == global::ResultsModule.Resource.ResultsModuleStrings.SoilSymbol_Pog) || (soil.Symbol == global::ResultsModule.Resource.ResultsModuleStrings.BeatenIn))
                             return ret;
                         else
                         {
-                            if (soil.Type == global::ResultsModule.Resource.ResultsModuleStrings.SoilSymbol_Ppi)
+                            if (soil.Symbol == global::ResultsModule.Resource.ResultsModuleStrings.SoilSymbol_Ppi)
                             {
                                 ret.Ss = 1.1;
                                 return ret;
@@ -615,9 +623,9 @@ namespace ResultsModule
                 case AllTypes.T14_Wolfsholz:                                            //Type 1.14
                     // Only the three listed soil symbols get factors. Any other Type keeps 1.0 for
                     // all three.
-                    if ((soil.Type == global::ResultsModule.Resource.ResultsModuleStrings.SoilSymbol_Pog) || 
-                        (soil.Type == global::ResultsModule.Resource.ResultsModuleStrings.BeatenIn) ||
-                        (soil.Type == global::ResultsModule.Resource.ResultsModuleStrings.SoilSymbol_Ppi))                            // (1)(2)
+                    if ((soil.Symbol == global::ResultsModule.Resource.ResultsModuleStrings.SoilSymbol_Pog) || 
+                        (soil.Symbol == global::ResultsModule.Resource.ResultsModuleStrings.BeatenIn) ||
+                        (soil.Symbol == global::ResultsModule.Resource.ResultsModuleStrings.SoilSymbol_Ppi))                            // (1)(2)
                     {
                         if (!soil.IsCohesive)
                         {
@@ -671,7 +679,7 @@ namespace ResultsModule
                     var bore_non_injected = CurrentTechnologie;
                     // Only the Ppi soil symbol is corrected. For any other symbol all three
                     // factors stay 1.0.
-                    if (soil.Type == global::ResultsModule.Resource.ResultsModuleStrings.SoilSymbol_Ppi)                    // (1)(2)
+                    if (soil.Symbol == global::ResultsModule.Resource.ResultsModuleStrings.SoilSymbol_Ppi)                    // (1)(2)
                     {
                         if (bore_non_injected == AllTechnologies.T00_BeatenIn)
                         {
@@ -699,7 +707,7 @@ namespace ResultsModule
                 case AllTypes.T16_BoredWithInjection:                                                                       //Type 1.16
                     var bore_injected = CurrentTechnologie;
                     // Technologies other than T04 and T00 give neutral factors even in Ppi soil.
-                    if (soil.Type == global::ResultsModule.Resource.ResultsModuleStrings.SoilSymbol_Ppi)                    // (1)(1)
+                    if (soil.Symbol == global::ResultsModule.Resource.ResultsModuleStrings.SoilSymbol_Ppi)                    // (1)(1)
                     {
                         if (bore_injected == AllTechnologies.T04_BadgeredIn)
                         {

@@ -63,7 +63,7 @@ namespace ResultsModule
                 {
                     // Beaten-in piles scale with D, while the other scaled technologies use Dp.
                     case PileDataModel.AllTechnologies.T00_BeatenIn:
-                        if (!this.BaseSoil.IsSand && this.BaseSoil.Il > 0.33)
+                        if (this.BaseSoil.IsCohesive && this.BaseSoil.IdIl > 0.33)
                         {
                             criticalDepth = baseDepth * Math.Sqrt(this.D / minDiameter);
                         }
@@ -71,7 +71,7 @@ namespace ResultsModule
                     case PileDataModel.AllTechnologies.T01_VibratedIn:
                     case PileDataModel.AllTechnologies.T02_FlushedIn:
                     case PileDataModel.AllTechnologies.T09_ScrewIn:
-                        if (!this.BaseSoil.IsSand && this.BaseSoil.Il > 0.33)
+                        if (this.BaseSoil.IsCohesive && this.BaseSoil.IdIl > 0.33)
                         {
                             criticalDepth = baseDepth * Math.Sqrt(this.Dp / minDiameter);
                         }
@@ -82,7 +82,7 @@ namespace ResultsModule
                     case PileDataModel.AllTechnologies.T06_BadgeredIn:
                     case PileDataModel.AllTechnologies.T07_BadgeredIn:
                     case PileDataModel.AllTechnologies.T08_BadgeredIn:
-                        if (!this.BaseSoil.IsSand && this.BaseSoil.Il > 0.33)
+                        if (this.BaseSoil.IsCohesive && this.BaseSoil.IdIl > 0.33)
                         {
                             criticalDepth = baseDepth * Math.Sqrt(this.Dp / minDiameter);
                             // For Dp of 0.4 or less, this branch keeps the ordinary linear ramp
@@ -119,7 +119,7 @@ namespace ResultsModule
                     default:
                         // For unlisted technologies in this soil state, interpolation is switched
                         // off and no segment assigns a value, so Q stays zero.
-                        if (!this.BaseSoil.IsSand && this.BaseSoil.Il > 0.33)
+                        if (this.BaseSoil.IsCohesive && this.BaseSoil.IdIl > 0.33)
                         {
                             interpolate = false;
                         }
@@ -156,7 +156,7 @@ namespace ResultsModule
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.BaseSoil.PsubQ();
+                return this.BaseSoil.Q0;
             }
         }
 
@@ -165,7 +165,7 @@ namespace ResultsModule
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.BaseSoil.TauSkSpecified();
+                return this.BaseSoil.T0;
             }
         }
 
@@ -204,7 +204,7 @@ namespace ResultsModule
                     HI = Length;
                 }
                 List<double> result = new List<double>();
-                if (this.CurrentSupportsDistribution == PileDataModel.AllSupportsDistributions.D01_Zone)
+                if (this.CurrentSupportsDistribution == PileDataModel.AllSupportsDistributions.ListOfPointsIsUsed)
                 {
                     int count = 1;
                     // The count is the number of whole steps, plus one when the remainder exceeds
@@ -438,9 +438,9 @@ namespace ResultsModule
                     return;
                 }
                 this.LIMFMLKJFCECCJACFHBAPNMKGFFHHNIMDFKM = value;
-                // Cached supports are cleared before notifying, so listeners never see results
-                // left over from the previous R11 value.
-                this.ClearAllRazusSupports();
+                // R_min is recomputed before notifying, as the other three spacings do, so
+                // listeners never see a ratio left over from the previous R11 value.
+                CalculateRMin();
                 OnPropertyChanged("R11");
             }
         }

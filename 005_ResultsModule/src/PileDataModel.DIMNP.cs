@@ -1,5 +1,4 @@
 using System;
-using Microsoft.Practices.Unity;
 using GeoRobot;
 using GeoCommonUtils;
 using System.Windows;
@@ -7,7 +6,6 @@ using GeoSoilDatabase;
 using GeoSoilProfile;
 using System.ComponentModel;
 
-using GeoCommonUtils.Geometry;
 using GeoCommonUtils.Enum;
 using GeoCommonUtils.ControlUpdate;
 

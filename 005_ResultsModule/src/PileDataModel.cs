@@ -6,19 +6,44 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows;
 using GeoCommonUtils.ControlUpdate;
-using GeoCommonUtils.NavigationMatrix.Settings;
 using GeoRobot;
 using GeoSoilProfile;
-using ResultsModule.Misc;
-using ResultsModule.Output;
-using ResultsModule.Properties;
-using ResultsModule.Results;
 
 namespace ResultsModule
 {
+    /// <summary>
+    /// Raised with the name of the result set that changed, so handlers can refresh only that
+    /// table.
+    /// </summary>
+    public delegate void KChangedHandler(object sender, string name);
+
     [Serializable]
     public partial class PileDataModel : INotifyPropertyChanged, IDisposable, IControlUpdate
     {
+        /// <summary>Pile types, in the order of the resources Pile_P_Type_00 to _16.</summary>
+        public enum AllTypes
+        {
+            T00_User, T01_PrefabricatedReinforcedConcrete, T02_SteelPipeClosed, T03_SteelPipeOppened, T04_SteelFromShapes,
+            T05_Franki, T06_Vibro, T07_Vibrex, T08_Fundex, T09_TUBEX, T10_Atlas, T11_Omega, T12_MicroInjection, T13_CFA,
+            T14_Wolfsholz, T15_BoredWithoutInjection, T16_BoredWithInjection
+        }
+
+        /// <summary>Technologies, in the order of Pile_P_Technology_00 to _09.</summary>
+        public enum AllTechnologies
+        {
+            T00_BeatenIn, T01_VibratedIn, T02_FlushedIn, T03_BadgeredIn, T04_BadgeredIn, T05_BadgeredIn, T06_BadgeredIn,
+            T07_BadgeredIn, T08_BadgeredIn, T09_ScrewIn
+        }
+
+        /// <summary>Cross-sections, in the order of Pile_P_Section_00 to _04.</summary>
+        public enum AllSections { S00_Circular, S01_Square, S02_Rectangle, S03_Complex, S04_Wall }
+
+        /// <summary>Pile functions, in the order of Pile_P_Function_00 and _01.</summary>
+        public enum AllFunctions { F00_Permanent, F01_Temporary }
+
+        /// <summary>Support layouts, in the order of Pile_M_Positioning_00 and _01: uniform, or two zones.</summary>
+        public enum AllSupportsDistributions { NoHI, ListOfPointsIsUsed }
+
         private const double Epsilon = 1e-7;
         private const double ResistanceKoeff = 1e+9;
 
@@ -144,6 +169,54 @@ namespace ResultsModule
         private string settlementText = string.Empty;
 
         /// <summary>
+        /// The fields behind the properties of the other pieces. The user values of M1s, M1w and M2
+        /// start as NaN, the mark of "not entered yet" that their calculated setters test.
+        /// </summary>
+        private static PileDataModel DMJNNIMBDEIBHKFOOMGCLDCPOFIIGKPBAKLI;
+        private const double BFCNAELGMFLBMCMGFLKGJNOKMADIEFCNIADG = Epsilon;
+        private const double PFGAMBEBBLIOKMKOAMOFAIIGEOKGMJLPJFOK = ResistanceKoeff;
+        private RobotGeoSection HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ;
+        private AllTypes CFDKCNPKJKNHPJAPGANJJODFBAFIENNGMEEO;
+        private AllTechnologies EEOLABONPAMBKPFIACMFEBCEKBMMMHDKPJCN;
+        private AllSections HAIDEFPGNAPHEEICNBDMMDHNFBCCDAMHPKOM;
+        private AllFunctions CAOMPOOANNGDCJKOHNPLFKDJECFJJCIIEEPD;
+        private AllSupportsDistributions ALJLFANLBANEHKDOJNHHGDJJCFBIFFEMFOBJ;
+        private CalculationDataModel FMNLAFKNPHKNHFJGGBGDEGAOCBNNEDMPOOFI;
+        private int LCJENMBOMDKPDBBOKJAGIDJEBNJNJKNAILOJ, DIONFMDCKPHEMOEPLKCMFKGMGFMBGGBJHJGA, APIMJEJMLMLDGDKJFCICFEDBLEBANPEJCKDF,
+            NABAHDELNEGJOENKOIMHLDNIJDJMOMJGNCOH, NDCFHPBNOFCLLHDFOINIBOFJGMOKIBGGJDLJ;
+        private string LNLDPHECCLJKGKNOJGGCOEGMKDHNAFCHEGAI, GFJLMHCMCNFFOLJHFIGFMDCJFABJGIMGPGPB, FHLPOOPFDNHLKHPIHJFFKCJOCPDDKLIFKKFL,
+            PKNHGNKKNCAGPMOCALOJDJOKKNCHEJDACAHP, IILJNPMMBKBNJKFPCPEHBOFIHNFONIICFAFK, MJJCFHNDCMHMGPDOOJDCOJBFHIEGPANMEODO,
+            FOJIJJEDEPCJJKLNOGGPMJJENCIOHONFLODB;
+        private double? LIMFMLKJFCECCJACFHBAPNMKGFFHHNIMDFKM, FMBKFACPOJNJGCKENFDODNEIBFBHBJEKGGPJ, MNKPLFCLKBKEBINEALEGLHBCOAPGCAAPOJDH,
+            KCBJLILECMPHGHDODAHHPKBMNJOPCNCCLKGC;
+        private bool FBJPNGAPAIKCAPPBJKOBMCKFIPMFDOHPKFIK, GEPFFBMPLGCOACJLDAAOKBGJIPEDMIEMEOJB, NHHOCFGHLCFBCDFFNKPEABGPGCBIOPIJPCPM,
+            OEMNBCNAGDGJMEJMEIJEGINPLHKMCHPPCPDN, FEMPGJIMJIFGFOPABEMBAOGNLDBKMIFKJDFA, KBPMIABIJNIKFGCMONEHKMPIKICMLABKHEMF,
+            PBDKDMNKBBAHPCLANABBOBFKLKJFFMEPBHGI, FCEDLDBMDFDPBOCFBBJPACNKFDJDLIEGDNEI, BMNCMBOPHEKNGDODNFJBGBAFIHNADHDALPKM,
+            OCMCFKAMNLDMLAAJGKIFFDGLNCEOKLDLHJDN, PPBCDDOJPHFPKFLIIFPPNNIEHDEKBDMDEAFN, NGAFKEFHBMOGGOCOAEPMFMILMMMELHCAIGMM,
+            LODMCJHPEKDKPOBIPPKEPDDLDLMGMHFDGMAL, DHLDCMPCCPAGLNENCDHBADPDHJAMJNINGKLF, GAOIBJLBMBBMAJGIKHGLFNBKKNPAPOMNNGLH,
+            MAAFCCBEJAGFBNDEEEIBPJKOJCGLNMAFCJEF, GOHMOMEFBOHENMBMLFLJCPFJGOGLLHHMKODO, OKFOHDGDOOMLNCDJHAFEEGGLHEGEPCCBMPJC;
+        private double MOHFHIMMMECKHLGAMKNAKDDDMLPINFDIPFCG, LPPJKMMCHIGHMOFLLGAIIBLEPDIPLLMFGCOO, MPPCEOIKEKINNKPCKKADFFHHIAKNJLKEEIPG,
+            DOMGKMCNCFDGIHHCBOHFAIIBMPCHEPEEPCHI, IELABCEODPBNLKPDJPGGHOPIFINMDOIHEPHC, IJDFOJDHOOLBEDJNPCGMHBLLCBAIMOCFGDIP,
+            GCCLJPAKIDBJJMGMEPJJLIOCHAEMGHGIDANK, PBBBCFIIHOMJOJFBCJIFLNMNBGMNEMNDGEDO, GOKHCDCGOFJKEDCJBLADLFOLHJEMJLBMJDKE,
+            HHALIAIHHFBDBIMGGFFMMMCJJMFCHABMHJIE, BCEJAKKHLNEMPECJAKDGHPBBAHHFDJFKGDOI, FFAGJKKOLCILKBEGJLPIOKMDOCHOPGCLDPJO,
+            AMJALJEHLIAHMIKAHBGMPNEJIKKLPLHPPEHA, DOCDLLCAACMPPMCDOPCHGHENHCFGJLCDEDLP, KJLIHFHIEHCJPOJDLPOOCGEGLLFGGNAJODCP,
+            MAFLLFOJDMBPOPKCAKMAAFHEAALHIIJAAGAK, BLLLCGFHNOBNEGGMJDDBJMKLJJDDNJPHNKJB, CFGEHOABGFCDHJELNNLIKGGDEOADGNAPDHDJ,
+            KIEELMMNGLPLDCBLCJKAAAHOGHLDGACIOLKC, CKPBGCENKGOJLEMMLHKANOIPLMAMBHJCOBEF, LFJNGHKFLPNBKBJANHDAOJGDDFNJBIBEJEKI,
+            AIHLANKOKIONKKDIBHENCCFMOEDKFHJCKBJI, IBCPAACMOLDJNMFBEIJJNDFBNHKPGJFKDOJN, HCIEEDPGADOJJILHGLALBEOLMGMHJBKJOKJA,
+            AAOAKJNPPDDEFAHLNJFCGJAGMABNDOOOGHCG, IMOMGFJJCBFMEGIDBDKPBGANADEGMEIBFEED, LJBAEBKNGJEICAOKCKIGDMGNGAMAPHEFJDNI,
+            FFEKGCMLBKLLFMJCIGDOGLMFHODGJPKFIFOP, GLKHIIEOAMKAFJFOCICIPLAHELACGPOCPCBM, NHEMGAGAHLJMMCFLGKHGCPBDOEPPAPEPBHDO,
+            CHPACEKFPFOAIEMBAJPBGDHALLMCBEGDEPGB, ALEEMBMMEHIDMBAOICHPDDMBLPCJGPIFNHHG, OOABHDMCOLOAFJLGDCCOJMIKNJPIMECJBDLK,
+            IJNJADCABOIMNNJNDLCKEPCPEEMPNGODBMBI, MCPPFHEANPIPJNPFNKLPFJKGMCACELBFNINE, DGNEGOOHCMKFCPDBDOLADFDELCLFHMPHGDIH,
+            ALINPCDLEILBEHPHNHAJHAKPOLJBKOHGFEML, ONJHFDDPKHOAACFJEOMMCLENJJDBEABDEFKO, FEEAPNBDJDNKIPJNNNCCLNPFEGAPJHEJEHLM,
+            DPIMIGPODIHAIIGEEIJLOHOOBGCDOHKCHGIP, PLLCPGJOBPAAELOFHPLDNFBMONAPJMEDDNLF, PNMIAFJKFDNFBLPNJFKFPDKKJNFHCJKLIHIE,
+            HPCHMHOOGFFHLKJMPKJONOIDANNLMEIGPMAI, OGKBKDADDONKENKMAIHFFBBNNFJJFOAMIJAL, BFLFNGBCIADJKOPNJGMOJBCEPKHEGEFFFHLO,
+            HELPKAMMIHLNOMBONELAFMGBCEPMLODFCCLN, DMANLIFENJNDKMFPAFOKFFIBEOMJBIFOJEPD, ALEOEBINAEPBGJHOEPNIOJFHIHNAEDIHMJPH;
+        private double GNLNDKKGGHAPPFGMDKKKHBBBMBNJIBEIGMHA = double.NaN, LJJCHBMHBKAAFEIEEFOBJPFENFGFMMNOLIHN = double.NaN,
+            CJCEAKOPMNEFOMPKPENNJLEMJANKFFEFPAGF = double.NaN;
+        [NonSerialized]
+        private PropertyChangedEventHandler FCLDKFBIIDGBCKOMMEKIMMFKJFALBIAKCMIA;
+
+        /// <summary>
         /// Subscribers are not part of the serialized state; after deserialization this is null and
         /// no change notices reach anyone until handlers are added again.
         /// </summary>
@@ -209,7 +282,7 @@ namespace ResultsModule
                     this.selectedPiles.Add(pile.Id);
                     if (pile.IsSelectedForCalculation)
                     {
-                        this.LoadPile(pile);
+                        this.LoadFromPile(pile);
                     }
                 }
 
@@ -218,7 +291,7 @@ namespace ResultsModule
             else
             {
                 selectedPiles.Add(1);
-                LoadPile();
+                LoadDefaults();
                 pileCount = 1;
             }
 
@@ -243,7 +316,7 @@ namespace ResultsModule
 
             if (isGetFromGui)
             {
-                LoadPileFromGui(pile);
+                LoadFromPile(pile);
             }
         }
 
@@ -272,5 +345,17 @@ namespace ResultsModule
 
             return n1n2Mas;
         }
+
+        // Call helpers of the other pieces: the pile length, the Robot data and its column count,
+        // square root, minimum, maximum and power, and the two spacings (rows and columns).
+        private static double AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(double value) => Math.Abs(value);
+        private static object AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL() => RobotGeoData.GetThis;
+        private static int av(object robotData) => ((RobotGeoData)robotData).RowByYCount;
+        private static double ca(double value) => Math.Sqrt(value);
+        private static double cj(double a, double b) => Math.Min(a, b);
+        private static double AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(double a, double b) => Math.Max(a, b);
+        private static double ck(double value, double power) => Math.Pow(value, power);
+        private double KKINGKMENHJKPIDJBNKPALGCNKCFPNCBDEBC() => GetR1Value();
+        private double IPIDJPCPEBMOIGMOHFAJNGNOLNPIAJEPGHEH() => GetR2Value();
     }
 }

@@ -993,5 +993,275 @@ namespace ResultsModule.Resource {
                 return ResourceManager.GetString("SoilSymbol_Zg", resourceCulture);
             }
         }
+        
+        public static string BeatenIn {
+            get {
+                return ResourceManager.GetString("BeatenIn", resourceCulture);
+            }
+        }
+        
+        public static string Pile_Label1_A_Label {
+            get {
+                return ResourceManager.GetString("Pile_Label1_A_Label", resourceCulture);
+            }
+        }
+        
+        public static string Pile_Label1_B_Label {
+            get {
+                return ResourceManager.GetString("Pile_Label1_B_Label", resourceCulture);
+            }
+        }
+        
+        public static string Pile_Label1_Diameter_Label {
+            get {
+                return ResourceManager.GetString("Pile_Label1_Diameter_Label", resourceCulture);
+            }
+        }
+        
+        public static string Pile_Label1_Wall_Thickness_Label {
+            get {
+                return ResourceManager.GetString("Pile_Label1_Wall_Thickness_Label", resourceCulture);
+            }
+        }
+        
+        public static string Pile_Label1_t_Label {
+            get {
+                return ResourceManager.GetString("Pile_Label1_t_Label", resourceCulture);
+            }
+        }
+        
+        public static string Pile_Label2_A_Label {
+            get {
+                return ResourceManager.GetString("Pile_Label2_A_Label", resourceCulture);
+            }
+        }
+        
+        public static string Pile_Label2_Diameter_Label {
+            get {
+                return ResourceManager.GetString("Pile_Label2_Diameter_Label", resourceCulture);
+            }
+        }
+        
+        public static string Pile_Label2_Iy_Label {
+            get {
+                return ResourceManager.GetString("Pile_Label2_Iy_Label", resourceCulture);
+            }
+        }
+        
+        public static string Pile_Label2_Iz_Label {
+            get {
+                return ResourceManager.GetString("Pile_Label2_Iz_Label", resourceCulture);
+            }
+        }
+        
+        public static string Pile_Label2_Wall_Thickness_Label {
+            get {
+                return ResourceManager.GetString("Pile_Label2_Wall_Thickness_Label", resourceCulture);
+            }
+        }
+        
+        public static string Pile_Label2_h_Label {
+            get {
+                return ResourceManager.GetString("Pile_Label2_h_Label", resourceCulture);
+            }
+        }
+        
+        public static string Pile_Sign1_Diameter_Label {
+            get {
+                return ResourceManager.GetString("Pile_Sign1_Diameter_Label", resourceCulture);
+            }
+        }
+        
+        public static string Pile_Sign1_Wall_Thickness_Label {
+            get {
+                return ResourceManager.GetString("Pile_Sign1_Wall_Thickness_Label", resourceCulture);
+            }
+        }
+        
+        public static string Pile_Sign1_t_Label {
+            get {
+                return ResourceManager.GetString("Pile_Sign1_t_Label", resourceCulture);
+            }
+        }
+        
+        public static string Pile_Sign2_A_Label {
+            get {
+                return ResourceManager.GetString("Pile_Sign2_A_Label", resourceCulture);
+            }
+        }
+        
+        public static string Pile_Sign2_B_Label {
+            get {
+                return ResourceManager.GetString("Pile_Sign2_B_Label", resourceCulture);
+            }
+        }
+        
+        public static string Pile_Sign2_Diameter_Label {
+            get {
+                return ResourceManager.GetString("Pile_Sign2_Diameter_Label", resourceCulture);
+            }
+        }
+        
+        public static string Pile_Sign2_H_Label {
+            get {
+                return ResourceManager.GetString("Pile_Sign2_H_Label", resourceCulture);
+            }
+        }
+        
+        public static string Pile_Sign2_Iy_Label {
+            get {
+                return ResourceManager.GetString("Pile_Sign2_Iy_Label", resourceCulture);
+            }
+        }
+        
+        public static string Pile_Sign2_Iz_Label {
+            get {
+                return ResourceManager.GetString("Pile_Sign2_Iz_Label", resourceCulture);
+            }
+        }
+        
+        public static string Pile_Sign2_Wall_Thickness_Label {
+            get {
+                return ResourceManager.GetString("Pile_Sign2_Wall_Thickness_Label", resourceCulture);
+            }
+        }
+        
+        public static string Pile_A__Sign {
+            get {
+                return ResourceManager.GetString("Pile_A__Sign", resourceCulture);
+            }
+        }
+        
+        public static string Pile_L__Sign {
+            get {
+                return ResourceManager.GetString("Pile_L__Sign", resourceCulture);
+            }
+        }
+        
+        public static string Pile_S__Sign {
+            get {
+                return ResourceManager.GetString("Pile_S__Sign", resourceCulture);
+            }
+        }
+        
+        public static string Pile_Length {
+            get {
+                return ResourceManager.GetString("Pile_Length", resourceCulture);
+            }
+        }
+        
+        public static string Pile_Parameters {
+            get {
+                return ResourceManager.GetString("Pile_Parameters", resourceCulture);
+            }
+        }
+        
+        public static string Pile_Period {
+            get {
+                return ResourceManager.GetString("Pile_Period", resourceCulture);
+            }
+        }
+        
+        public static string Pile_Press {
+            get {
+                return ResourceManager.GetString("Pile_Press", resourceCulture);
+            }
+        }
+        
+        public static string Pile_SignOfPile_Str {
+            get {
+                return ResourceManager.GetString("Pile_SignOfPile_Str", resourceCulture);
+            }
+        }
+        
+        public static string Pile_Tem_Tal_Sig {
+            get {
+                return ResourceManager.GetString("Pile_Tem_Tal_Sig", resourceCulture);
+            }
+        }
+        
+        public static string Pile_Time {
+            get {
+                return ResourceManager.GetString("Pile_Time", resourceCulture);
+            }
+        }
+        
+        public static string ResultsModule_Rig_Kx {
+            get {
+                return ResourceManager.GetString("ResultsModule_Rig_Kx", resourceCulture);
+            }
+        }
+        
+        public static string ResultsModule_Rig_Ks {
+            get {
+                return ResourceManager.GetString("ResultsModule_Rig_Ks", resourceCulture);
+            }
+        }
+        
+        public static string ResultsModule_Rig_Kf {
+            get {
+                return ResourceManager.GetString("ResultsModule_Rig_Kf", resourceCulture);
+            }
+        }
+        
+        public static string ResultsModule_Rig_Kw {
+            get {
+                return ResourceManager.GetString("ResultsModule_Rig_Kw", resourceCulture);
+            }
+        }
+        
+        public static string ResultsModule_Rig_kx {
+            get {
+                return ResourceManager.GetString("ResultsModule_Rig_kx", resourceCulture);
+            }
+        }
+        
+        public static string ResultsModule_Rig_ks {
+            get {
+                return ResourceManager.GetString("ResultsModule_Rig_ks", resourceCulture);
+            }
+        }
+        
+        public static string ResultsModule_Rig_kf {
+            get {
+                return ResourceManager.GetString("ResultsModule_Rig_kf", resourceCulture);
+            }
+        }
+        
+        public static string ResultsModule_Rig_kw {
+            get {
+                return ResourceManager.GetString("ResultsModule_Rig_kw", resourceCulture);
+            }
+        }
+        
+        public static string ResultsModule_Rig_kp_tooltip {
+            get {
+                return ResourceManager.GetString("ResultsModule_Rig_kp_tooltip", resourceCulture);
+            }
+        }
+        
+        public static string ResultsModule_Rig_kt_tooltip {
+            get {
+                return ResourceManager.GetString("ResultsModule_Rig_kt_tooltip", resourceCulture);
+            }
+        }
+        
+        public static string ResultsModule_OnPropertyChanged_SoilValues {
+            get {
+                return ResourceManager.GetString("ResultsModule_OnPropertyChanged_SoilValues", resourceCulture);
+            }
+        }
+        
+        public static string ResultsModule_OnPropertyChanged_kAxis {
+            get {
+                return ResourceManager.GetString("ResultsModule_OnPropertyChanged_kAxis", resourceCulture);
+            }
+        }
+        
+        public static string ResultsModule_OnPropertyChanged_PileParameters {
+            get {
+                return ResourceManager.GetString("ResultsModule_OnPropertyChanged_PileParameters", resourceCulture);
+            }
+        }
     }
 }
