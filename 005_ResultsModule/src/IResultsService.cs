@@ -61,7 +61,7 @@ namespace ResultsModule
         int SelectedKResults { get; set; }
         bool kResultsFilterEnabled { get; set; }
 
-        FrameworkElement ViewFromGUI { get; set; }
+        DependencyObject ViewFromGUI { get; set; }
 
         bool IsAnySoil { get; }
         IGeoDataService GetGeoDataService { get; set; }

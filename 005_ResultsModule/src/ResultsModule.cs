@@ -11,7 +11,7 @@ namespace ResultsModule
     /// ResultsModule represents a module exposing and implementing functionality of
     /// the tab displaying GeoRobot results.
     /// </summary>
-    public class ResultsModule : IModule
+    public class ResultsModuleLoader : IModule
     {
         #region Fields
 
@@ -35,7 +35,7 @@ namespace ResultsModule
         /// </summary>
         /// <param name="regionManager">Region manager object.</param>
         /// <param name="container">Object containing the resolved dependencies.</param>
-        public ResultsModule(IRegionManager regionManager, IUnityContainer container)
+        public ResultsModuleLoader(IRegionManager regionManager, IUnityContainer container)
         {
             // No null check here, so a null container fails only when Initialize first uses it.
             this.container = container;

@@ -1,19 +1,6 @@
 namespace ResultsModule
 {
 	using System.Reflection.Emit;
-	using Microsoft.Practices.Composite.Events;
-	using Mechanical;
-	using Mechanical.Infrastructure;
-	using Common.BIM;
-	using DataModule.SoilProfile;
-	using DataModule.Database;
-	using DataModule.Geometry;
-	using DataModule.Geometry.Position;
-	using DataModule.Interface;
-	using Common.Unit.UIAdapter;
-	using Robot;
-	using GeoRobot.Robot;
-	using GeoRobot.Robot.Interface;
 
 	public partial class ResultsService : IResultsValidation, IResultsService, System.Runtime.Serialization.ISerializable, System.ComponentModel.INotifyPropertyChanged
 	{

@@ -12,10 +12,9 @@ namespace ResultsModule
     using GeoSoilDatabase.DB;
     using GeoSoilProfile;
     using GeoSoilProfile.SoilViewer;
-    using GeoSoilProfile.Solvers;
     using ResultsModule.Component;
 
-    using Resource = ResultsModule.Resource.ResultsModuleStrings;
+    using ResultsModule.Resource;
 
     public partial class ResultsService : IResultsValidation, IResultsService, ISerializable, INotifyPropertyChanged
     {
@@ -39,7 +38,7 @@ namespace ResultsModule
         {
             get
             {
-                return JPAEDDGFHKHHCKNPFCMLIHHGOGADILPNNGHM == 0 ? Resource.ResultsModule_Rig_Kx : Resource.ResultsModule_Rig_Ks;
+                return JPAEDDGFHKHHCKNPFCMLIHHGOGADILPNNGHM == 0 ? ResultsModuleStrings.ResultsModule_Rig_Kx : ResultsModuleStrings.ResultsModule_Rig_Ks;
             }
             set { }
         }
@@ -47,7 +46,7 @@ namespace ResultsModule
         {
             get
             {
-                return JPAEDDGFHKHHCKNPFCMLIHHGOGADILPNNGHM == 0 ? Resource.ResultsModule_Rig_Kf : Resource.ResultsModule_Rig_Kw;
+                return JPAEDDGFHKHHCKNPFCMLIHHGOGADILPNNGHM == 0 ? ResultsModuleStrings.ResultsModule_Rig_Kf : ResultsModuleStrings.ResultsModule_Rig_Kw;
             }
             set { }
         }
@@ -56,7 +55,7 @@ namespace ResultsModule
         {
             get
             {
-                return JPAEDDGFHKHHCKNPFCMLIHHGOGADILPNNGHM == 0 ? Resource.ResultsModule_Rig_kx : Resource.ResultsModule_Rig_ks;
+                return JPAEDDGFHKHHCKNPFCMLIHHGOGADILPNNGHM == 0 ? ResultsModuleStrings.ResultsModule_Rig_kx : ResultsModuleStrings.ResultsModule_Rig_ks;
             }
             set { }
         }
@@ -64,7 +63,7 @@ namespace ResultsModule
         {
             get
             {
-                return JPAEDDGFHKHHCKNPFCMLIHHGOGADILPNNGHM == 0 ? Resource.ResultsModule_Rig_kf : Resource.ResultsModule_Rig_kw;
+                return JPAEDDGFHKHHCKNPFCMLIHHGOGADILPNNGHM == 0 ? ResultsModuleStrings.ResultsModule_Rig_kf : ResultsModuleStrings.ResultsModule_Rig_kw;
             }
             set { }
         }
@@ -73,7 +72,7 @@ namespace ResultsModule
         {
             get
             {
-                return JPAEDDGFHKHHCKNPFCMLIHHGOGADILPNNGHM == 0 ? Resource.ResultsModule_Rig_kp_tooltip : Resource.ResultsModule_Rig_kt_tooltip;
+                return JPAEDDGFHKHHCKNPFCMLIHHGOGADILPNNGHM == 0 ? ResultsModuleStrings.ResultsModule_Rig_kp_tooltip : ResultsModuleStrings.ResultsModule_Rig_kt_tooltip;
             }
             set { }
         }
@@ -89,13 +88,13 @@ namespace ResultsModule
                 // pressed and pulled cases.
                 if (this.SelectedKResults == 0)
                 {
-                    PBLKIICCIGEACJHMHJCDMOMHIMGOMIMFJGLC.Add(Resource.ResultsModule_Direction_X);
-                    PBLKIICCIGEACJHMHJCDMOMHIMGOMIMFJGLC.Add(Resource.ResultsModule_Direction_Y);
+                    PBLKIICCIGEACJHMHJCDMOMHIMGOMIMFJGLC.Add(ResultsModuleStrings.ResultsModule_Direction_X);
+                    PBLKIICCIGEACJHMHJCDMOMHIMGOMIMFJGLC.Add(ResultsModuleStrings.ResultsModule_Direction_Y);
                 }
                 else
                 {
-                    PBLKIICCIGEACJHMHJCDMOMHIMGOMIMFJGLC.Add(Resource.ResultsModule_Pressed);
-                    PBLKIICCIGEACJHMHJCDMOMHIMGOMIMFJGLC.Add(Resource.ResultsModule_Pulled);
+                    PBLKIICCIGEACJHMHJCDMOMHIMGOMIMFJGLC.Add(ResultsModuleStrings.ResultsModule_Pressed);
+                    PBLKIICCIGEACJHMHJCDMOMHIMGOMIMFJGLC.Add(ResultsModuleStrings.ResultsModule_Pulled);
                 }
                 return PBLKIICCIGEACJHMHJCDMOMHIMGOMIMFJGLC;
             }
@@ -111,6 +110,7 @@ namespace ResultsModule
             set
             {
                 CKKPJEBNFKBAFIAKBLPHPKBIDDHFDGICGOGB = value;
+                OnPropertyChanged("KxChartRefresh");
             }
         }
 
@@ -301,17 +301,16 @@ namespace ResultsModule
                     FBDDJAHPCEFGHMOCEJOGOKAAIKHJHJEBFFFG.Add(item);
                 }
 
-                // The first filtered table is built before CalculateKt runs and the second after
-                // it, so kResultsFiltered reads whichever matches the selected mode.
-                CreateFiltered(FBDDJAHPCEFGHMOCEJOGOKAAIKHJHJEBFFFG, ref GLEGGJOMMDIABBDEPKLLNJHCCLOCFGJIIKKD);
+                // The Kx springs at the supports are built here; CalculateKt builds the Kt profile
+                // and its springs, so kResultsFiltered reads whichever matches the selected mode.
+                RefreshKxResults(FBDDJAHPCEFGHMOCEJOGOKAAIKHJHJEBFFFG, ref kxResults_v);
                 CalculateKt(pileDataModel);
-                CreateFiltered(ECIADPCOBOCCCAFEHBHKPHGKCBIHIOEJACMH, ref ECENDBGCJNDBJIHPOJPKPBLAKPHJFIMPNNDC);
                 UpdateResultsTables();
                 // Toggling the flag, rather than setting it, makes every call register as a change
                 // for a chart bound to it.
                 KxChartRefresh = !KxChartRefresh;
-                OnPropertyChanged(Resource.ResultsModule_OnPropertyChanged_SoilValues);
-                OnPropertyChanged(Resource.ResultsModule_OnPropertyChanged_kAxis);
+                OnPropertyChanged(ResultsModuleStrings.ResultsModule_OnPropertyChanged_SoilValues);
+                OnPropertyChanged(ResultsModuleStrings.ResultsModule_OnPropertyChanged_kAxis);
                 return;
             }
         }
@@ -325,7 +324,7 @@ namespace ResultsModule
                 KCLBHDALGEFOEINCNCHCFMCACLKCOPIFPBNN = new ObservableCollection<PileDataModel>();
                 KCLBHDALGEFOEINCNCHCFMCACLKCOPIFPBNN.Add(pileDataModel);
             }
-            OnPropertyChanged(Resource.ResultsModule_OnPropertyChanged_PileParameters);
+            OnPropertyChanged(ResultsModuleStrings.ResultsModule_OnPropertyChanged_PileParameters);
 
         }
 

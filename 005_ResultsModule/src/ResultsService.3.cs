@@ -143,11 +143,7 @@ namespace ResultsModule
                                 calculateDataModelDry.LayerNumber = layerNumber;
                                 calculateDataModelDry.LayerNumberDesignation = string.Format(ResultsModuleStrings.LayerNumberDesignation1Format, layerNumber);
 
-                                // This default entry is computed from calculationDataModel, which
-                                // is the fresh unpopulated model created above and not the dry
-                                // row. Its Sn and GammaPrim therefore do not reflect the layer's
-                                // data.
-                                defaultValue = new DefaultValues() { Symbol = item.G_Symbol, Sn = CalculateSn(calculationDataModel, pileDataModel), Zc = item.G_Zc, GammaPrim = CalculateGammaPrim(calculationDataModel) };
+                                defaultValue = new DefaultValues() { Symbol = item.G_Symbol, Sn = CalculateSn(calculateDataModelDry, pileDataModel), Zc = item.G_Zc, GammaPrim = CalculateGammaPrim(calculateDataModelDry) };
                                 GIMADNMHNOMIGLLIHKNAEENHEGFPEOMIGCIM.Add(defaultValue);
 
                                 CalculationDataModel calculateDataModelSaturated = new CalculationDataModel(true)
@@ -401,12 +397,12 @@ namespace ResultsModule
         //метод предоставляет пласт из колекции слоев, который залегает ниже свода грунтовых напоров
         protected CalculationDataModel FindBaseSoil()
         {
-            // Returns the last saturated row in collection order, or null when no row is
-            // saturated.
+            // Returns the row the pile toe stands in (the last one, in collection order), or null
+            // when the toe is in none.
             CalculationDataModel res = null;
             foreach (var item in LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP)
             {
-                if (item.IsSaturated)
+                if (item.IsBaseLayer)
                 {
                     res = item;
                 }
@@ -437,8 +433,8 @@ namespace ResultsModule
         {
             ObservableCollectionExtended<CalculationDataModel> tempData = null;
             // The wait cursor is cleared only at the end of the method. An exception thrown in
-            // between leaves it set.
-            Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
+            // between leaves it set. Without the results screen there is no cursor to set.
+            if (ViewFromGUI != null) SetWaitCursor(true);
 
             UpdateGeoData(geoDataService, true);
             SetParameters();
@@ -447,7 +443,7 @@ namespace ResultsModule
             // collections are emptied instead of leaving stale results in place.
             if (geoDataService.GetCollection().Count >= 2)
             {
-                InitializeSoilsCollection(geoDataService.GetCollection(), geoDataService.FoundationLevel, geoDataService.GroundWaterLevel, geoDataService.PileLength, geoDataService.PileDiameter, geoDataService.IsInterpolationDefinedByUser);
+                InitializeSoilsCollection(geoDataService.GetCollection(), geoDataService.IsWaterPresent, geoDataService.WaterLevel, geoDataService.IloscOsiadajacych, geoDataService.InterpolationLevel, geoDataService.IsInterpolationDefinedByUser);
                 tempData = SetModel();
 
                 CalculateModel(tempData);
@@ -457,18 +453,16 @@ namespace ResultsModule
                 tempData.ItemPropertyChanged += new PropertyChangedEventHandler(solisDataModel_ItemPropertyChanged);
                 LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP = tempData;
 
-                // The order matters: the base soil, Hf and Hn must be set before the dependent
+                // The order matters: the base soil, Hz and Hn must be set before the dependent
                 // pile calculations run. Those calculations run in sequence because each step may
                 // depend on the one before it.
                 pileDataModel.BaseSoil = FindBaseSoil();
-                pileDataModel.Hf = LungthOfOnePileFoundation();
+                pileDataModel.Hz = LungthOfOnePileFoundation();
                 pileDataModel.Hn = LMHAMBJCEHKLNGDDFDLIJNNAFKHCJFPAPNHI;
-                pileDataModel.CalculateHcoupling();
-                pileDataModel.CalculateHpr();
-                pileDataModel.R = pileDataModel.CalculateKp();
-                pileDataModel.Fd = pileDataModel.CalculateFd();
-                pileDataModel.Magnitude = pileDataModel.CalculateKrx();
-                pileDataModel.N = pileDataModel.CalculateN();
+                pileDataModel.Kp = pileDataModel.CalculateKp();
+                pileDataModel.Kb = pileDataModel.CalculateKb();
+                pileDataModel.Krx = pileDataModel.CalculateKrx();
+                pileDataModel.Kry = pileDataModel.CalculateKry();
             }
             else
             {
@@ -478,7 +472,7 @@ namespace ResultsModule
             }
 
             geoDataService.IsDrawingDisabled = false;
-            Mouse.OverrideCursor = null;
+            if (ViewFromGUI != null) SetWaitCursor(false);
         }
 
         /// <summary>

@@ -19,8 +19,8 @@ namespace ResultsModule {
             foreach (var layer in LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP) {
                 // A layer matches when its depth minus its pile interval equals the reference
                 // depth; if several match, the last one wins, and with no match the result is 0.
-                if (Math.Abs(Math.Abs(layer.Z) - Math.Abs(layer.PileLayerInterval)) == Math.Abs(LMHAMBJCEHKLNGDDFDLIJNNAFKHCJFPAPNHI)) {
-                    calculatedB = Math.Abs(layer.B);
+                if (Math.Abs(Math.Abs(layer.Z) - Math.Abs(layer.H)) == Math.Abs(LMHAMBJCEHKLNGDDFDLIJNNAFKHCJFPAPNHI)) {
+                    calculatedB = Math.Abs(layer.Hzi);
                 }
             }
             return calculatedB * 0.65;
@@ -30,11 +30,11 @@ namespace ResultsModule {
             foreach (var layer in LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP) {
                 // Layers that do not match get a null Hz, so a previous value never remains on
                 // them.
-                if (Math.Abs(Math.Abs(layer.Z) - Math.Abs(layer.PileLayerInterval)) != Math.Abs(LMHAMBJCEHKLNGDDFDLIJNNAFKHCJFPAPNHI)) {
+                if (Math.Abs(Math.Abs(layer.Z) - Math.Abs(layer.H)) != Math.Abs(LMHAMBJCEHKLNGDDFDLIJNNAFKHCJFPAPNHI)) {
                     layer.Hz = null;
                     continue;
                 }
-                double calculatedHz = Math.Abs(layer.B);
+                double calculatedHz = Math.Abs(layer.Hzi);
                 layer.Hz = calculatedHz * 0.65;
             }
         }
@@ -48,7 +48,7 @@ namespace ResultsModule {
                     return interpretation * 0.65;
                 }
                 if (LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[indexFromWhichTheCalculationStart].T0 > 0) {
-                    interpretation = LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[indexFromWhichTheCalculationStart].B;
+                    interpretation = LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[indexFromWhichTheCalculationStart].Hzi;
                     return interpretation * 0.65;
                 }
                 index = indexFromWhichTheCalculationStart + 1;
@@ -57,7 +57,7 @@ namespace ResultsModule {
             // 0.
             for (; index < LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP.Count; index++) {
                 if (LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[index].T0 > 0) {
-                    interpretation = LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[index].B;
+                    interpretation = LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[index].Hzi;
                     break;
                 }
             }
@@ -217,16 +217,16 @@ namespace ResultsModule {
             double hsi = 0, chiX = 0, chiY = 0, omiX = 0, omiY = 0, lsi = 0, gsi = 0;
             if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(140)) {
                 wynik = new double[2];
-                hsi = pileDataModel.Hsi;
-                chiX = pileDataModel.ChiX;
-                chiY = pileDataModel.ChiY;
-                omiX = pileDataModel.OmegaX;
-                omiY = pileDataModel.OmegaY;
-                lsi = pileDataModel.Length;
-                gsi = layer.Gsi;
+                hsi = pileDataModel.N0;
+                chiX = pileDataModel.N1x;
+                chiY = pileDataModel.N1y;
+                omiX = pileDataModel.N2x;
+                omiY = pileDataModel.N2y;
+                lsi = pileDataModel.Kappa;
+                gsi = layer.Fi;
             }
             double e0 = layer.E0;
-            double ksrIndex = layer.PileSleeveValue;
+            double ksrIndex = layer.Sn;
             // Both directions share every factor except the direction-specific chi and omega
             // values.
             wynik[0] = hsi * chiX * omiX * ksrIndex * lsi * gsi * e0;

@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Runtime.Serialization;
 using System.Windows;
 
-using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Composite.Logging;
 using Microsoft.Practices.Composite.Modularity;
 using Microsoft.Practices.Composite.Regions;
 using Microsoft.Practices.Unity;
@@ -15,6 +13,7 @@ using GeoCommonUtils;
 using ResultsModule.Component;
 using GeoSoilProfile;
 using GeoSoilDatabase.Resource;
+using SoilViewer = GeoSoilProfile.SoilViewer;
 
 
 namespace ResultsModule
@@ -114,25 +113,25 @@ namespace ResultsModule
                 return Kxs;
             }
 
-            // From HbDw 17 upward the factor depends only on pile length. For example, a length of
-            // 5.4 gives 0.62 + 5.0 / 10 = 1.12.
+            // From HbDw 17 upward the factor depends only on IdIl. For example, IdIl 0.6 gives
+            // 0.62 + 0.2 / 10 = 0.64.
             if (L32_8 >= 17.0)
             {
-                Kxs = 0.62 + ((CalculationDataModel.GetPileLength() - 0.4) / 10);
+                Kxs = 0.62 + ((CalculationDataModel.IdIl - 0.4) / 10);
                 return Kxs;
             }
 
-            // Below a pile length of 0.7 the factor is scaled from 0.61 by IdIl. For example, S2
+            // Below an IdIl of 0.7 the factor is scaled from 0.61 by IdIl. For example, S2
             // with HbDw 10 gives L31_60 = 0.39, and IdIl 0.5 then gives 0.61 - 0.22 * 0.1 * 3 =
             // 0.544.
-            if (CalculationDataModel.GetPileLength() < 0.7)
+            if (CalculationDataModel.IdIl < 0.7)
             {
                 e_50 = 0.61;
-                if (String.Equals(CalculationDataModel.GetDepositShortName(), "S2"))
+                if (String.Equals(CalculationDataModel.MoistureType, "S2"))
                 {
                     L31_60 = 0.27 + ((L32_8 - 4d) * 0.02);
                 }
-                else if (String.Equals(CalculationDataModel.GetDepositShortName(), Strings.Combo_DB_MoistureType3))
+                else if (String.Equals(CalculationDataModel.MoistureType, Strings.Combo_DB_MoistureType3))
                 {
                     L31_60 = 0.27 + ((L32_8 - 6d) * 0.025);
                 }
@@ -144,9 +143,9 @@ namespace ResultsModule
                 return Kxs;
             }
 
-            // This branch compares MoistureType, while the short-pile branch above compares the
-            // deposit short name. For example, S2 with HbDw 10 gives 0.27 + 6 * 0.02 = 0.39.
-            if (String.Equals(CalculationDataModel.GetDepositShortName(), "S2"))
+            // From IdIl 0.7 the factor follows HbDw and the moisture type. For example, S2 with
+            // HbDw 10 gives 0.27 + 6 * 0.02 = 0.39.
+            if (String.Equals(CalculationDataModel.MoistureType, "S2"))
             {
                 Kxs = 0.27 + ((L32_8 - 4d) * 0.02);
             }
@@ -228,9 +227,8 @@ namespace ResultsModule
 
                 bool isGammaIL_CPEqual, isGammaPrimEqual, isM2Equal,
                     isM3Equal, isIdilEqual, isDMinEqual;
-                // Grid columns map to fields as follows: 3 GammaPrim, 4 GammaIL_CP, 7 IdIl, 8
-                // kE_50 (flagged through IsDMinUserModified), 9 M2 and 11 M3. Any other column
-                // leaves the row flags untouched.
+                // Grid columns map to fields as follows: 3 GammaPrim, 4 Zc, 7 Sn, 8 Ss, 9 Sw and
+                // 11 A2. Any other column leaves the row flags untouched.
                 switch (currentColumn)
                 {
                     case 3:
@@ -247,68 +245,68 @@ namespace ResultsModule
                             break;
                         }
                     case 4:
-                        isGammaIL_CPEqual = CalculatedResults[currentRow].GammaIL_CP
-                                          == DefaultValuesCollection[currentRow].GammaIL_CP;
+                        isGammaIL_CPEqual = CalculatedResults[currentRow].Zc
+                                          == DefaultValuesCollection[currentRow].Zc;
                         if (isGammaIL_CPEqual)
                         {
-                            CalculatedResults[currentRow].IsGammaIL_CPUserModified = false;
+                            CalculatedResults[currentRow].IsZcUserModified = false;
                             break;
                         }
                         else
                         {
-                            CalculatedResults[currentRow].IsGammaIL_CPUserModified = true;
+                            CalculatedResults[currentRow].IsZcUserModified = true;
                             break;
                         }
                     case 7:
-                        isIdilEqual = CalculatedResults[currentRow].IdIl
-                                    == DefaultValuesCollection[currentRow].IdIl;
+                        isIdilEqual = CalculatedResults[currentRow].Sn
+                                    == DefaultValuesCollection[currentRow].Sn;
                         if (isIdilEqual)
                         {
-                            CalculatedResults[currentRow].IsIdilUserModified = false;
+                            CalculatedResults[currentRow].IsSnUserModified = false;
                             break;
                         }
                         else
                         {
-                            CalculatedResults[currentRow].IsIdilUserModified = true;
+                            CalculatedResults[currentRow].IsSnUserModified = true;
                             break;
                         }
                     case 8:
-                        isDMinEqual = CalculatedResults[currentRow].kE_50
-                                    == DefaultValuesCollection[currentRow].kE_50;
+                        isDMinEqual = CalculatedResults[currentRow].Ss
+                                    == DefaultValuesCollection[currentRow].Ss;
                         if (isDMinEqual)
                         {
-                            CalculatedResults[currentRow].IsDMinUserModified = false;
+                            CalculatedResults[currentRow].IsSsUserModified = false;
                             break;
                         }
                         else
                         {
-                            CalculatedResults[currentRow].IsDMinUserModified = true;
+                            CalculatedResults[currentRow].IsSsUserModified = true;
                             break;
                         }
                     case 9:
-                        isM2Equal = CalculatedResults[currentRow].M2
-                                  == DefaultValuesCollection[currentRow].M2;
+                        isM2Equal = CalculatedResults[currentRow].Sw
+                                  == DefaultValuesCollection[currentRow].Sw;
                         if (isM2Equal)
                         {
-                            CalculatedResults[currentRow].IsM2UserModified = false;
+                            CalculatedResults[currentRow].IsSwUserModified = false;
                             break;
                         }
                         else
                         {
-                            CalculatedResults[currentRow].IsM2UserModified = true;
+                            CalculatedResults[currentRow].IsSwUserModified = true;
                             break;
                         }
                     case 11:
-                        isM3Equal = CalculatedResults[currentRow].M3
-                                  == DefaultValuesCollection[currentRow].M3;
+                        isM3Equal = CalculatedResults[currentRow].A2
+                                  == DefaultValuesCollection[currentRow].A2;
                         if (isM3Equal)
                         {
-                            CalculatedResults[currentRow].IsM3UserModified = false;
+                            CalculatedResults[currentRow].IsA2UserModified = false;
                             break;
                         }
                         else
                         {
-                            CalculatedResults[currentRow].IsM3UserModified = true;
+                            CalculatedResults[currentRow].IsA2UserModified = true;
                             break;
                         }
                 }
@@ -320,24 +318,24 @@ namespace ResultsModule
             _pileDataModel = (PileDataModel)pileDataModel;
 
             // The pile-level checks run even when the row collections are empty. Column 23
-            // compares M2 with GetM2_calculated(), 22 compares M3 with M3_calculated, and 21
-            // compares GammaPrim with GetGammaPrim().
+            // compares the user M2 with GetM2_calculated(), 22 the user M1w with
+            // GetM1w_calculated(), and 21 the user M1s with GetM1s_calculated().
             switch (currentColumn)
             {
-                case 23: if (pileDataModel.M2 != pileDataModel.GetM2_calculated())
+                case 23: if (pileDataModel.GetM2_user() != pileDataModel.GetM2_calculated())
                     { _pileDataModel.IsM2UserModified = true; }
                     else
                     { _pileDataModel.IsM2UserModified = false; }
                     break;
-                case 22: if (pileDataModel.M3 != pileDataModel.M3_calculated)
-                    { _pileDataModel.IsM3UserModified = true; }
+                case 22: if (pileDataModel.GetM1w_user() != pileDataModel.GetM1w_calculated())
+                    { _pileDataModel.IsM1wUserModified = true; }
                     else
-                    { _pileDataModel.IsM3UserModified = false; }
+                    { _pileDataModel.IsM1wUserModified = false; }
                     break;
-                case 21: if (pileDataModel.GammaPrim != pileDataModel.GetGammaPrim())
-                    { _pileDataModel.IsGammaPrimUserModified = true; }
+                case 21: if (pileDataModel.GetM1s_user() != pileDataModel.GetM1s_calculated())
+                    { _pileDataModel.IsM1sUserModified = true; }
                     else
-                    { _pileDataModel.IsGammaPrimUserModified = false; }
+                    { _pileDataModel.IsM1sUserModified = false; }
                     break;
                 default: break;
 
@@ -346,16 +344,16 @@ namespace ResultsModule
         }
 
         /// <summary>
-        /// IsContentLoading is raised for the duration of the recalculation and lowered once
+        /// IsDrawingDisabled is raised for the duration of the recalculation and lowered once
         /// CalculateModel returns.
         /// </summary>
         public void solisDataModel_ItemPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            geoDataService.IsContentLoading = true;
+            geoDataService.IsDrawingDisabled = true;
 
             this.CalculateModel(LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP);
 
-            geoDataService.IsContentLoading = false;
+            geoDataService.IsDrawingDisabled = false;
         }
 
         #endregion

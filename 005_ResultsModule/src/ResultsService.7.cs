@@ -5,11 +5,9 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using ResultsModule.Component;
 using GeoSoilProfile;
+using GeoSoilProfile.SoilViewer;
 using GeoSoilDatabase.DB;
 using GeoCommonUtils;
-using GeoCommonUtils.PileFormulaRSea;
-using ResultsModule.Service;
-using ResultsModule.Service.Command;
 using ResultsModule.View;
 using System.Windows;
 
@@ -123,7 +121,7 @@ namespace ResultsModule
         {
             // Soil data is copied into the existing instance, so holders of the current reference
             // see the new values, while results are shared by reference with the source.
-            this.geoDataService.CopySelected((GeoDataService)resultsService.GeoDataService);
+            this.geoDataService.CopySelected((GeoDataService)resultsService.GetGeoDataService);
             this.results = resultsService.CalculatedResults;
             // Both names are raised because the screen may bind to either property for the same
             // results.
@@ -182,11 +180,11 @@ namespace ResultsModule
                             return ModelHelper.Error;
                         }
 
-                        // The cohesive limit on SZcu applies only to cohesive soil; other soils
+                        // The cohesive limit on IL applies only to cohesive soil; other soils
                         // skip it.
                         if (dataModel.G_IsCohesive == true)
                         {
-                            if (dataModel.SZcu > 0.5)
+                            if (dataModel.G_IDIL > 0.5)
                             {
                                 return ModelHelper.Error;
                             }

@@ -441,13 +441,13 @@ namespace ResultsModule
 
         /// <summary>
         /// Maps the Kt profile onto the support distribution. The result is empty when there are no
-        /// supports or when the guarded KResults member is empty.
+        /// supports or when the profile is empty.
         /// </summary>
         public List<kResults> ProducektResults(PileDataModel pileDataModel, List<KResults> KtResults)
         {
             ObservableCollection<kResults> kResults = new ObservableCollection<kResults>();
             ObservableCollection<KResults> KResultsCalc = new ObservableCollection<KResults>(KtResults);
-            if (KResults != null && KResults.Count > 0)
+            if (KtResults != null && KtResults.Count > 0)
             {
                 if (pileDataModel.SupportsDistribution != null && pileDataModel.SupportsDistribution.Count > 0)
                 {
@@ -492,14 +492,13 @@ namespace ResultsModule
         }
 
         /// <summary>
-        /// Returns an empty list when there are no supports or when the guarded KResults member is
-        /// empty.
+        /// Returns an empty list when there are no supports or when the profile is empty.
         /// </summary>
         public List<kResults> ProducekxResults(PileDataModel pileDataModel, List<KResults> KxResults)
         {
             ObservableCollection<kResults> kxResultsCalc = new ObservableCollection<kResults>();
             ObservableCollection<KResults> KxResultsCalc = new ObservableCollection<KResults>(KxResults);
-            if (KResults != null && KResults.Count > 0)
+            if (KxResults != null && KxResults.Count > 0)
             {
                 if (pileDataModel.SupportsDistribution != null && pileDataModel.SupportsDistribution.Count > 0)
                 {

@@ -8,8 +8,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using System.Windows.Input;
-using BIM.Physics;
-using BIM.Utils;
 using GeoRobot;
 using GeoSoilDatabase.DB;
 using GeoSoilProfile;

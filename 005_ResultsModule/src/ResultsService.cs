@@ -11,7 +11,6 @@ using System.Runtime.Serialization;
 
 using ResultsModule.Component;
 
-using CommonModule.Component;
 
 using GeoSoilProfile;
 
@@ -26,7 +25,6 @@ using System.Windows;
 using System.Windows.Media.Imaging;
 
 // for events
-using Microsoft.Practices.Composite.Events;
 
 using GeoSoilDatabase.DB;
 
@@ -66,17 +64,17 @@ namespace ResultsModule
 
     private ObservableCollection<KResults> kResults_vm;
 
-    private ObservableCollection<KResults> kResults_v;
+    private ObservableCollection<KResults> kResults_v = new ObservableCollection<KResults>();
 
-    private ObservableCollection<kResults> kxResults_v;
+    private ObservableCollection<kResults> kxResults_v = new ObservableCollection<kResults>();
 
-    private ObservableCollection<KResults> kResults_m;
+    private ObservableCollection<KResults> kResults_m = new ObservableCollection<KResults>();
 
-    private ObservableCollection<kResults> kxResults_m;
+    private ObservableCollection<kResults> kxResults_m = new ObservableCollection<kResults>();
 
     private ObservableCollection<KResults> kResults_filtered;
 
-    private ObservableCollection<string> _ResultNames;
+    private ObservableCollection<string> _ResultNames = new ObservableCollection<string>();
 
     private int _SelectedKMethod;
 
@@ -85,12 +83,12 @@ namespace ResultsModule
     private bool isResultsChanged;
 
     /// <summary>
-    /// Reading this property also writes HbCalc. Example: length 10, diameter 1, node distance 0.5
-    /// gives (10 - 1) / 0.5 = 18. Without a pile model it returns 0 and HbCalc is left unchanged.
+    /// Reading this property also writes HbCalc. Example: length 10, outer diameter 1, inner diameter
+    /// 0.5 gives (10 - 1) / 0.5 = 18. Without a pile model it returns 0 and HbCalc is left unchanged.
     /// </summary>
     public double HbDw { get {
       if (pileDataModel != null)
-        return HbCalc = (pileDataModel.PileLength - pileDataModel.ExternalDiameter) / pileDataModel.DistanceBetweenNodes;
+        return HbCalc = (pileDataModel.Length - pileDataModel.Pipe_Dz) / pileDataModel.Pipe_Dw;
 
       return 0;
     } }
@@ -101,12 +99,14 @@ namespace ResultsModule
       // this class.
       get { return PileDataModel.GetPileModel(); }
     }
-    public List<DefaultValues> DefaultValuesCollection { get; set; }
+    public List<DefaultValues> DefaultValuesCollection { get; set; } = new List<DefaultValues>();
     /// <summary>
     /// Chart of Results
     /// </summary>
-    private WriteableBitmap chart;
-    public WriteableBitmap Chart
+    // A WriteableBitmap, held as its base type, so the service loads where the WPF assemblies are
+    // absent.
+    private DependencyObject chart;
+    public DependencyObject Chart
     {
       get { return chart; }
       set
@@ -165,7 +165,8 @@ namespace ResultsModule
       set { }
     }
 
-    public System.Windows.FrameworkElement ViewFromGUI { get; set; }
+    // The results screen's chart (an SViewer), held as its base type as the chart above.
+    public DependencyObject ViewFromGUI { get; set; }
 
     public ObservableCollectionExtended<CalculationDataModel> CalculatedResults
     {
@@ -193,7 +194,7 @@ namespace ResultsModule
       }
     }
 
-    private ObservableCollectionExtended<CalculationDataModel> _CalculatedResults;
+    private ObservableCollectionExtended<CalculationDataModel> _CalculatedResults = new ObservableCollectionExtended<CalculationDataModel>();
 
     /// <summary>
     /// Pile Parameters
@@ -231,6 +232,11 @@ namespace ResultsModule
         OnPropertyChanged("KResultsFiltered");
         OnPropertyChanged("KxResults");
         OnPropertyChanged("ktResults");
+        OnPropertyChanged("KxKsColumnHeader");
+        OnPropertyChanged("KyKwColumnHeader");
+        OnPropertyChanged("kxksColumnHeader");
+        OnPropertyChanged("kykwColumnHeader");
+        OnPropertyChanged("kAxis");
 
       } 
     }

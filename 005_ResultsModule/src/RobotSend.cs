@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using BrinoRio.GeoSoilProfile.Controling;
 using GeoRobot;
 using GeoRobot.Resource;
 using RobotGeo.View;
@@ -52,6 +51,7 @@ namespace ResultsModule
 									return robotPileK.ConvertToBoolTable;
 								}
 						
+								Application.Current.MainWindow.WindowState = WindowState.Normal;
 								MessageBox.Show(RobotGeoStrings.PopupSendNothing, RobotGeoStrings.PopupInformation, MessageBoxButton.OK, MessageBoxImage.Asterisk);
 							}
 						}			
@@ -109,181 +109,11 @@ namespace ResultsModule
 												robotGeoManager.DeleteSupport(current.Id);
 											}
 
-											if (robotPileK.kx || robotPileK.kt || robotPileK.isPullPileEnabled)
-											{
-												// zDelta is minus the depth of the first result, so
-												// each result's depth becomes an offset below the
-												// pile top; the first result lands on the top node
-												// itself. For example, first Z = 2.0 and a later Z =
-												// 5.5 give an offset of 3.5.
-												var zDelta = -resultsService.kxResults[0].Z;
-												var robotGeoPile = RobotGeoData.GetThis.Piles[0];
-												var num = robotGeoPile.Id;
-												var getTopNode = robotGeoPile.GetTopNode;
-												var getBottomNode = robotGeoPile.GetBottomNode;
-												var getDirectionVector = robotGeoPile.GetDirectionVector;
-												// These are how far the axis moves in X and Y for
-												// each unit of Z, used to move the support point
-												// along a raked pile. A vertical pile with a zero X
-												// and Y direction gives 0; a zero Z component would
-												// divide by zero.
-												var num2 = getDirectionVector.X / getDirectionVector.Z;
-												var num3 = getDirectionVector.Y / getDirectionVector.Z;
-												var flag2 = false;
-												const int digits = 5;
-												var num4 = 0.0;
-												var num5 = 0.0;
-												// A pile counts as raked only when its full length
-												// differs from its vertical length. Only then are
-												// the support placed off the top node's plan
-												// position and the rotation angles passed.
-												if (robotGeoPile.Length() != robotGeoPile.VerticalLength())
-												{
-													flag2 = true;
-													// The two angles are rounded to five decimals in
-													// radians, and the Y angle has its sign reversed
-													// before it is sent with the support.
-													num4 = Math.Round(Math.Atan(getDirectionVector.X / getDirectionVector.Z), digits);
-													num5 = Math.Round(-Math.Atan(getDirectionVector.Y / getDirectionVector.Z), digits);
-												}
-												var count = resultsService.kxResults.Count;
-												var list = new List<int>();
-												for (var j = 0; j < count; j++)
-												{
-													if (IsSendingAborted(ref isNotAbordedSendDataToRobot, robotGeoManager, true))
-													{
-														return;
-													}
-													// flag3 records whether any selected stiffness was
-													// read at this depth; without it no support is
-													// written.
-													var flag3 = false;
-													var bkx = 0.0;
-													var bky = 0.0;
-													var bkp = 0.0;
-													var krx = 0;
-													var kry = 0;
-													var krz = 0;
-													var zDelta2 = 0.0;
-													if (robotPileK.kx)
-													{
-														var kxResults = resultsService.kxResults[j];
-														zDelta2 = kxResults.Z + zDelta;
-														bkx = kxResults.kxx;
-														bky = kxResults.kxy;
-														flag3 = true;
-													}
-													if (robotPileK.kt)
-													{
-														var ktResults = resultsService.ktResults[j];
-														zDelta2 = ktResults.Z + zDelta;
-														// For a pull pile the tangential value comes from
-														// the kxx field, otherwise from kxy.
-														bkp = robotPileK.isPullPileEnabled ? ktResults.kxx : ktResults.kxy;
-														flag3 = true;
-													}
-													// Base and rotation springs are added only at the
-													// last depth. zDelta2 is set again from kxResults
-													// here so the tip has a depth even when neither kx
-													// nor kt is selected.
-													if (robotPileK.isPullPileEnabled && j == count - 1)
-													{
-														// Only the first entry of PileParameters is read, so
-														// every pile gets the same tip springs.
-														var pileParameters = resultsService.PileParameters[0];
-														zDelta2 = resultsService.kxResults[j].Z + zDelta;
-														if (robotPileK.kr)
-														{
-															if (pileParameters.Kr_checked)
-															{
-																// Rotation stiffnesses are cut to int when cast, so
-																// any fraction is lost.
-																krx = (int)pileParameters.Krx_user;
-																kry = (int)pileParameters.Kry_user;
-															}
-															else
-															{
-																krx = (int)pileParameters.Krx;
-																kry = (int)pileParameters.Kry;
-															}
-														}
-														if (robotPileK.kb)
-														{
-															if (pileParameters.Kb_checked)
-															{
-																// The base spring is added to both horizontal
-																// components, on top of any lateral value already at
-																// this depth.
-																bkx += pileParameters.Kb_user;
-																bky += pileParameters.Kb_user;
-															}
-															else
-															{
-																bkx += pileParameters.Kb;
-																bky += pileParameters.Kb;
-															}
-														}
-														if (robotPileK.kp)
-														{
-															// Kp is added to the tangential value only when kp
-															// is selected; with kt off it adds to zero.
-															bkp = (pileParameters.Kp_checked ? (bkp + pileParameters.Kp_user) : (bkp + pileParameters.Kp));
-														}
-														flag3 = true;
-													}
-													if (flag3)
-													{
-														// A support whose values are all zero is not
-														// created, so a depth can be skipped and the list
-														// can hold fewer IDs than there are depths.
-														if (bkx != 0.0 || bky != 0.0 || bkp != 0.0 || krx != 0 || kry != 0 || krz != 0)
-														{
-															var supportId = -1;
-															// On a vertical pile every support has the top
-															// node's X and Y and changes only in Z.
-															if (!flag2)
-															{
-																supportId = robotGeoManager.SetSupport(num, getTopNode.X, getTopNode.Y, getTopNode.Z + zDelta2, bkx, bky, bkp, krx, kry, krz, 0.0, 0.0, 0.0);
-															}
-															else
-															{
-																supportId = robotGeoManager.SetSupport(num, getTopNode.X + num2 * zDelta2, getTopNode.Y + num3 * zDelta2, getTopNode.Z + zDelta2, bkx, bky, bkp, krx, kry, krz, 0.0, num4, num5);
-															}
-															// Only supports created on the first pile are kept;
-															// they are the ones copied to the other piles.
-															list.Add(supportId);
-														}
-													}
-												}
-												// The other piles get no fresh calculation. The
-												// first pile's supports are copied by the plan
-												// offset between top nodes, with a Z shift of 0, so
-												// every pile is taken to share the first pile's
-												// level and rake.
-												if (list.Count > 0 && RobotGeoData.GetThis.Piles.Count > 1)
-												{
-													for (var k = 1; k < RobotGeoData.GetThis.Piles.Count; k++)
-													{
-														if (IsSendingAborted(ref isNotAbordedSendDataToRobot, robotGeoManager, true))
-														{
-															return;
-														}
-														// The selection is cleared before each copy so that
-														// only the first pile's supports are copied, never
-														// ones copied earlier.
-														robotGeoManager.DeSelect(RobotGeoManager.RobotObjectType.Support);
-														robotGeoManager.SelectingSupportByID(list);
-														var robotGeoPile2 = RobotGeoData.GetThis.Piles[k];
-														var getTopNode2 = robotGeoPile2.GetTopNode;
-														var deltaX = getTopNode2.X - getTopNode.X;
-														var deltaY = getTopNode2.Y - getTopNode.Y;
-														robotGeoManager.CopySelectedSupport(deltaX, deltaY, 0.0);
-													}
-												}
-											}
+											WriteSupports(resultsService, robotPileK, robotGeoManager, ref isNotAbordedSendDataToRobot);
 										}
 										else
 										{
+											Application.Current.MainWindow.WindowState = WindowState.Normal;
 											MessageBox.Show(RobotGeoStrings.PopupSendNothing, RobotGeoStrings.PopupInformation, MessageBoxButton.OK, MessageBoxImage.Asterisk);
 											return;
 										}
@@ -311,6 +141,187 @@ namespace ResultsModule
 				}
 			}
 		}
+
+		/// <summary>
+		/// Writes the springs at the supports on the first selected pile, at the support levels below
+		/// its top node, and copies them to the other piles by the offset of their tops.
+		/// </summary>
+		public static void WriteSupports(IResultsService resultsService, RobotPileK robotPileK, RobotGeoManager robotGeoManager, ref bool isNotAbordedSendDataToRobot)
+		{
+			if (robotPileK.kx || robotPileK.kt || robotPileK.isPullPileEnabled)
+			{
+				// zDelta is minus the depth of the first result, so
+				// each result's depth becomes an offset below the
+				// pile top; the first result lands on the top node
+				// itself. For example, first Z = 2.0 and a later Z =
+				// 5.5 give an offset of 3.5.
+				var zDelta = -resultsService.kxResults[0].Z;
+				var robotGeoPile = RobotGeoData.GetThis.Piles[0];
+				var num = robotGeoPile.Id;
+				var getTopNode = robotGeoPile.GetTopNode;
+				var getBottomNode = robotGeoPile.GetBottomNode;
+				var getDirectionVector = robotGeoPile.GetDirectionVector;
+				// These are how far the axis moves in X and Y for
+				// each unit of Z, used to move the support point
+				// along a raked pile. A vertical pile with a zero X
+				// and Y direction gives 0; a zero Z component would
+				// divide by zero.
+				var num2 = getDirectionVector.X / getDirectionVector.Z;
+				var num3 = getDirectionVector.Y / getDirectionVector.Z;
+				var flag2 = false;
+				const int digits = 5;
+				var num4 = 0.0;
+				var num5 = 0.0;
+				// A pile counts as raked only when its full length
+				// differs from its vertical length. Only then are
+				// the support placed off the top node's plan
+				// position and the rotation angles passed.
+				if (robotGeoPile.Length() != robotGeoPile.VerticalLength())
+				{
+					flag2 = true;
+					// The two angles are rounded to five decimals in
+					// radians, and the Y angle has its sign reversed
+					// before it is sent with the support.
+					num4 = Math.Round(Math.Atan(getDirectionVector.X / getDirectionVector.Z), digits);
+					num5 = Math.Round(-Math.Atan(getDirectionVector.Y / getDirectionVector.Z), digits);
+				}
+				var count = resultsService.kxResults.Count;
+				var list = new List<int>();
+				for (var j = 0; j < count; j++)
+				{
+					if (IsSendingAborted(ref isNotAbordedSendDataToRobot, robotGeoManager, true))
+					{
+						return;
+					}
+					// flag3 records whether any selected stiffness was
+					// read at this depth; without it no support is
+					// written.
+					var flag3 = false;
+					var bkx = 0.0;
+					var bky = 0.0;
+					var bkp = 0.0;
+					var krx = 0;
+					var kry = 0;
+					var krz = 0;
+					var zDelta2 = 0.0;
+					if (robotPileK.kx)
+					{
+						var kxResults = resultsService.kxResults[j];
+						zDelta2 = kxResults.Z + zDelta;
+						bkx = kxResults.kxx;
+						bky = kxResults.kxy;
+						flag3 = true;
+					}
+					if (robotPileK.kt && j < resultsService.ktResults.Count)
+					{
+						var ktResults = resultsService.ktResults[j];
+						zDelta2 = ktResults.Z + zDelta;
+						// For a pull pile the tangential value comes from
+						// the kxx field, otherwise from kxy.
+						bkp = robotPileK.isPullPileEnabled ? ktResults.kxx : ktResults.kxy;
+						flag3 = true;
+					}
+					// Base and rotation springs are added only at the
+					// last depth. zDelta2 is set again from kxResults
+					// here so the tip has a depth even when neither kx
+					// nor kt is selected.
+					if (robotPileK.isPullPileEnabled && j == count - 1)
+					{
+						// Only the first entry of PileParameters is read, so
+						// every pile gets the same tip springs.
+						var pileParameters = resultsService.PileParameters[0];
+						zDelta2 = resultsService.kxResults[j].Z + zDelta;
+						if (robotPileK.kr)
+						{
+							if (pileParameters.Kr_checked)
+							{
+								// Rotation stiffnesses are cut to int when cast, so
+								// any fraction is lost.
+								krx = (int)pileParameters.Krx_user;
+								kry = (int)pileParameters.Kry_user;
+							}
+							else
+							{
+								krx = (int)pileParameters.Krx;
+								kry = (int)pileParameters.Kry;
+							}
+						}
+						if (robotPileK.kb)
+						{
+							if (pileParameters.Kb_checked)
+							{
+								// The base spring is added to both horizontal
+								// components, on top of any lateral value already at
+								// this depth.
+								bkx += pileParameters.Kb_user;
+								bky += pileParameters.Kb_user;
+							}
+							else
+							{
+								bkx += pileParameters.Kb;
+								bky += pileParameters.Kb;
+							}
+						}
+						if (robotPileK.kp)
+						{
+							// Kp is added to the tangential value only when kp
+							// is selected; with kt off it adds to zero.
+							bkp = (pileParameters.Kp_checked ? (bkp + pileParameters.Kp_user) : (bkp + pileParameters.Kp));
+						}
+						flag3 = true;
+					}
+					if (flag3)
+					{
+						// A support whose values are all zero is not
+						// created, so a depth can be skipped and the list
+						// can hold fewer IDs than there are depths.
+						if (bkx != 0.0 || bky != 0.0 || bkp != 0.0 || krx != 0 || kry != 0 || krz != 0)
+						{
+							var supportId = -1;
+							// On a vertical pile every support has the top
+							// node's X and Y and changes only in Z.
+							if (!flag2)
+							{
+								supportId = robotGeoManager.SetSupport(num, getTopNode.X, getTopNode.Y, getTopNode.Z + zDelta2, bkx, bky, bkp, krx, kry, krz, 0.0, 0.0, 0.0);
+							}
+							else
+							{
+								supportId = robotGeoManager.SetSupport(num, getTopNode.X + num2 * zDelta2, getTopNode.Y + num3 * zDelta2, getTopNode.Z + zDelta2, bkx, bky, bkp, krx, kry, krz, 0.0, num4, num5);
+							}
+							// Only supports created on the first pile are kept;
+							// they are the ones copied to the other piles.
+							list.Add(supportId);
+						}
+					}
+				}
+				// The other piles get no fresh calculation. The
+				// first pile's supports are copied by the plan
+				// offset between top nodes, with a Z shift of 0, so
+				// every pile is taken to share the first pile's
+				// level and rake.
+				if (list.Count > 0 && RobotGeoData.GetThis.Piles.Count > 1)
+				{
+					for (var k = 1; k < RobotGeoData.GetThis.Piles.Count; k++)
+					{
+						if (IsSendingAborted(ref isNotAbordedSendDataToRobot, robotGeoManager, true))
+						{
+							return;
+						}
+						// The selection is cleared before each copy so that
+						// only the first pile's supports are copied, never
+						// ones copied earlier.
+						robotGeoManager.DeSelect(RobotGeoManager.RobotObjectType.Support);
+						robotGeoManager.SelectingSupportByID(list);
+						var robotGeoPile2 = RobotGeoData.GetThis.Piles[k];
+						var getTopNode2 = robotGeoPile2.GetTopNode;
+						var deltaX = getTopNode2.X - getTopNode.X;
+						var deltaY = getTopNode2.Y - getTopNode.Y;
+						robotGeoManager.CopySelectedSupport(deltaX, deltaY, 0.0);
+					}
+				}
+			}
+		}
+
 		public static void SendDataToRobot(IResultsService resultsService, bool[] robotPileKAsTable, ref bool isNotAbordedSendDataToRobot)
 		{
 			RobotSend.InnerSendDataToRobot(resultsService, robotPileKAsTable, ref isNotAbordedSendDataToRobot);
@@ -519,8 +530,17 @@ namespace ResultsModule
 				}
 			}
 			robotGeoManager.Refresh();
-			Application.Current.MainWindow.WindowState = WindowState.Normal;
+			RestoreMainWindow();
 			return true;
+		}
+
+		/// <summary>
+		/// Restores the main window after an aborted send; a method of its own, so the sending loop
+		/// runs where the WPF assemblies are absent.
+		/// </summary>
+		private static void RestoreMainWindow()
+		{
+			Application.Current.MainWindow.WindowState = WindowState.Normal;
 		}
 	}
 }

@@ -1,5 +1,4 @@
 using GeoCommonUtils.Resources;
-using ResultsModule.Commands;
 using ResultsModule.ViewModel;
 using System.Windows;
 using System.Windows.Controls;

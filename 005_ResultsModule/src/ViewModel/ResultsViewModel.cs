@@ -11,14 +11,9 @@ using System.ComponentModel;
 using GeoSoilProfile;
 using GeoSoilProfile.SoilViewer;
 using GeoSoilProfile.SoilViewer.Resource;
-using GeoCommonUtils.DB;
 using GeoCommonUtils;
 using GeoCommonUtils.Enum;
-using GeoCommonUtils.Query;
-using GeoCommonUtils.Command;
-using GeoCommonUtils.Tool;
 using System.Windows.Data;
-using GeoCommonUtils.Logging;
 
 /// <summary>
 /// Project ViewModel namespace
@@ -134,6 +129,7 @@ namespace ResultsModule.ViewModel
             {
                 bindingCurrentAxis = value;
                 OnPropertyChanged("SelectedAxis");
+                OnPropertyChanged("ChartMode");
             }
         }
 
@@ -447,14 +443,13 @@ namespace ResultsModule.ViewModel
         /// </summary>
         public ResultsViewModel(IResultsView view, IGeoDataService geoDataService, IResultsService resultsService)
         {
-            // The view gets its view model before the services are assigned, so anything the view
-            // reads from CurrentViewModel during this assignment still sees null ResultsService
-            // and DataModel.
-            CurrentView = view;
-            CurrentView.CurrentViewModel = this;
-
+            // The services are assigned before the view gets its view model: the view's bindings
+            // read ResultsService and DataModel when it does, and neither notifies a change.
             DataModel = geoDataService;
             ResultsService = resultsService;
+
+            CurrentView = view;
+            CurrentView.CurrentViewModel = this;
 
             // The pile model is shared and outlives this view model, so this subscription keeps
             // the instance reachable from it; nothing here unsubscribes.
@@ -558,9 +553,13 @@ namespace ResultsModule.ViewModel
             {
                 return;
             }
-            // Sending goes ahead only when the sixth option is set.
+            // Sending goes ahead only when the sixth option is set; otherwise the window the
+            // options dialog minimised is restored.
             if (options[5] != true)
+            {
+                Application.Current.MainWindow.WindowState = WindowState.Normal;
                 return;
+            }
             bool perform = true;
 
             // The perform flag is passed by reference so the sender can change it; its value is

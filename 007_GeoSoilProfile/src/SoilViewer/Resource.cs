@@ -2,8 +2,8 @@ namespace GeoSoilProfile.SoilViewer.Resource
 {
     /// <summary>
     /// What a viewer's chart shows. Kxx and Kxy draw the Kx results; every other mode draws the Kt
-    /// results (Ks reads their Kxx and Kw their Kxy). The remaining values name the results screen's
-    /// and the report's charts.
+    /// results (Ks reads their Kxx and Kw their Kxy). The results screen names the same four by its
+    /// axis (X, Y) and its Kt switch (K); the remaining values name the report's charts.
     /// </summary>
     public enum ChartMode
     {
@@ -11,10 +11,10 @@ namespace GeoSoilProfile.SoilViewer.Resource
         Kxy,
         Ks,
         Kw,
-        AxisX,
-        AxisXK,
-        AxisY,
-        AxisYK,
+        AxisX = Kxx,
+        AxisXK = Ks,
+        AxisY = Kxy,
+        AxisYK = Kw,
         KxSchema,
         KtSchema,
         KxReduction,
@@ -48,14 +48,27 @@ namespace GeoSoilProfile.SoilViewer
 {
     using BIMCommonUtils.Converters.Units;
 
-    /// <summary>One point of a stiffness profile: its depth Z (negative downwards) and the values there.</summary>
-    public class KResults
+    /// <summary>
+    /// One point of a stiffness profile: its depth Z (negative downwards) and the values there. Two
+    /// points are structurally equal when all three values are (the results' FilterCollection).
+    /// </summary>
+    public class KResults : System.Collections.IStructuralEquatable
     {
         public double Z { get; set; }
 
         public double Kxx { get; set; }
 
         public double Kxy { get; set; }
+
+        public bool Equals(object other, System.Collections.IEqualityComparer comparer)
+        {
+            return other is KResults point && comparer.Equals(Z, point.Z) && comparer.Equals(Kxx, point.Kxx) && comparer.Equals(Kxy, point.Kxy);
+        }
+
+        public int GetHashCode(System.Collections.IEqualityComparer comparer)
+        {
+            return comparer.GetHashCode(Z) ^ comparer.GetHashCode(Kxx) ^ comparer.GetHashCode(Kxy);
+        }
     }
 
     /// <summary>The spring of one support at depth Z.</summary>
