@@ -23,3 +23,14 @@ namespace Graitec.Protection.Managed
         }
     }
 }
+
+namespace Graitec.Protection.Managed
+{
+    /// <summary>Language of the licence library's messages.</summary>
+    public enum LanguageCode
+    {
+        English,
+        German,
+        French
+    }
+}
