@@ -15,13 +15,13 @@ namespace SoilsModule
     /// Composite Application module that registers the soils view and view model with Unity and
     /// places the view in the "SoilRegion" region.
     /// </summary>
-    public class SoilsModule : IModule
+    public class Program : IModule
     {
         private readonly IRegionManager regionManager;
         private readonly IUnityContainer container;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public SoilsModule(IRegionManager regionManager, IUnityContainer container)
+        public Program(IRegionManager regionManager, IUnityContainer container)
         {
             this.regionManager = regionManager;
             this.container = container;

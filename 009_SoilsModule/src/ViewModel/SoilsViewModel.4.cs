@@ -4,6 +4,7 @@ namespace SoilsModule.ViewModel
     using System.ComponentModel;
     using System.Windows.Input;
     using GeoSoilProfile;
+    using GeoSoilDatabase;
     using ResultsModule;
     using SoilsModule.View;
     using Microsoft.Practices.Unity;
@@ -13,6 +14,29 @@ namespace SoilsModule.ViewModel
 
     public class SoilsViewModel : GeoSoilViewModel, ISoilsViewModel
     {
+        #region Constructor
+
+        /// <summary>
+        /// Joins the editor to the shared soil data and to the results: the layers come from the data
+        /// service, which relays every layer's change to ChangeSoils; a project reload reaches
+        /// ControlUpdate; the view shows this view model.
+        /// </summary>
+        public SoilsViewModel(ISoilsView view, IResultsService resultsService, IGeoDataService dataService)
+        {
+            this.resultsService = resultsService;
+            DataModel = dataService;
+
+            SetCollections();
+
+            DataModel.PropertyChanged += ChangeSoils;
+            GeoCommonUtils.ControlUpdate.ControlUpdate.Add(this);
+
+            CurrentView = view;
+            ((SoilsView)view).CurrentDataContext = this;
+        }
+
+        #endregion Constructor
+
         #region Properties
 
         private double formationLevel;
@@ -142,29 +166,30 @@ namespace SoilsModule.ViewModel
             if (resultsService == null)
                 return;
 
-            // The flag changed here stays in effect after this call: a "Probe_is_CPT" change turns
-            // recalculation off for all later row changes until an "IsCheckedChanged" change turns
-            // it back on.
+            // The data service raises the water's changes among the layers': they reset the results
+            // instead of recalculating them.
             switch (e.PropertyName)
             {
-                case "Probe_is_CPT":
-                    isCalculationEnabled = false;
-                    break;
-                case "IsCheckedChanged":
-                    isCalculationEnabled = true;
-                    break;
+                case "WaterLevel":
+                case "IsWaterPresent":
+                    WaterChangeCommand.Execute(null);
+                    return;
             }
+
+            // The base handler fills a newly named row through further changes of the layers, and
+            // the calculation sets the service's InterpolationLevel: both come back here while the
+            // calculation is held off, so one change recalculates once, after the base handler.
+            bool isCalculating = isCalculationEnabled;
+            isCalculationEnabled = false;
 
             base.ChangeSoils(sender, e);
 
             // During a layout update the base still processes the change, but no recalculation is
             // run.
-            if (isLayoutUpdating)
-                return;
-
-            // A change of "RowsCount" alone never triggers a recalculation.
-            if (isCalculationEnabled && e.PropertyName != "RowsCount")
+            if (!isLayoutUpdating && isCalculating)
                 resultsService.CalculateResults();
+
+            isCalculationEnabled = isCalculating;
         }
 
         /// <summary>
