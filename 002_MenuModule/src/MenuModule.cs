@@ -12,7 +12,7 @@ namespace MenuModule
     /// Prism module that wires the menu view and view model into the container and places the menu
     /// in its region.
     /// </summary>
-    public class MenuModule : IModule
+    public class MenuLoader : IModule
     {
         private readonly IRegionManager regionManager;
         private readonly IUnityContainer container;
@@ -23,7 +23,7 @@ namespace MenuModule
         /// <param name="regionManager"></param>
         /// <param name="container"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public MenuModule(IRegionManager regionManager, IUnityContainer container)
+        public MenuLoader(IRegionManager regionManager, IUnityContainer container)
         {
             PDPHLLHNKJMIDMCAEKLBNDDOBDBNNAPHNCKH.OOLGACIPNHKMMHEGJDGFLKCBAHHMBKHANPGO.SLV0fFIsptsZtjvFft17();
             this.regionManager = regionManager;

@@ -11,12 +11,12 @@ namespace TabModule
     /// Prism module that puts the side menu view into the shell's side menu region when the module
     /// catalog loads it.
     /// </summary>
-    public class SideMenuModule : IModule
+    public class MainModule : IModule
     {
         private readonly IRegionManager _regionManager;
         private readonly IUnityContainer _container;
 
-        public SideMenuModule(IRegionManager regionManager, IUnityContainer container)
+        public MainModule(IRegionManager regionManager, IUnityContainer container)
         {
             _regionManager = regionManager;
             _container = container;

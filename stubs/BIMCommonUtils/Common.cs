@@ -52,3 +52,12 @@ namespace BIMCommonUtils.About
         }
     }
 }
+
+namespace WindowAboutQuadeLio.Resources.Strings
+{
+    /// <summary>Texts of the about window of this program.</summary>
+    public static class Texts
+    {
+        public static string NameMaster => "QuadeLio";
+    }
+}

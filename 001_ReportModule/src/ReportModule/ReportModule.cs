@@ -8,7 +8,7 @@ using ReportModule.ViewModel;
 
 namespace ReportModule
 {
-    public partial class ReportModule : IModule
+    public partial class ReportModuleLoader : IModule
     {
         /// <summary>
         /// Unity container the module registers its report view and view model with, and resolves
@@ -25,7 +25,7 @@ namespace ReportModule
         /// so all registration waits for Initialize.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ReportModule(IRegionManager regionManager,
+        public ReportModuleLoader(IRegionManager regionManager,
             IUnityContainer container)
         {
             VariableHelper();
@@ -53,6 +53,8 @@ namespace ReportModule
         {
             return this.container.Resolve<IReportViewModel>().CurrentView;
         }
+
+        partial void VariableHelper(object instance);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void VariableHelper()

@@ -65,9 +65,10 @@ namespace ReportModule
             _resultsService.CalculateResults();
 
             // Report building stops when the soil collection holds one entry or fewer, or when any
-            // of the four result collections is empty. The wait cursor is not set in that case, so
-            // nothing is left to reset.
+            // of the four result collections or the pile parameters are empty. The wait cursor is
+            // not set in that case, so nothing is left to reset.
             bool b = GeoDataService.GetCollection().Count <= 1
+                     || _resultsService.PileParameters.Count <= 0
                      || _resultsService.KxResults.Count <= 0
                      || _resultsService.kxResults.Count <= 0
                      || _resultsService.KtResults.Count <= 0
@@ -165,9 +166,9 @@ namespace ReportModule
             // name stays empty in the report.
             if (firstParameter != string.Empty)
             {
-                // For NBPS sections the first value is shown as an area. Every other section type
+                // For complex sections the first value is shown as an area. Every other section type
                 // shows it as a section dimension.
-                if (pileDataModel.CurrentSection == PileDataModel.AllSections.NBPS)
+                if (pileDataModel.CurrentSection == PileDataModel.AllSections.S03_Complex)
                 {
                     firstParameter = firstParameter + ReportStyles.AreaValueSeparator +
                         UnitsHelper.GetDisplayWithUnit(pileDataModel.FirstValue, robotUnits.RobotArea);
@@ -250,7 +251,7 @@ namespace ReportModule
             _wordTemplate[ReportStyles.UnitAngle] = unitAngle;
 
             // Cap level, interpolation level and the stiffness values come from the first entry of
-            // PileParameters, which must hold at least one item.
+            // PileParameters, which PrepareReports has checked to hold at least one item.
             PileDataModel pileDataModel2 = ResultsService.PileParameters[0];
 
             _wordTemplate[ReportStyles.WaterLevel] =
@@ -294,9 +295,10 @@ namespace ReportModule
             #endregion
 
             // The report charts are drawn through the viewer taken from the results GUI. The cast
-            // yields null if that view is not an SViewer, and the GetBinding calls below then
-            // receive null.
+            // yields null if that view is not an SViewer or was never shown; the report then has
+            // no charts.
             SViewer sviewer = _resultsService.ViewFromGUI as SViewer;
+            if (sviewer == null) return;
 
             // Capture the viewer's current bindings before it is reused to render the report
             // charts. GetBinding returns null for a property with no binding.
@@ -316,18 +318,18 @@ namespace ReportModule
             // data drives the schema and reduction charts for Kx, and Kt data drives the two
             // charts for Kt.
             ResultsModule.Report.PrepareSoilViewer.SoilViewerPrepareReport(sviewer, _resultsService.KxResults,
-                _resultsService.kxResults, ChartMode.KxSchema, waterLevel, isWaterPresent, ReportStyles.ImagePanelKxReportName,
+                _resultsService.kxResults, ChartMode.Kxx, waterLevel, isWaterPresent, ReportStyles.ImagePanelKxReportName,
                 _wordTemplate, geoDataService);
 
             ResultsModule.Report.PrepareSoilViewer.SoilViewerPrepareReport(sviewer, _resultsService.KxResults,
-                _resultsService.kxResults, ChartMode.KxReduction, waterLevel,
+                _resultsService.kxResults, ChartMode.Kxy, waterLevel,
                 isWaterPresent, ReportStyles.ImagePanelKxReductionReportName, _wordTemplate,
                 geoDataService);
 
-            ResultsModule.Report.PrepareSoilViewer.SoilViewerPrepareReport(sviewer, _resultsService.KtResults, _resultsService.ktResults, ChartMode.KtSchema, waterLevel,
+            ResultsModule.Report.PrepareSoilViewer.SoilViewerPrepareReport(sviewer, _resultsService.KtResults, _resultsService.ktResults, ChartMode.Ks, waterLevel,
                 isWaterPresent, ReportStyles.ImagePanelKtReportName, _wordTemplate, geoDataService);
 
-            ResultsModule.Report.PrepareSoilViewer.SoilViewerPrepareReport(sviewer, _resultsService.KtResults, _resultsService.ktResults, ChartMode.KtReduction,
+            ResultsModule.Report.PrepareSoilViewer.SoilViewerPrepareReport(sviewer, _resultsService.KtResults, _resultsService.ktResults, ChartMode.Kw,
                 waterLevel, isWaterPresent, ReportStyles.ImagePanelKtReductionReportName, _wordTemplate, geoDataService);
 
             // The four chart calls re-point the shared viewer's properties at report data, so the

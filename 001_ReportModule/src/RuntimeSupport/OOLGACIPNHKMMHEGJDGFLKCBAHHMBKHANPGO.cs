@@ -11,6 +11,8 @@ namespace RuntimeSupport
         /// </summary>
         private static bool initialized;
 
+        static partial void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object instance);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void Initialize()
         {
@@ -40,6 +42,8 @@ namespace MetadataSupport
     internal partial class MetadataTokenResolver
     {
         internal static ModuleHandle moduleHandle;
+
+        static partial void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object instance);
 
         internal static bool IsEnabled()
         {

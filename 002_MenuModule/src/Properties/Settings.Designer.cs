@@ -19,6 +19,12 @@ namespace MenuModule.Properties
         public Settings()
         {
             PDPHLLHNKJMIDMCAEKLBNDDOBDBNNAPHNCKH.OOLGACIPNHKMMHEGJDGFLKCBAHHMBKHANPGO.SLV0fFIsptsZtjvFft17();
+            // The getter reads the setting under its hidden key: that key names this same setting.
+            string key = OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(314);
+            if (Properties[key] == null)
+            {
+                Properties.Add(new global::System.Configuration.SettingsProperty(Properties[nameof(CalculationUnitId)]) { Name = key });
+            }
         }
 
         public static Settings Default

@@ -364,8 +364,8 @@ namespace MenuModule.ViewModel
         /// <param name="obj">obj</param>
         protected void OpenLicense(object obj)
         {
-            MenuModule.Licensing.MenuModuleLicense.ShowLicenseList();
-            if (!MenuModule.Licensing.MenuModuleLicense.IsMenuModuleUnlocked(Assembly.GetEntryAssembly().GetName().Version.ToString().Substring(0, 4), "APP_KEY_PLACEHOLDER", false, "APP_ID_PLACEHOLDER"))
+            Licensing.LicenseChecker.StartLicenseTool();
+            if (!Licensing.LicenseChecker.CheckLicense(Assembly.GetEntryAssembly().GetName().Version.ToString().Substring(0, 4), "APP_KEY_PLACEHOLDER", false, "APP_ID_PLACEHOLDER"))
                 Application.Current.Shutdown();
         }
 
@@ -454,7 +454,8 @@ namespace MenuModule.ViewModel
         {
             try
             {
-                SaveChangesIfNeeded();
+                if (SaveChangesIfNeeded())
+                    return;
                 OpenFileDialog openDialog = new OpenFileDialog();
                 openDialog.Filter = ResultsModuleStrings.FileFilter;
                 openDialog.Title = ResultsModuleStrings.FileOpen;
@@ -605,7 +606,8 @@ namespace MenuModule.ViewModel
 
             if (entryPoint != null)
             {
-                SaveChangesIfNeeded();
+                if (SaveChangesIfNeeded())
+                    return;
 
                 if (entryPoint.ContentStream.Length > 0)
                 {
@@ -629,15 +631,14 @@ namespace MenuModule.ViewModel
                 else
                 {
                     Program newProgram = entryPoint.Metadata.GetProgram("NASSOL_DATA", "Metrics");
+                    ResultsService _resultsLoad = _resultsService as ResultsService;
 
-                    if (newProgram == null)
+                    if (newProgram == null || _resultsLoad == null)
                     {
                         MessageBox.Show(MenuModule.Resource.Strings.MessageBox_FaultFile, "", MessageBoxButton.OK, MessageBoxImage.Hand);
                     }
                     else
                     {
-                        ResultsService _resultsLoad = _resultsService as ResultsService;
-
                         if (newProgram.Parameters.ContainsKey("ProjectName"))
                             ProjectProperties.GetThis.ProjectName = (string)LoadPlatformParameter("ProjectName", newProgram, Platform.Parameter.ParameterType.String);
 
@@ -646,16 +647,16 @@ namespace MenuModule.ViewModel
 
                         if (newProgram.Parameters.ContainsKey("CurrentPileDim"))
                             ((PileDataModel)_resultsLoad.pileDataModel).CurrentSection = ((string)LoadPlatformParameter("CurrentPileDim", newProgram, Platform.Parameter.ParameterType.String) == "Square")
-                                ? PileDataModel.AllSections.AllSections_Square
-                                : PileDataModel.AllSections.AllSections_Circle;
+                                ? PileDataModel.AllSections.S01_Square
+                                : PileDataModel.AllSections.S00_Circular;
 
                         double NewDim;
                         if (newProgram.Parameters.ContainsKey("dDiam")
                             && double.TryParse(LoadPlatformParameter("dDiam", newProgram, Platform.Parameter.ParameterType.Double).Value, out NewDim))
                         {
-                            if (((PileDataModel)_resultsLoad.pileDataModel).CurrentSection == PileDataModel.AllSections.AllSections_Square)
+                            if (((PileDataModel)_resultsLoad.pileDataModel).CurrentSection == PileDataModel.AllSections.S01_Square)
                                 ((PileDataModel)_resultsLoad.pileDataModel).Square_A = NewDim;
-                            else if (((PileDataModel)_resultsLoad.pileDataModel).CurrentSection == PileDataModel.AllSections.AllSections_Circle)
+                            else if (((PileDataModel)_resultsLoad.pileDataModel).CurrentSection == PileDataModel.AllSections.S00_Circular)
                                 ((PileDataModel)_resultsLoad.pileDataModel).Circle_D = NewDim;
                         }
 
@@ -680,13 +681,9 @@ namespace MenuModule.ViewModel
                             ((PileDataModel)_resultsLoad.pileDataModel).R22 = ((PileDataModel)_resultsLoad.pileDataModel).R21;
                         }
 
-                        if (_resultsLoad != null)
-                        {
-                            ProjectProperties.GetThis.FileNameWithPath = entryPoint.Name != null ? entryPoint.Name : string.Empty;
-                            _resultsService.CopySelected(_resultsLoad);
-                            GeoCommonUtils.ControlUpdate.ControlUpdate.OnControlUpdate();
-                            SetMainWindowsTitle();
-                        }
+                        ProjectProperties.GetThis.FileNameWithPath = entryPoint.Name != null ? entryPoint.Name : string.Empty;
+                        GeoCommonUtils.ControlUpdate.ControlUpdate.OnControlUpdate();
+                        SetMainWindowsTitle();
                     }
                 }
             }
@@ -708,18 +705,18 @@ namespace MenuModule.ViewModel
             Program newProgram = new Program("NASSOL_DATA", "Metrics");
 
             double r11 = _resultsService.PileParameters[0].R11.HasValue ? _resultsService.PileParameters[0].R11.Value : 0d;
-            double r12 = _resultsService.PileParameters[0].R12.HasValue ? _resultsService.PileParameters[0].R12.Value : 0d;
+            double r21 = _resultsService.PileParameters[0].R21.HasValue ? _resultsService.PileParameters[0].R21.Value : 0d;
 
             //Paramètres à transmettre
             newProgram.Add(CreatePlatformParameter(ProjectProperties.GetThis.ProjectName, "ProjectName", "Project"));
             newProgram.Add(CreatePlatformParameter(ProjectProperties.GetThis.ElementName, "ElementName", "Project"));
             newProgram.Add(CreatePlatformParameter(_resultsService.PileParameters[0].D, "dDiam", "Pile"));
             newProgram.Add(CreatePlatformParameter(_resultsService.PileParameters[0].Length, "LatEarth", "Pile"));
-            newProgram.Add(CreatePlatformParameter(_resultsService.PileParameters[0].CurrentSectionName, "CurrentPileDim", "Pile"));
+            newProgram.Add(CreatePlatformParameter(_resultsService.PileParameters[0].CurrentSection == PileDataModel.AllSections.S01_Square ? "Square" : "Circle", "CurrentPileDim", "Pile"));
             newProgram.Add(CreatePlatformParameter(_resultsService.PileParameters[0].M, "MSoilLayers", "Pile"));
             newProgram.Add(CreatePlatformParameter(_resultsService.PileParameters[0].N, "NSoilLayers", "Pile"));
             newProgram.Add(CreatePlatformParameter(r11, "R11", "Pile"));
-            newProgram.Add(CreatePlatformParameter(r12, "R12", "Pile"));
+            newProgram.Add(CreatePlatformParameter(r21, "R21", "Pile"));
 
             Metadata metadata = new Metadata();
             metadata.Add(newProgram);

@@ -96,6 +96,7 @@ namespace AttributeSupport
         private bool optionA;
         private bool optionB;
         private bool optionC;
+        static partial void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object o);
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining), global::System.Runtime.CompilerServices.SpecialName]
         public bool GetOptionA()
         {

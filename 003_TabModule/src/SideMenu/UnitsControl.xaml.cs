@@ -9,6 +9,8 @@ namespace TabModule.SideMenu
 {
 	public partial class UnitsControl : UserControl
 	{
+		partial void RegisterInstance(object o);
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public UnitsControl()
 		{

@@ -1,9 +1,9 @@
 namespace GeoSoilProfile.SoilViewer.Resource
 {
     /// <summary>
-    /// What a viewer's chart shows. Kxx and Kxy draw the Kx results; every other mode draws the Kt
-    /// results (Ks reads their Kxx and Kw their Kxy). The results screen names the same four by its
-    /// axis (X, Y) and its Kt switch (K); the remaining values name the report's charts.
+    /// What a viewer's chart shows. Kxx and Kxy draw the Kx results; Ks and Kw draw the Kt results
+    /// (Ks reads their Kxx and Kw their Kxy). The results screen names the same four by its axis
+    /// (X, Y) and its Kt switch (K).
     /// </summary>
     public enum ChartMode
     {
@@ -14,11 +14,7 @@ namespace GeoSoilProfile.SoilViewer.Resource
         AxisX = Kxx,
         AxisXK = Ks,
         AxisY = Kxy,
-        AxisYK = Kw,
-        KxSchema,
-        KtSchema,
-        KxReduction,
-        KtReduction
+        AxisYK = Kw
     }
 
     /// <summary>How much of the viewer is redrawn.</summary>

@@ -76,6 +76,7 @@ namespace AttributeSupport
             // Runs after the flags are set, so the overload sees their initial values.
             EnsureInitialized((object)(this));
         }
+        partial void EnsureInitialized(object o);
         static internal bool AlwaysTrue()
         {
             return (true);

@@ -18,6 +18,7 @@ namespace ModuleSupport
         {
             return Type.GetTypeFromHandle(c);
         }
+        partial void EnsureInitialized(object o);
         internal static System.ModuleHandle CurrentModule;
         [MethodImpl(MethodImplOptions.NoInlining)]
         static internal void EnsureInitialized()

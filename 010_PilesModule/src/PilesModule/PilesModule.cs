@@ -6,12 +6,12 @@ using PilesModule.ViewModel;
 
 namespace PilesModule
 {
-    public class PilesModule : IModule
+    public class PilesModuleLoader : IModule
     {
         private readonly IUnityContainer _container;
         private readonly IRegionManager _regionManager;
 
-        public PilesModule(IRegionManager regionManager, IUnityContainer container)
+        public PilesModuleLoader(IRegionManager regionManager, IUnityContainer container)
         {
             _container = container;
             _regionManager = regionManager;
@@ -23,13 +23,17 @@ namespace PilesModule
             // at once.
             _container.RegisterType<IPositioningViewModel, PositioningViewModel>();
             _container.RegisterType<IPositioningView, PositioningView>();
+            _container.RegisterType<IParametersView, ParametersView>();
+            _container.RegisterType<ILocalizationView, LocalizationView>();
+            _container.RegisterType<ISolveModelView, SolveModelView>();
 
             // The region hosts the view model's CurrentView, and with no lifetime manager each
             // resolve builds a new view model.
             _regionManager.RegisterViewWithRegion("ParameterStageRegion", () => _container.Resolve<IPositioningViewModel>().CurrentView);
-            _regionManager.RegisterViewWithRegion("ParameterStageCommandRegion", typeof(MainCommandsView));
-            _regionManager.RegisterViewWithRegion("ListOfLoadsRegion", typeof(LoadsView));
-            _regionManager.RegisterViewWithRegion("PileResultsRegion", typeof(PileResultsView));
+            // The three panels above the drawing create their own view models.
+            _regionManager.RegisterViewWithRegion("ParametersRegion", () => _container.Resolve<IParametersView>());
+            _regionManager.RegisterViewWithRegion("LocalizationRegion", () => _container.Resolve<ILocalizationView>());
+            _regionManager.RegisterViewWithRegion("SolveModelRegion", () => _container.Resolve<ISolveModelView>());
         }
     }
 }

@@ -16,6 +16,7 @@ namespace RuntimeSupport
         static internal void Trace(string message)
         {
         }
+        partial void EnsureInitialized(object o);
         static bool isInitialized;
         [MethodImpl(MethodImplOptions.NoInlining)]
         static RuntimeInitializer()

@@ -7,7 +7,6 @@ using ResultsModule;
 using ReportModule;
 using System.Linq;
 using GeoSoilProfile.SoilViewer;
-using ResultsModule.ResultsTable;
 using BIMCommonUtils.Converters.Units;
 
 namespace ReportModule.Report
@@ -27,9 +26,9 @@ namespace ReportModule.Report
             PDPHLLHNKJMIDMCAEKLBNDDOBDBNNAPHNCKH.OOLGACIPNHKMMHEGJDGFLKCBAHHMBKHANPGO.SLV0fFIsptsZtjvFft17();
             TableNumber = tableNo;
 
-            // Forces the header to be dropped when the capital-K results are empty; otherwise the
+            // Forces the header to be dropped when both result lists are empty; otherwise the
             // caller's flag applies.
-            DeleteHeader = KResults.Count <= 0 && KResults.Count <= 0 ? true : deleteHeader;
+            DeleteHeader = KResults.Count <= 0 && kResults.Count <= 0 ? true : deleteHeader;
             // Rows are built right here, so the input collections are read once and later changes
             // to them do not appear in the table.
             DataCollection = new KTableLines(KResults, kResults, columnK);

@@ -37,7 +37,7 @@ namespace ReportModule.Report
             if (pileData.Count <= 0)
                 return;
 
-            // Format string built by concatenation; for example, Precision(2) returns "0.2".
+            // Format string built by concatenation; for example, Precision(2) returns "0.00".
             decNum = PrepareTables.Precision(2);
             foreach (var pile in pileData)
             {

@@ -63,11 +63,11 @@ namespace ReportModule.Report
             parser.CreateDynamicTable(new KTableElements(11, false, KtResults, ktResults, ColumnK.ktw), currentCell, firstCell);
         }
         /// <summary>
-        /// Returns "0." followed by the digits of decimalNumber.
+        /// Returns "0." followed by decimalNumber zeros, a format of that many decimals.
         /// </summary>
         public static string Precision(int decimalNumber)
         {
-            return "0." + decimalNumber.ToString();
+            return "0." + new string('0', decimalNumber);
         }
     }
 }

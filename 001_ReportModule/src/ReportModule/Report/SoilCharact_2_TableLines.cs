@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using BIMCommonUtils.ReportProcesor.Interfaces;
 using BIMCommonUtils.Converters.Units;
 using ResultsModule;
-using ResultsModule.GeoReports;
 
 namespace ReportModule.Report
 {

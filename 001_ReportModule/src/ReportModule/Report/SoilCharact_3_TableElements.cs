@@ -1,6 +1,5 @@
 using System.Collections.ObjectModel;
 using BIMCommonUtils.ReportProcesor.Interfaces;
-using ResultsModule.GeoReports;
 using ResultsModule;
 
 namespace ReportModule.Report

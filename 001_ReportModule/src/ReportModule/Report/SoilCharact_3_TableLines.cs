@@ -1,13 +1,10 @@
-using BIMCommonUtils.ModelBusinessObjects;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using BIMCommonUtils.ReportProcesor.Interfaces;
 using System.Linq;
 using BIMCommonUtils.Converters.Units;
-using ReportModule.Report.PreparingTables;
 using ResultsModule;
-using BIMCommonUtils.Serialization;
 using System.Windows;
 
 namespace ReportModule.Report

@@ -80,6 +80,8 @@ namespace ReportModule.Report
             }
         }
 
+        partial void VariableHelper(object instance);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void VariableHelper()
         {

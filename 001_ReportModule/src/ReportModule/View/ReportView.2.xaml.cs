@@ -1,5 +1,4 @@
 using System.Windows;
-using ReportModule.Models;
 
 namespace ReportModule.View
 {

@@ -7,9 +7,6 @@ using System.Printing;
 
 using Microsoft.Practices.Unity;
 
-using GeoCommonUtils.CrossSectionDS;
-using GeoCommonUtils.Editors;
-using GeoCommonUtils.SetOfLines;
 using GeoCommonUtils;
 
 using ReportModule.ViewModel;
@@ -21,6 +18,11 @@ namespace ReportModule.View
    /// </summary>
    public partial class ReportView : UserControl, IReportView
    {
+      public ReportView()
+      {
+         InitializeComponent();
+      }
+
       #region Properties
       /// <summary>
       /// The getter returns null when DataContext holds anything other than an IReportViewModel.

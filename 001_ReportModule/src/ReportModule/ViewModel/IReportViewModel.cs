@@ -1,6 +1,4 @@
 using System.Windows;
-using GeoSoilDataBaseService;
-using ReportModule.Models;
 using ReportModule.Report;
 using ResultsModule;
 using System.Windows.Controls;

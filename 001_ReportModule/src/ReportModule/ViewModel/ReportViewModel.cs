@@ -90,7 +90,7 @@ namespace ReportModule.ViewModel
                         if (flowDocument == null)
                             return;
 
-                        DocumentPaginator documentPaginator = flowDocument.DocumentPaginator;
+                        DocumentPaginator documentPaginator = ((IDocumentPaginatorSource)flowDocument).DocumentPaginator;
 
                         PrintDialog printDialog = new PrintDialog();
 

@@ -12,6 +12,8 @@ namespace MenuModule.Protection.Attributes
     {
         private bool firstFlag;
 
+        partial void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object o);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetFirstFlag () { return firstFlag; }
 

@@ -12,6 +12,8 @@ namespace MenuModule.Protection.Resolution
 		// Module сборки
         internal static System.ModuleHandle moduleHandle;
 
+        partial void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object o);
+
         // Возвращает тип по его токену
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static RuntimeTypeHandle ResolveType(int token)

@@ -9,6 +9,8 @@ namespace MenuModule.Protection.Strings
 	{
 		private static bool state;
 
+		partial void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object o);
+
 		// Конструктор
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public StringDecryptor()

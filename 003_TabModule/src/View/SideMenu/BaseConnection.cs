@@ -139,7 +139,7 @@ namespace TabModule.View.SideMenu
                 Source = CommonStrings.ResourceManager,
                 Path = new System.Windows.PropertyPath(CommonStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1382))
             };
-            soilTabElement.MenuElementImageSource = CommonImagesSources.LGCCONNCNHHOGNIBGCHJBNEPIDOFGALCCOOJ();
+            soilTabElement.MenuElementImageSource = CommonImagesSources.image_IcoSoil;
             soilTabElement.MenuElementClick = new System.Windows.Input.MouseButtonEventHandler(SoilsTabEventHandler);
             // Soils is inserted first and piles second, giving piles index 1; the results and
             // report fallbacks rely on that position.
@@ -157,7 +157,7 @@ namespace TabModule.View.SideMenu
                 Source = CommonStrings.ResourceManager,
                 Path = new System.Windows.PropertyPath(CommonStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1404))
             };
-            pileTabElement.MenuElementImageSource = CommonImagesSources.AIKGBEPHBIEHFFBAKIBKDMEIKLFPHDPHFMGI();
+            pileTabElement.MenuElementImageSource = CommonImagesSources.image_IcoPile;
             pileTabElement.MenuElementClick = new System.Windows.Input.MouseButtonEventHandler(PileTabEventHandler);
             _startGroup.InsertMenuElement(pileTabElement);
         }
@@ -171,7 +171,7 @@ namespace TabModule.View.SideMenu
                 IsCompleted = false,
                 IsSelected = false,
                 IsSubItem = false,
-                MenuElementImageSource = CommonImagesSources.BJMGAMGMELHCNBCGIHHDNHAFOFDCIMBGGKGG(),
+                MenuElementImageSource = CommonImagesSources.image_IcoResult,
                 MenuElementTextBinding = new System.Windows.Data.Binding()
                 {
                     Source = CommonStrings.ResourceManager,
@@ -190,7 +190,7 @@ namespace TabModule.View.SideMenu
                     Source = CommonStrings.ResourceManager,
                     Path = new System.Windows.PropertyPath(CommonStrings.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1494))
                 },
-                MenuElementImageSource = CommonImagesSources.DJKDMBOIJPMFFGADBNFOELIBAGMHFEPHODCN(),
+                MenuElementImageSource = CommonImagesSources.image_IconReport,
                 MenuElementClick = new System.Windows.Input.MouseButtonEventHandler(ReportTabEventHandler)
             });
         }

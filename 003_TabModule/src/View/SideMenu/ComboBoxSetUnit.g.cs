@@ -66,7 +66,7 @@ namespace TabModule.View.SideMenu
             {
                 if (AppUnitSettings == null)
                 {
-                    return new BIMCommonUtils.Converters.Units.RobotUnitSettings();
+                    return BIMCommonUtils.Converters.Units.RobotUnitSettings.Instance;
                 }
                 return AppUnitSettings;
             }

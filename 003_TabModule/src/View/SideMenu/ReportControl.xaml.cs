@@ -11,6 +11,7 @@ namespace TabModule.View.SideMenu
         {
             // Builds the XAML tree; ReportView stays null until this call completes.
             InitializeComponent();
+            Microsoft.Practices.Composite.Presentation.Regions.RegionManager.SetRegionName(ReportView, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(1940));
         }
     }
 }

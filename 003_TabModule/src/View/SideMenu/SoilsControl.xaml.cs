@@ -5,6 +5,8 @@ namespace TabModule.View.SideMenu
 {
 	public partial class SoilsControl : UserControl
 	{
+		partial void RegisterInstance(object o);
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SoilsControl()
 		{

@@ -36,11 +36,11 @@ namespace PilesModule.View
             GeoCommonUtils.Utils.SetUpValidation(R21ValidationRule, GeoCommonUtils.Resources.UnitNames.RobotStructureDimension, GeoCommonUtils.ValuesRanges.RMin, GeoCommonUtils.ValuesRanges.RMax);
             GeoCommonUtils.Utils.SetUpValidation(R22ValidationRule, GeoCommonUtils.Resources.UnitNames.RobotStructureDimension, GeoCommonUtils.ValuesRanges.RMin, GeoCommonUtils.ValuesRanges.RMax);
 
-            // Tells bindings the maximum spacings may have changed along with the ranges just set.
-            CurrentViewModel.OnPropertyChanged("R22Max");
-            CurrentViewModel.OnPropertyChanged("R21Max");
-            CurrentViewModel.OnPropertyChanged("R12Max");
-            CurrentViewModel.OnPropertyChanged("R11Max");
+            // Re-reads the spacings, so their rules check them against the ranges just set.
+            CurrentViewModel.OnPropertyChanged("R22");
+            CurrentViewModel.OnPropertyChanged("R21");
+            CurrentViewModel.OnPropertyChanged("R12");
+            CurrentViewModel.OnPropertyChanged("R11");
 
             // Makes the spacing rules also check values pushed from the source, so a value already
             // outside freshly changed ranges is flagged without user input.

@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using GeoCommonUtils.Resources;
 using BIMCommonUtils.Validators;
 using GeoCommonUtils;
+using static ILLicenseModule;
 
 namespace PilesModule.View
 {

@@ -6,7 +6,6 @@ using System.Windows;
 using ResultsModule;
 using GeoCommonUtils.Enum;
 using GeoCommonUtils.ControlUpdate;
-using BIMCommonUtils.Utils;
 
 namespace PilesModule.ViewModel
 {

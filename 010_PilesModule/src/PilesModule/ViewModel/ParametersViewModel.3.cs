@@ -1,33 +1,14 @@
 using GeoCommonUtils;
 using GeoCommonUtils.Enum;
-using GeoCommonUtils.ElementProperties;
 using GeoCommonUtils.ControlUpdate;
 using ResultsModule;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ComponentModel;
-using Microsoft.Practices.Composite.Events;
 using BIMCommonUtils;
 using GeoSoilDatabase;
 using GeoSoilProfile;
-using GeoSoilProfile.EnvironmentData;
-using PilesModule.Models;
-using Microsoft.Practices.Composite.Presentation.Commands;
-using CommunicationEvents;
-using GeoCommonUtils.ElementProperties.Geometries;
-using GeoCommonUtils.GeometricPrimitive;
-using GeoCommonUtils.GraphicalElements;
-using BuildingElements;
-using GeoCommonUtils.GraphicalElements.Geometry;
-using GeoCommonUtils.Styles;
-using GeoCommonUtils.CrossSectionOperations.Generators;
-using GeoSoilTopography;
-using SpatialAnalyzerCommunication;
-using GeoCommonUtils.GraphicalElements.Symbols.StandardSymbols;
-using GraphicalElementsExporter.ViewModel;
-using GeoCommonUtils.GraphicalElements.Symbols;
-using GeoCommonUtils.CrossSectionExtension;
 using System.Windows;
 
 namespace PilesModule.ViewModel
@@ -40,7 +21,7 @@ namespace PilesModule.ViewModel
         /// </summary>
         private void UpdateOptions()
         {
-            PileDataModel pileDataModel = BIMCommonConfiguration.PileDataModel;
+            PileDataModel pileDataModel = PileDataModel.GetPileModel();
             // The enum value is used as a plain index, so the case numbers below follow the
             // declaration order of the pile type enum.
             int pileTypeIndex = (int)pileDataModel.CurrentPileType;
@@ -98,7 +79,8 @@ namespace PilesModule.ViewModel
             }
 
             ///How the available options for pile Technology to be chosen.
-            TechnologiesOptions = FilterByIndices(AllTypes, technologyIndices);
+            // The technology indices are the norm's numbers, 1 for the first technology.
+            TechnologiesOptions = FilterByIndices(AllTechnologies, technologyIndices.Select(i => i - 1).ToList());
 
             ///How the available options for pile Section to be chosen.
             SectionsOptions = FilterByIndices(AllSections, sectionIndices);
@@ -111,8 +93,8 @@ namespace PilesModule.ViewModel
                 // always copied from the shared pile data.
                 if (!(AllSections.Count < 0 || AllTypes.Count < 0))
                 {
-                    TechnologyOfRealization = pileDataModel.CurrentTechnology;
-                    Section = pileDataModel.CurrentSection;
+                    TechnologyOfRealization = pileDataModel.CurrentTechnologyOfRealizationName;
+                    Section = pileDataModel.CurrentSectionName;
                 }
             }
             else
@@ -144,7 +126,7 @@ namespace PilesModule.ViewModel
         /// </summary>
         private void UpdateByApplicationContext()
         {
-            if (BIMCommonConfiguration.ApplicationSettings.ContextApplication == ContextApplicationEnum.BIM)
+            if (ProjectProperties.GetThis.ContextApplication == ContextApplicationEnum.BIM)
             {
                 UpdateForBimContext();
             }

@@ -1,8 +1,14 @@
+using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows;
-using Microsoft.Practices.Composite.Events;
+using GeoCommonUtils;
 using GeoCommonUtils.ControlUpdate;
 using GeoCommonUtils.Enum;
+using PilesModule.View;
+using ResultsModule;
+using ResultsModule.Resource;
 
 namespace PilesModule.ViewModel
 {
@@ -108,201 +114,219 @@ namespace PilesModule.ViewModel
 			}
 		}
 
+		// The Soil context's captions, set by label kinds the pile model has not, stand in
+		// ParametersViewModel.5.cs, out of the build.
+		partial void UpdatePileLabels();
 
-		
-		/// <summary>
-		/// Each branch sets the same group of properties in full (read-only flag, enabled flag, L2
-		/// background, both captions, both signs and both unit visibilities), so a new branch must
-		/// set all of them or it keeps the values left by the previous label.
-		/// </summary>
-		private void UpdatePileLabels()
+		private bool JAALKEAINPFPFAHFLJCCLIHBHIFJBDHFCNGJ;
+		private string JDEABHJANONPEMHIEALFKODDGMBGBNJIKDBF;
+		private Visibility HDCNFOGPNCKCKKPNIJGBJCDAFLLMJIDBMIDI;
+		private Visibility OLEDGOPNBLMOCDJEPKAFNPGDJIDOJACCBCOA;
+		private bool l2IsEnabled;
+		private string label1;
+		private string label2;
+		private List<string> typesOptions;
+		private List<string> technologiesOptions;
+		private List<string> sectionsOptions;
+		private List<string> functionsOptions = new List<string>();
+
+		public ParametersViewModel(IParametersView view, IResultsService resultsService, IUnitService unitService)
 		{
-			ResultsModule.PileDataModel pileModel = ResultsModule.PileDataModel.GetPileModel();
+			CurrentView = view;
+			UpdateByApplicationContext();
+			GeoCommonUtils.ControlUpdate.ControlUpdate.Add(this);
+		}
 
-			// Only the label is checked for Label_01, Label_02 and Label_05 to Label_10; type and
-			// section have no effect on them.
-			if (pileModel.CurrentLabel == ResultsModule.PileDataModel.AllLabels.Label_01)
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		public void OnPropertyChanged(string propertyName)
+		{
+			if (propertyName != null && PropertyChanged != null)
 			{
-				//Label_01 - equil_thickness 
-				this.L2IsReadonly = false;
-				this.L2IsEnabled = true;
-				this.L2BackgroundColour = "White";
-
-				this.Label1 = ResultsModule.Resource.ResultsModuleStrings.Pile_Label1_Wall_Thickness_Label;
-				this.Label2 = ResultsModule.Resource.ResultsModuleStrings.Pile_Label2_Wall_Thickness_Label;
-
-				this.FirstValueLabel = ResultsModule.Resource.ResultsModuleStrings.Pile_Sign1_Wall_Thickness_Label;
-				this.SecondValueLabel = ResultsModule.Resource.ResultsModuleStrings.Pile_Sign2_Wall_Thickness_Label;
-
-				this.SecoundValueLengthUnitVisibility = Visibility.Visible;
-				this.SecoundValueAreaUnitVisibility = Visibility.Collapsed;
+				PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
 			}
-			else if (pileModel.CurrentLabel == ResultsModule.PileDataModel.AllLabels.Label_02)
+		}
+
+		public IParametersView CurrentView { get; set; }
+
+		/// <summary>
+		/// After a change of the project elsewhere the choices and captions are rebuilt and every
+		/// binding reads again.
+		/// </summary>
+		public void ControlUpdate()
+		{
+			UpdateByApplicationContext();
+			OnPropertyChanged(string.Empty);
+		}
+
+		/// <summary>
+		/// The shared pile model; the dimension, length and cap inputs are bound to it.
+		/// </summary>
+		public PileDataModel DataProvider => PileDataModel.GetPileModel();
+
+		public bool L2IsEnabled { get { return l2IsEnabled; } set { l2IsEnabled = value; OnPropertyChanged("L2IsEnabled"); } }
+
+		public string Label1 { get { return label1; } set { label1 = value; OnPropertyChanged("Label1"); } }
+
+		public string Label2 { get { return label2; } set { label2 = value; OnPropertyChanged("Label2"); } }
+
+		/// <summary>
+		/// The names of the model's types, technologies, sections and functions, in the order of
+		/// its enums; read again each time, so they follow the current language.
+		/// </summary>
+		public List<string> AllTypes => Names<PileDataModel.AllTypes>("Pile_P_Type_");
+
+		public List<string> AllTechnologies => Names<PileDataModel.AllTechnologies>("Pile_P_Technology_");
+
+		public List<string> AllSections => Names<PileDataModel.AllSections>("Pile_P_Section_");
+
+		public List<string> AllFunctions => Names<PileDataModel.AllFunctions>("Pile_P_Function_");
+
+		public List<string> TypesOptions { get { return typesOptions; } set { typesOptions = value; OnPropertyChanged("TypesOptions"); } }
+
+		public List<string> TechnologiesOptions { get { return technologiesOptions; } set { technologiesOptions = value; OnPropertyChanged("TechnologiesOptions"); } }
+
+		public List<string> SectionsOptions { get { return sectionsOptions; } set { sectionsOptions = value; OnPropertyChanged("SectionsOptions"); } }
+
+		public List<string> FunctionsOptions { get { return functionsOptions; } set { functionsOptions = value; OnPropertyChanged("FunctionsOptions"); } }
+
+		/// <summary>
+		/// The choices are the model's: each reads the name of the model's value and writes the
+		/// value and its name; a name that is not in the list changes nothing.
+		/// </summary>
+		public string Type
+		{
+			get { return NameAt(AllTypes, (int)DataProvider.CurrentType); }
+			set
 			{
-				//Label_02 - d
-				this.L2IsReadonly = false;
-				this.L2IsEnabled = true;
-				this.L2BackgroundColour = "White";
-
-				this.Label1 = ResultsModule.Resource.ResultsModuleStrings.Pile_Label1_Diameter_Label;
-				this.Label2 = ResultsModule.Resource.ResultsModuleStrings.Pile_Label2_Diameter_Label;
-
-				this.FirstValueLabel = ResultsModule.Resource.ResultsModuleStrings.Pile_Sign1_Diameter_Label;
-				this.SecondValueLabel = ResultsModule.Resource.ResultsModuleStrings.Pile_Sign2_Diameter_Label;
-
-				this.SecoundValueLengthUnitVisibility = Visibility.Visible;
-				this.SecoundValueAreaUnitVisibility = Visibility.Collapsed;
-			}
-			else if (pileModel.CurrentLabel == ResultsModule.PileDataModel.AllLabels.Label_03 
-				&& pileModel.CurrentType == ResultsModule.PileDataModel.AllTypes.IPE)
-			{
-				//Label_03 - t 
-				this.L2IsReadonly = false;
-				this.L2IsEnabled = true;
-				this.L2BackgroundColour = "White";
-
-				this.Label1 = ResultsModule.Resource.ResultsModuleStrings.Pile_Label1_t_Label;//if its Label_03 and IPE - then you have kind of parameter t - and not A
-				this.Label2 = ResultsModule.Resource.ResultsModuleStrings.Pile_Label2_A_Label;
-
-				this.FirstValueLabel = ResultsModule.Resource.ResultsModuleStrings.Pile_Sign1_t_Label;
-				this.SecondValueLabel = ResultsModule.Resource.ResultsModuleStrings.Pile_Sign2_A_Label;
-
-				this.SecoundValueLengthUnitVisibility = Visibility.Visible;
-				this.SecoundValueAreaUnitVisibility = Visibility.Collapsed;
-			}
-			else if (pileModel.CurrentLabel == ResultsModule.PileDataModel.AllLabels.Label_03 
-				&& pileModel.CurrentType != ResultsModule.PileDataModel.AllTypes.IPE)
-			{
-				//Label_03 and !IPE - as above there is no t parameter
-				this.L2IsReadonly = false;
-				this.L2IsEnabled = false;
-				this.L2BackgroundColour = "LightGray";
-
-				this.Label2 = ResultsModule.Resource.ResultsModuleStrings.Pile_Label2_A_Label;
-				this.Label1 = ResultsModule.Resource.ResultsModuleStrings.Pile_Label1_A_Label;
-
-				// Both signs use the Sign2 A resource here, as in the other A-only branches, so
-				// the two fields show the same sign.
-				this.FirstValueLabel = ResultsModule.Resource.ResultsModuleStrings.Pile_Sign2_A_Label;
-				this.SecondValueLabel = ResultsModule.Resource.ResultsModuleStrings.Pile_Sign2_A_Label;
-
-				this.SecoundValueLengthUnitVisibility = Visibility.Collapsed;
-				this.SecoundValueAreaUnitVisibility = Visibility.Visible;
-			}
-			else if (pileModel.CurrentLabel == ResultsModule.PileDataModel.AllLabels.Label_04) 
-			{
-				//Label_04 - b 
-				this.L2IsReadonly = false;
-
-				// For Label_04 only a Rectangle section has a second dimension (B and h); any
-				// other section falls back to area A in both fields with the second input
-				// disabled.
-				if (pileModel.CurrentSection == ResultsModule.PileDataModel.AllSections.Rectangle)
+				int index = AllTypes.IndexOf(value);
+				if (index < 0)
 				{
-					this.L2IsEnabled = true;
-					this.L2BackgroundColour = "White";
-
-					this.Label1 = ResultsModule.Resource.ResultsModuleStrings.Pile_Label1_B_Label;
-					this.Label2 = ResultsModule.Resource.ResultsModuleStrings.Pile_Label2_h_Label;
-
-					this.FirstValueLabel = ResultsModule.Resource.ResultsModuleStrings.Pile_Sign2_B_Label;
-					this.SecondValueLabel = ResultsModule.Resource.ResultsModuleStrings.Pile_Sign2_H_Label;
+					return;
 				}
-				else
+				DataProvider.CurrentType = (PileDataModel.AllTypes)index;
+				DataProvider.TypeName = value;
+				// The type decides the technologies and sections offered, and the pipes their captions.
+				UpdateOptions();
+				UpdateLabels();
+				OnPropertyChanged("Type");
+				OnPropertyChanged("DataProvider");
+			}
+		}
+
+		public string TechnologyOfRealization
+		{
+			get { return NameAt(AllTechnologies, (int)DataProvider.CurrentTechnologie); }
+			set
+			{
+				int index = AllTechnologies.IndexOf(value);
+				if (index < 0)
 				{
-					this.L2IsEnabled = false;
-					this.L2BackgroundColour = "LightGray";
-
-					this.Label1 = ResultsModule.Resource.ResultsModuleStrings.Pile_Label1_A_Label;
-					this.Label2 = ResultsModule.Resource.ResultsModuleStrings.Pile_Label2_A_Label;
-
-					this.FirstValueLabel = ResultsModule.Resource.ResultsModuleStrings.Pile_Sign2_A_Label;
-					this.SecondValueLabel = ResultsModule.Resource.ResultsModuleStrings.Pile_Sign2_A_Label;
+					return;
 				}
-
-				// These two lines run for both sections, so the non-rectangle case still shows the
-				// length unit even though its captions are for area.
-				this.SecoundValueLengthUnitVisibility = Visibility.Visible;
-				this.SecoundValueAreaUnitVisibility = Visibility.Collapsed;
+				DataProvider.CurrentTechnologie = (PileDataModel.AllTechnologies)index;
+				DataProvider.CurrentTechnologyOfRealizationName = value;
+				OnPropertyChanged("TechnologyOfRealization");
 			}
-			else if (pileModel.CurrentLabel == ResultsModule.PileDataModel.AllLabels.Label_05 
-				|| pileModel.CurrentLabel == ResultsModule.PileDataModel.AllLabels.Label_06 
-				|| pileModel.CurrentLabel == ResultsModule.PileDataModel.AllLabels.Label_09)
+		}
+
+		public string Section
+		{
+			get { return NameAt(AllSections, (int)DataProvider.CurrentSection); }
+			set
 			{
-				this.L2IsReadonly = false;
-
-				this.L2IsEnabled = true; 
-				this.L2BackgroundColour = "White";
-
-				this.Label1 = ResultsModule.Resource.ResultsModuleStrings.Pile_Label1_A_Label;
-				this.Label2 = ResultsModule.Resource.ResultsModuleStrings.Pile_Label2_Iz_Label;
-
-				this.FirstValueLabel = ResultsModule.Resource.ResultsModuleStrings.Pile_Sign2_A_Label;
-				this.SecondValueLabel = ResultsModule.Resource.ResultsModuleStrings.Pile_Sign2_Iz_Label;
-				
-				// For area-type captions (A, Iz, Iy) the second value is shown with the area unit
-				// instead of the length unit.
-				this.SecoundValueLengthUnitVisibility = Visibility.Collapsed;
-				
-				this.SecoundValueAreaUnitVisibility = Visibility.Visible;
+				int index = AllSections.IndexOf(value);
+				if (index < 0)
+				{
+					return;
+				}
+				DataProvider.CurrentSection = (PileDataModel.AllSections)index;
+				DataProvider.CurrentSectionName = value;
+				UpdateLabels();
+				OnPropertyChanged("Section");
+				OnPropertyChanged("DataProvider");
 			}
-			else if (pileModel.CurrentLabel == ResultsModule.PileDataModel.AllLabels.Label_07)
+		}
+
+		public string Function
+		{
+			get { return NameAt(AllFunctions, (int)DataProvider.CurrentFunction); }
+			set
 			{
-				// Label_07 and Label_10 make the second input read-only but leave it enabled and
-				// white, unlike the disabled, grey inputs above; Label_08 has the same captions
-				// but stays editable.
-				this.L2IsReadonly = true;
-				this.L2IsEnabled = true;
-				this.L2BackgroundColour = "White";
-
-				this.Label1 = ResultsModule.Resource.ResultsModuleStrings.Pile_Label1_A_Label;
-				this.Label2 = ResultsModule.Resource.ResultsModuleStrings.Pile_Label2_Iy_Label;
-
-				this.FirstValueLabel = ResultsModule.Resource.ResultsModuleStrings.Pile_Sign2_A_Label;
-				this.SecondValueLabel = ResultsModule.Resource.ResultsModuleStrings.Pile_Sign2_Iy_Label;
-
-				this.SecoundValueLengthUnitVisibility = Visibility.Collapsed;
-				this.SecoundValueAreaUnitVisibility = Visibility.Visible;
+				int index = AllFunctions.IndexOf(value);
+				if (index < 0)
+				{
+					return;
+				}
+				DataProvider.CurrentFunction = (PileDataModel.AllFunctions)index;
+				DataProvider.CurrentFunctionName = value;
+				OnPropertyChanged("Function");
 			}
-			
-			else if (pileModel.CurrentLabel == ResultsModule.PileDataModel.AllLabels.Label_08)
-			{
-				this.L2IsReadonly = false;
+		}
 
-				this.L2IsEnabled = true; 
-				this.L2BackgroundColour = "White";
+		private static List<string> Names<T>(string resourcePrefix)
+		{
+			return Enumerable.Range(0, Enum.GetValues(typeof(T)).Length)
+				.Select(i => ResultsModuleStrings.ResourceManager.GetString(resourcePrefix + i.ToString("00"), ResultsModuleStrings.Culture))
+				.ToList();
+		}
 
-				this.Label1 = ResultsModule.Resource.ResultsModuleStrings.Pile_Label1_A_Label;
-				this.Label2 = ResultsModule.Resource.ResultsModuleStrings.Pile_Label2_Iy_Label;
+		private static string NameAt(List<string> names, int index)
+		{
+			return index >= 0 && index < names.Count ? names[index] : null;
+		}
 
-				this.FirstValueLabel = ResultsModule.Resource.ResultsModuleStrings.Pile_Sign2_A_Label;
-				this.SecondValueLabel = ResultsModule.Resource.ResultsModuleStrings.Pile_Sign2_Iy_Label;
+		/// <summary>
+		/// The entries at the given positions of the list, in that order; positions outside the
+		/// list give none.
+		/// </summary>
+		private static List<string> FilterByIndices(List<string> list, List<int> indices)
+		{
+			return indices.Where(i => i >= 0 && i < list.Count).Select(i => list[i]).ToList();
+		}
 
-				this.SecoundValueLengthUnitVisibility = Visibility.Collapsed;
-				this.SecoundValueAreaUnitVisibility = Visibility.Visible;
-			}
-			else if (pileModel.CurrentLabel == ResultsModule.PileDataModel.AllLabels.Label_10)
-			{
-				this.L2IsReadonly = true;
+		private ContextApplicationEnum GetContextApplication()
+		{
+			return ProjectProperties.GetThis.ContextApplication;
+		}
 
-				this.L2IsEnabled = true; 
-				this.L2BackgroundColour = "White";
+		/// <summary>
+		/// The captions of the first and second dimension are the model's names for the current
+		/// type and section; a section without a second dimension (no name) disables its input.
+		/// </summary>
+		private void UpdateProfileLabels()
+		{
+			PileDataModel pileModel = PileDataModel.GetPileModel();
+			this.Label1 = pileModel.FirstValueName;
+			this.Label2 = pileModel.SecondValueName;
+			this.L2IsEnabled = !string.IsNullOrEmpty(this.Label2);
+			this.L2IsReadonly = !this.L2IsEnabled;
+			this.L2BackgroundColour = this.L2IsEnabled ? "White" : "LightGray";
+			this.SecoundValueLengthUnitVisibility = Visibility.Visible;
+			this.SecoundValueAreaUnitVisibility = Visibility.Collapsed;
+		}
 
-				this.Label1 = ResultsModule.Resource.ResultsModuleStrings.Pile_Label1_A_Label;
-				this.Label2 = ResultsModule.Resource.ResultsModuleStrings.Pile_Label2_Iy_Label;
+		private void UpdateTypesFromContext()
+		{
+			TypesOptions = AllTypes;
+		}
 
-				this.FirstValueLabel = ResultsModule.Resource.ResultsModuleStrings.Pile_Sign2_A_Label;
-				this.SecondValueLabel = ResultsModule.Resource.ResultsModuleStrings.Pile_Sign2_Iy_Label;
+		private void UpdateForStandaloneContext()
+		{
+			UpdateTypes();
+			UpdateOptions();
+			ValidateSection();
+			UpdateLabels();
+		}
 
-				this.SecoundValueLengthUnitVisibility = Visibility.Collapsed;
-				this.SecoundValueAreaUnitVisibility = Visibility.Visible;
-			}
-			else
-			{
-				// A label not matched above changes nothing and leaves every caption and flag as
-				// the previous label set them; the only sign is this warning box.
-				System.Windows.MessageBox.Show("Unknown error occurred!", "Error!", MessageBoxButton.OK, MessageBoxImage.Warning);
-			}
+		/// <summary>
+		/// In the BIM host the types follow the section and the technology is the host's.
+		/// </summary>
+		private void UpdateForBimContext()
+		{
+			UpdateTypes();
+			UpdateTechnology();
+			UpdateLabels();
 		}
 	}
 }

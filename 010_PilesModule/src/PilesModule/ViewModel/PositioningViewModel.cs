@@ -100,7 +100,7 @@ namespace PilesModule.ViewModel
                             }
 
                             this.DataModel.MinimumScale = results.Length - results.LevelOfCap + (results.Length - results.LevelOfCap) / 8d;
-                            this.OnPropertyChanged("RightXCoord");
+                            this.OnPropertyChanged("DataModel");
                             break;
                         }
 
@@ -155,7 +155,7 @@ namespace PilesModule.ViewModel
                         }
                 }
 
-                this.OnPropertyChanged("PileParamList");
+                this.OnPropertyChanged("PileExtension");
             }
 
             // This runs even while the layout is updating, so the drawn width always follows the
@@ -210,7 +210,7 @@ namespace PilesModule.ViewModel
 
             this.DataModel.MinimumScale = this._results.Length - this._results.LevelOfCap + (this._results.Length - this._results.LevelOfCap) / 8d;
 
-            OnPropertyChanged("ControlUpdate");
+            OnPropertyChanged("DataModel");
         }
     }
 }

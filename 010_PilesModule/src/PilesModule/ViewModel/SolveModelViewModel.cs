@@ -24,7 +24,8 @@ namespace PilesModule.ViewModel
             PileDataModel pDataModel = PileDataModel.GetPileModel() as PileDataModel;
             // The stored enum value is used directly as an index into the localized list, so the
             // enum order must match the order the names are added.
-            SupportsDistributionAlongAxis = AllSupportsDistriburions[(int)pDataModel.CurrentSupportsDistribution];
+            if ((int)pDataModel.CurrentSupportsDistribution < AllSupportsDistriburions.Count)
+                SupportsDistributionAlongAxis = AllSupportsDistriburions[(int)pDataModel.CurrentSupportsDistribution];
             // Writes the backing fields directly, so the constructor raises no change
             // notifications; A is shown for every distribution except the list of points, and
             // zones are shown exactly when A is not.
@@ -65,8 +66,7 @@ namespace PilesModule.ViewModel
                 (PileDataModel.GetPileModel() as PileDataModel).CurrentSupportsDistributionName = currentDistributionAlongAxis;
                 AIsVisible = ((PileDataModel.GetPileModel() as PileDataModel).CurrentSupportsDistribution != PileDataModel.AllSupportsDistributions.ListOfPointsIsUsed);
                 ZonesAreVisible = !AIsVisible;
-                // Only "CurrentSupportsDistributionName" is raised, not the name of this property.
-                OnPropertyChanged("CurrentSupportsDistributionName");
+                OnPropertyChanged("SupportsDistributionAlongAxis");
             }
         }
 
@@ -81,7 +81,7 @@ namespace PilesModule.ViewModel
                 if (value != (PileDataModel.GetPileModel() as PileDataModel).SupportsDist_A)
                 {
                     (PileDataModel.GetPileModel() as PileDataModel).SupportsDist_A  = value;
-                    OnPropertyChanged("SupportsDist_A");
+                    OnPropertyChanged("A");
                 }
             }
         }
