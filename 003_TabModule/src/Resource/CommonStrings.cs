@@ -31,11 +31,3 @@ namespace TabModule.Resource
         }
     }
 }
-
-namespace Tab.Resource
-{
-    /// <summary>Marks the side menu's assembly: the start switches the language of its resources through it.</summary>
-    public class TabStrings
-    {
-    }
-}

@@ -63,6 +63,8 @@ namespace Markers {
         internal static bool AlwaysFalse() {
             return false;
         }
+        // Protector instance hook: it does nothing.
+        partial void Prepare(object instance);
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void Prepare() {
             Bootstrap.StartupHook.Initialize();

@@ -39,6 +39,8 @@ namespace Metadata {
         internal static bool AlwaysFalse() {
             return false;
         }
+        // Protector instance hook: it does nothing.
+        partial void Prepare(object instance);
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void Prepare() {
             Bootstrap.StartupHook.Initialize();

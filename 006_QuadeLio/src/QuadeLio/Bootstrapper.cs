@@ -31,6 +31,9 @@ namespace QuadeLio
             //Rejestruje dany wzorzec w UnitContainer
             this.Container.RegisterInstance(presenter);
 
+            // Prism 2 shows the shell here, before the modules fill its regions.
+            presenter.View.ShowView();
+
             //Zwraca instancję widoku
             return presenter.View as DependencyObject;
         }
@@ -45,15 +48,11 @@ namespace QuadeLio
                          .AddModule(typeof(TabModule.MainModule))
                          .AddModule(typeof(GeoSoilProfileModule));
 
+            // The results and the report module both load: the side menu offers both screens, and
+            // the report draws its charts from the results view.
+            moduleCatalog.AddModule(typeof(ResultsModuleLoader));
             //Moduł raportu
-            if (ProjectProperties.GetThis.ContextApplication == ContextApplicationEnum.IntForm)
-            {
-                moduleCatalog.AddModule(typeof(ResultsModuleLoader));
-            }
-            else
-            {
-                moduleCatalog.AddModule(typeof(ReportModuleLoader));
-            }
+            moduleCatalog.AddModule(typeof(ReportModuleLoader));
             return moduleCatalog;
         }
 

@@ -10,7 +10,7 @@ namespace QuadeLio.Tests.CommonComponentsGeo
         public void InstanceRunsTheLicenseCheckWhichRefusesWithoutALicense()
         {
             LicenseException refusal = Assert.Throws<LicenseException>(() => Settings.Instance());
-            Assert.Equal(typeof(Licensing.LicenseModule), refusal.LicensedType);
+            Assert.Equal(typeof(global::Licensing.LicenseModule), refusal.LicensedType);
 
             // Refused, no settings object was kept: the next call checks again.
             Assert.Throws<LicenseException>(() => Settings.Instance());

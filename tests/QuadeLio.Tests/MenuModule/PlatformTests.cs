@@ -50,7 +50,7 @@ namespace QuadeLio.Tests.MenuModule
             program.Add(Create(pile.N, "NSoilLayers"));
             program.Add(Create(pile.R11.Value, "R11"));
             program.Add(Create(pile.R21.Value, "R21"));
-            var metadata = new Metadata();
+            var metadata = new global::Platform.Metadata();
             metadata.Add(program);
             element.InitMetadata(metadata);
             element.ContentStream.Position = 0;

@@ -130,9 +130,8 @@ namespace QuadeLio.Desktop
                             GeoRobot.RobotGeoUnit units = geoManager.GetUnits();
                             projectProperties.IsMetricAsDefault = units.IsMetricAsDefault;
                             string defaultUnit = BIMCommonUtils.Converters.Units.UnitsHelper.GetDisplayNameUnit(new BIMCommonUtils.Converters.Units.RobotUnitSettings().RobotStructureDimension);
-                            // Any structure dimension unit other than "mm" or "m" sets the flag to
-                            // true.
-                            projectProperties.IsMetricStructureDimension = !(defaultUnit == "mm" || defaultUnit == "m");
+                            // A structure dimension in "mm" or "m" is metric.
+                            projectProperties.IsMetricStructureDimension = defaultUnit == "mm" || defaultUnit == "m";
                         }
                     }
                 }
@@ -159,7 +158,7 @@ namespace QuadeLio.Desktop
             base.OnStartup(e);
             // The soil database names are chosen from the host's regional culture before the
             // thread culture is changed.
-            GeoSoilDatabase.GeoSettings.GetEnumDBName(System.Globalization.CultureInfo.GetCultureInfo(lang));
+            GeoSoilDatabase.GeoSettings.GetThis.DatabaseLanguage = GeoSoilDatabase.GeoSettings.GetEnumDBName(System.Globalization.CultureInfo.GetCultureInfo(lang));
             // Change culture of the current thread
             Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(lang);
             // UI culture follows the regional setting, so resources load in that language rather
@@ -173,14 +172,14 @@ namespace QuadeLio.Desktop
             projectProperties.ContextApplication = GeoCommonUtils.Enum.ContextApplicationEnum.Standalone;
 
             // Change language of resource manager
-            BIMCommonUtils.Resources.CultureInfoResourceManager.ReplaceAllResourceManagers(typeof(ResultsModule.StringsResult).Assembly);
+            BIMCommonUtils.Resources.CultureInfoResourceManager.ReplaceAllResourceManagers(typeof(ResultsModule.Resource.ResultsModuleStrings).Assembly);
             // Each resource assembly has its managers replaced before the bootstrapper runs, so
             // module views created by the shell pick up the new culture.
             BIMCommonUtils.Resources.CultureInfoResourceManager.ReplaceAllResourceManagers(typeof(QuadeLio.Desktop.Resource.CommonStrings).Assembly);
-            BIMCommonUtils.Resources.CultureInfoResourceManager.ReplaceAllResourceManagers(typeof(Tab.Resource.TabStrings).Assembly);
-            BIMCommonUtils.Resources.CultureInfoResourceManager.ReplaceAllResourceManagers(typeof(Piles.Resources.PilesStrings).Assembly);
-            BIMCommonUtils.Resources.CultureInfoResourceManager.ReplaceAllResourceManagers(typeof(GeoSoil.Resource.SoilStrings).Assembly);
-            BIMCommonUtils.Resources.CultureInfoResourceManager.ReplaceAllResourceManagers(typeof(Report.Resources.ReportingResource).Assembly);
+            BIMCommonUtils.Resources.CultureInfoResourceManager.ReplaceAllResourceManagers(typeof(TabModule.Resource.CommonStrings).Assembly);
+            BIMCommonUtils.Resources.CultureInfoResourceManager.ReplaceAllResourceManagers(typeof(PilesModule.Resource.PileStrings).Assembly);
+            BIMCommonUtils.Resources.CultureInfoResourceManager.ReplaceAllResourceManagers(typeof(GeoSoilDatabase.Resource.Strings).Assembly);
+            BIMCommonUtils.Resources.CultureInfoResourceManager.ReplaceAllResourceManagers(typeof(ReportModule.Resources.UI).Assembly);
 
             // application initialize component
             var bootStrapper = new Bootstrapper();
@@ -273,7 +272,7 @@ namespace QuadeLio.Desktop
         private void CheckLicense()
         {
             System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
-            if (!LicenseChecker.IsLicenseValid(Assembly.GetEntryAssembly().GetName().Version.ToString().Substring(0, 4), "PRODUCT_CODE", false, culture.TwoLetterISOLanguageName))
+            if (!QuadeLio.Licensing.LicenseChecker.CheckOut(Assembly.GetEntryAssembly().GetName().Version.ToString().Substring(0, 4), "PRODUCT_CODE", false, culture.TwoLetterISOLanguageName))
             {
                 Current.Shutdown();
             }
@@ -383,7 +382,7 @@ namespace QuadeLio.Desktop
         {
             // Type.GetType returns null if the assembly cannot be loaded, and the
             // AssemblyQualifiedName line below then throws.
-            Type adonetProviderType = Type.GetType("System.Data.SQLite.SQLiteFactory, System.Data.SQLite, Version=1.0.80.0, Culture=neutral, PublicKeyToken=db937bc2d44ff139");
+            Type adonetProviderType = Type.GetType("System.Data.SQLite.SQLiteFactory, System.Data.SQLite, Version=1.0.115.5, Culture=neutral, PublicKeyToken=db937bc2d44ff139");
             DataSet systemData = (DataSet)ConfigurationManager.GetSection("system.data");
             var adonetProviderTable = systemData.Tables["DbProviderFactories"];
             foreach (DataRow row in adonetProviderTable.Rows)
@@ -401,7 +400,7 @@ namespace QuadeLio.Desktop
             var providerRow = adonetProviderTable.NewRow();
             providerRow["Name"] = "SQLite Data Provider";
             providerRow["Description"] = ".Net Framework Data Provider for SQLite";
-            providerRow["Invariant"] = "System.Data.SQLite";
+            providerRow["InvariantName"] = "System.Data.SQLite";
             providerRow["AssemblyQualifiedName"] = adonetProviderType.AssemblyQualifiedName;
             adonetProviderTable.Rows.Add(providerRow);
             // AcceptChanges makes the deleted and added rows final in the table that

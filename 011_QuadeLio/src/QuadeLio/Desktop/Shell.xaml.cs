@@ -39,6 +39,9 @@ namespace QuadeLio.Desktop
             // The name must be set before the region manager scans the window; a region named
             // later is not picked up.
             RegionManager.SetRegionName(TabRegion, tabRegionName);
+            // The menu module registers its view under this hidden name; the shell names its menu
+            // region through the same call.
+            RegionManager.SetRegionName(MenuRegion, OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(290));
 
             // A failure to load the icon or title string is swallowed, so the window still opens
             // without them.

@@ -120,6 +120,9 @@ namespace QuadeLio.Licensing
         {
             private GraitecInfo graitecInfo;
 
+            // Protector instance hook: it does nothing.
+            partial void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object instance);
+
             [MethodImpl(MethodImplOptions.NoInlining)]
 
             public LicenseClient(string licenseSource, LanguageCode language)
