@@ -14,8 +14,8 @@ namespace QuadeLio.Tests.MenuModule
             var soils = new GeoDataService();
             ObservableCollection<GeoSoilDataModel> layers = soils.GetCollection();
             layers.Add(new GeoSoilDataModel(null));
-            Layer(layers, 1, "Clay", true, 3, 0.3, 20000, 27000, 20000, 0.3, 30, 0);
-            Layer(layers, 2, "Sand", false, 7, 0.6, 18500, 26500, 60000, 0.25, 50, 2500);
+            QuadeLio.Tests.ResultsModule.ResultsServiceTests.Layer(layers, 1, "Clay", "C", true, 3, 0.3, 20000, 27000, 20000, 0.3, 30, 0);
+            QuadeLio.Tests.ResultsModule.ResultsServiceTests.Layer(layers, 2, "Sand", "S", false, 7, 0.6, 18500, 26500, 60000, 0.25, 50, 2500);
 
             pile = PileDataModel.GetPileModel();
             pile.CurrentType = PileDataModel.AllTypes.T01_PrefabricatedReinforcedConcrete;
@@ -36,26 +36,6 @@ namespace QuadeLio.Tests.MenuModule
         public static string[] SoilNames(IResultsService results)
         {
             return results.GetGeoDataService.GetCollection().Select(l => l.G_Name).ToArray();
-        }
-
-        private static void Layer(ObservableCollection<GeoSoilDataModel> layers, long id, string name, bool cohesive,
-            double h, double idIl, double gammaD, double gammaS, double e0, double ni, double t, double q)
-        {
-            GeoSoilDataModel row = layers.Last();
-            row.SetPropertyValue("G_Soil_Name", name);
-            row.GUID = id;
-            row.G_Symbol = name.Substring(0, 1);
-            row.G_MoistureType = "m";
-            row.G_IsCohesive = cohesive;
-            row.H = h;
-            row.G_IDIL = idIl;
-            row.G_GammaD = gammaD;
-            row.G_GammaS = gammaS;
-            row.G_Eo = e0;
-            row.G_Ni = ni;
-            row.G_CapacityT = t;
-            row.G_CapacityQ = q;
-            layers.Add(new GeoSoilDataModel(row));
         }
     }
 }

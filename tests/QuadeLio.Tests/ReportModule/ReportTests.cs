@@ -31,54 +31,6 @@ namespace QuadeLio.Tests.ReportModule
     {
         private static readonly XNamespace Presentation = "http://schemas.microsoft.com/winfx/2006/xaml/presentation";
 
-        /// <summary>Clay 3 thick over sand 7 thick, the water 5 below the ground; one round pile 0.6 of 8, springs every 1.</summary>
-        private static ResultsService Profile(out GeoDataService soils, out PileDataModel pile)
-        {
-            soils = new GeoDataService();
-            ObservableCollection<GeoSoilDataModel> layers = soils.GetCollection();
-            layers.Add(new GeoSoilDataModel(null));
-            Layer(layers, 1, "Clay", "Gp", true, 3, 0.3, 20000, 27000, 20000, 0.3, 30, 0);
-            Layer(layers, 2, "Sand", "Ps", false, 7, 0.6, 18500, 26500, 60000, 0.25, 50, 2500);
-            soils.IsWaterPresent = true;
-            // The WaterLevel setter holds a message box, which cannot load under Mono.
-            typeof(GeoDataService).GetField("_waterLevel", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(soils, -5.0);
-
-            pile = PileDataModel.GetPileModel();
-            pile.CurrentType = PileDataModel.AllTypes.T01_PrefabricatedReinforcedConcrete;
-            pile.CurrentTechnologie = PileDataModel.AllTechnologies.T00_BeatenIn;
-            pile.CurrentSection = PileDataModel.AllSections.S00_Circular;
-            pile.Circle_D = 0.6;
-            pile.Circle_Dp = 0.6;
-            pile.Length = 8;
-            pile.LevelOfCap = 0;
-            pile.SupportsDist_A = 1;
-            pile.CurrentSupportsDistribution = PileDataModel.AllSupportsDistributions.NoHI;
-            pile.M = 1;
-            pile.N = 1;
-            return new ResultsService(soils);
-        }
-
-        private static void Layer(ObservableCollection<GeoSoilDataModel> layers, long id, string name, string symbol, bool cohesive,
-            double h, double idIl, double gammaD, double gammaS, double e0, double ni, double t, double q)
-        {
-            GeoSoilDataModel row = layers.Last();
-            row.SetPropertyValue("G_Soil_Name", name);
-            row.GUID = id;
-            row.G_Symbol = symbol;
-            row.G_MoistureType = "m";
-            row.G_IsCohesive = cohesive;
-            row.H = h;
-            row.G_IDIL = idIl;
-            row.G_GammaD = gammaD;
-            row.G_GammaS = gammaS;
-            row.G_Eo = e0;
-            row.G_Ni = ni;
-            row.G_CapacityT = t;
-            row.G_CapacityQ = q;
-            layers.Add(new GeoSoilDataModel(row));
-        }
-
-        /// <summary>The rows added to a table of the filled template (after its caption and header rows), as cell texts.</summary>
         private static List<string[]> Rows(XElement table, int templateRows)
         {
             return table.Elements(Presentation + "TableRowGroup").Elements(Presentation + "TableRow").Skip(templateRows)
@@ -100,7 +52,7 @@ namespace QuadeLio.Tests.ReportModule
         [Fact]
         public void TheTablesOfAComputedResultSetFillTables2To11_UpToTheParsersInput()
         {
-            ResultsService results = Profile(out GeoDataService soils, out PileDataModel pile);
+            ResultsService results = QuadeLio.Tests.ResultsModule.ResultsServiceTests.Profile(out GeoDataService soils, out PileDataModel pile);
             results.CalculateResults();
             var parser = new ReportParser(ReportStyles.TemplatePath, typeof(PrepareTables).Assembly);
             parser.AnalizeReport();

@@ -28,7 +28,7 @@ namespace QuadeLio.Tests.ResultsModule
         /// Clay 3 thick over sand 7 thick, the water 5 below the ground (inside the sand), with the
         /// editor's empty last row; a single round pile 0.6 of 8, beaten in, springs every 1.
         /// </summary>
-        private static ResultsService Profile(out GeoDataService soils, out PileDataModel pile)
+        internal static ResultsService Profile(out GeoDataService soils, out PileDataModel pile)
         {
             soils = new GeoDataService();
             ObservableCollection<GeoSoilDataModel> layers = soils.GetCollection();
@@ -56,7 +56,7 @@ namespace QuadeLio.Tests.ResultsModule
         }
 
         /// <summary>Names and fills the last (empty) row and appends a new empty row, as the editor does.</summary>
-        private static void Layer(ObservableCollection<GeoSoilDataModel> layers, long id, string name, string symbol, bool cohesive,
+        internal static void Layer(ObservableCollection<GeoSoilDataModel> layers, long id, string name, string symbol, bool cohesive,
             double h, double idIl, double gammaD, double gammaS, double e0, double ni, double t, double q)
         {
             GeoSoilDataModel row = layers.Last();

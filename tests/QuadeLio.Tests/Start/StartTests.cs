@@ -8,7 +8,7 @@ using Microsoft.Practices.Composite.Regions;
 using Microsoft.Practices.Unity;
 using Xunit;
 
-namespace QuadeLio.Tests.QuadeLio
+namespace QuadeLio.Tests.Start
 {
     public class StartTests
     {
