@@ -11,6 +11,11 @@ using System.ComponentModel;
 namespace ResultsModule
 {
     /// <summary>
+    /// Raised with the name of the result set that changed, so handlers can refresh only that
+    /// table.
+    /// </summary>
+    public delegate void KChangedHandler(object sender, string name);
+    /// <summary>
     /// Also carries the input validation contract, so one service object both computes results and
     /// checks the values they depend on.
     /// </summary>

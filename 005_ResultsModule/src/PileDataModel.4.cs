@@ -502,13 +502,9 @@ namespace ResultsModule
 
         public AllTypes SelectedTypeIndex => CurrentType;
 
-        public AllTypes PileType => CurrentType;
-
         public AllTypes CurrentPileType => CurrentType;
 
         public AllTechnologies SelectedTechnologyIndex => CurrentTechnologie;
-
-        public AllTechnologies CurrentTechnology => CurrentTechnologie;
 
         public AllFunctions FunctionIndex => CurrentFunction;
     }

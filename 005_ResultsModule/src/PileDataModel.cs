@@ -11,12 +11,6 @@ using GeoSoilProfile;
 
 namespace ResultsModule
 {
-    /// <summary>
-    /// Raised with the name of the result set that changed, so handlers can refresh only that
-    /// table.
-    /// </summary>
-    public delegate void KChangedHandler(object sender, string name);
-
     [Serializable]
     public partial class PileDataModel : INotifyPropertyChanged, IDisposable, IControlUpdate
     {
@@ -275,7 +269,7 @@ namespace ResultsModule
             // below, so pileCount counts all piles, not just the loaded ones.
             selectedPiles = new List<int>();
 
-            if (RobotGeoData.GetThis.IsLoaded)
+            if (RobotGeoData.GetThis.IsSelectedData)
             {
                 foreach (RobotGeoPile pile in RobotGeoData.GetThis.Piles)
                 {

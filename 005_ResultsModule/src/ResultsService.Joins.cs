@@ -44,7 +44,6 @@ namespace ResultsModule
         // selection between Kx and Kt and the names of its chart axes.
         private ObservableCollection<KResults> FBDDJAHPCEFGHMOCEJOGOKAAIKHJHJEBFFFG { get { return kResults_v; } }
         private ObservableCollection<KResults> kResultsCopy { get { return kResults_v; } set { kResults_v = value; } }
-        private ObservableCollection<KResults> ECIADPCOBOCCCAFEHBHKPHGKCBIHIOEJACMH { get { return kResults_m; } }
         private ObservableCollection<KResults> kResultsAll { get { return kResults_m; } set { kResults_m = value; } }
         private ObservableCollection<kResults> GLEGGJOMMDIABBDEPKLLNJHCCLOCFGJIIKKD { get { return kxResults_v; } }
         private ObservableCollection<kResults> kResultsL { get { return kxResults_v; } set { kxResults_v = value; } }

@@ -1,4 +1,5 @@
 using BIMCommonUtils;
+using _BIMCommonUtils;
 using System;
 using System.IO;
 

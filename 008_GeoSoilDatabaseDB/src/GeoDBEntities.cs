@@ -11,19 +11,8 @@ using System.Data.Entity.Core.EntityClient;
 
 public partial class GeoDBEntities : ObjectContext
 {
-    public GeoDBEntities() : base("name=GeoDBEntities", "GeoDBEntities")
-    {
-        this.ContextOptions.LazyLoadingEnabled = true;
-    }
-
     public GeoDBEntities(string connectionString) : base(connectionString, "GeoDBEntities")
     {
-        this.ContextOptions.LazyLoadingEnabled = true;
-    }
-
-    public GeoDBEntities(EntityConnection connection) : base(connection, "GeoDBEntities")
-    {
-        this.ContextOptions.LazyLoadingEnabled = true;
     }
 
     /// <summary>

@@ -11,15 +11,9 @@ namespace CommunicationComponents
         public WebBrowserNavigateErrorEventArgs(string url, string frame, int statusCode, bool cancel)
         {
             Url = url;
-            Frame = frame;
-            StatusCode = statusCode;
-            Cancel = cancel;
         }
 
         public string Url { get; private set; }
-        public string Frame { get; private set; }
-        public int StatusCode { get; private set; }
-        public bool Cancel { get; set; }
     }
 
     /// <summary>
@@ -29,11 +23,6 @@ namespace CommunicationComponents
     {
         public WebBrowserExtendedNavigatingEventArgs(string url, string frame)
         {
-            Url = url;
-            Frame = frame;
         }
-
-        public string Url { get; private set; }
-        public string Frame { get; private set; }
     }
 }

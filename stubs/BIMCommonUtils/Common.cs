@@ -1,5 +1,6 @@
 // Stand-in for the maker's shared library BIMCommonUtils (not served by any registry), written from
-// its callers: the process name of the analysis host, the online help menu and the about window.
+// its callers: the process name of the analysis host, the online help menu, the about window and
+// the company name that the program's folder helpers (008 _BIMCommonUtils) use.
 using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
@@ -27,6 +28,15 @@ namespace BIMCommonUtils
             item.Click += (s, e) => Process.Start(string.Format("http://help.example/{0}/{1}/index.html", version, CultureInfoResourceManager.CultureInfo.Name));
             menu.Items.Add(item);
         }
+    }
+}
+
+namespace BIMCommonUtils.Texts
+{
+    public static class CommonPaths
+    {
+        /// <summary>Name of the company folder that holds the folders of each application.</summary>
+        public const string CompanyName = "QuadeLio";
     }
 }
 

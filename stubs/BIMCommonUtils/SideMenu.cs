@@ -83,7 +83,6 @@ namespace BIMCommonUtils.SideMenu
         private readonly Image image = new Image { Width = 16, Height = 16 };
         private readonly Label label = new Label { Cursor = Cursors.Hand };
         private readonly TextBlock completed = new TextBlock { Text = "\u2713", VerticalAlignment = VerticalAlignment.Center, Visibility = Visibility.Collapsed };
-        private bool isSelected, isSubItem;
 
         public SideMenuElement(bool isSubItem)
         {
@@ -117,22 +116,18 @@ namespace BIMCommonUtils.SideMenu
 
         public ImageSource MenuElementImageSource
         {
-            get => image.Source;
             set => image.Source = value;
         }
 
         public bool IsCompleted
         {
-            get => completed.Visibility == Visibility.Visible;
             set => completed.Visibility = value ? Visibility.Visible : Visibility.Collapsed;
         }
 
         public bool IsSelected
         {
-            get => isSelected;
             set
             {
-                isSelected = value;
                 label.FontWeight = value ? FontWeights.Bold : FontWeights.Normal;
                 Background = value ? SystemColors.HighlightBrush : Brushes.Transparent;
                 label.Foreground = value ? SystemColors.HighlightTextBrush : SystemColors.ControlTextBrush;
@@ -141,12 +136,7 @@ namespace BIMCommonUtils.SideMenu
 
         public bool IsSubItem
         {
-            get => isSubItem;
-            set
-            {
-                isSubItem = value;
-                Margin = new Thickness(value ? 20 : 4, 0, 0, 0);
-            }
+            set => Margin = new Thickness(value ? 20 : 4, 0, 0, 0);
         }
     }
 }

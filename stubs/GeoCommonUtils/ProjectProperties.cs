@@ -59,8 +59,8 @@ namespace GeoCommonUtils.Enum
     /// <summary>The program or host the code runs in.</summary>
     public enum ContextApplicationEnum
     {
-        Standalone, REXPile, IntForm, CompiledApplication, CalculationPlatform, RF_CONNECTION, RS_REINFORCEDSOIL_OFFLINE,
-        GEOTECH_PLUGIN, master, PileCpt, ConsoleMode, BIM, OnlyColumns, Soil
+        Standalone, REXPile, CompiledApplication, CalculationPlatform, RF_CONNECTION, RS_REINFORCEDSOIL_OFFLINE,
+        GEOTECH_PLUGIN, master, ConsoleMode, BIM, OnlyColumns, Soil
     }
 }
 

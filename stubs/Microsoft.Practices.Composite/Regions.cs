@@ -22,12 +22,6 @@ namespace Microsoft.Practices.Composite.Regions
             regionManager.RegisterViewWithRegion(regionName, getContentDelegate);
             return regionManager;
         }
-
-        public static IRegionManager RegisterViewWithRegion(this IRegionManager regionManager, string regionName, Type viewType)
-        {
-            regionManager.RegisterViewWithRegion(regionName, () => Activator.CreateInstance(viewType));
-            return regionManager;
-        }
     }
 }
 
@@ -44,11 +38,6 @@ namespace Microsoft.Practices.Composite.Presentation.Regions
         public static void SetRegionName(DependencyObject regionTarget, string regionName)
         {
             regionTarget.SetValue(RegionNameProperty, regionName);
-        }
-
-        public static string GetRegionName(DependencyObject regionTarget)
-        {
-            return (string)regionTarget.GetValue(RegionNameProperty);
         }
 
         public void RegisterViewWithRegion(string regionName, Func<object> getContentDelegate)

@@ -1,8 +1,8 @@
 // Stand-in for the client library of the calculation platform, a server outside the program that
 // keeps calculation elements (a content stream and parameters grouped by program) and that cannot be
-// had here. Written from its callers: the platform's store is a local folder, one folder per
-// calculation unit under <local application data>/Platform, one XML file per element holding its
-// parameters and its content. Save keeps an element there; load gives back the last element saved
+// had here. Written from its callers: the platform's store is a local folder,
+// <local application data>/Platform, with one XML file per calculation unit holding the element's
+// parameters and its content. Save keeps an element there; load gives back the element last saved
 // for the unit (the real platform lets the user pick one), or null when there is none; browse opens
 // the folder.
 using System;
@@ -133,11 +133,10 @@ namespace Platform
     {
         private static string Store => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Platform");
 
-        /// <summary>Keeps the element (its content from the start) under its name, or its unit's id when it has none.</summary>
+        /// <summary>Keeps the element (its content from the start) for its calculation unit.</summary>
         public static void SaveToPlatform(PlatformElement element)
         {
-            string folder = Path.Combine(Store, element.CalculationUnitId);
-            Directory.CreateDirectory(folder);
+            Directory.CreateDirectory(Store);
             var content = new MemoryStream();
             element.ContentStream.Position = 0;
             element.ContentStream.CopyTo(content);
@@ -145,19 +144,18 @@ namespace Platform
                 element.Metadata.Programs.Select(p => new XElement("Program", new XAttribute("Name", p.Name), new XAttribute("Category", p.Category),
                     p.Parameters.Values.Select(parameter => parameter.ToXml()))),
                 new XElement("Content", Convert.ToBase64String(content.ToArray())))
-                .Save(Path.Combine(folder, (element.Name ?? element.CalculationUnitId) + ".xml"));
+                .Save(Path.Combine(Store, element.CalculationUnitId + ".xml"));
         }
 
         /// <summary>The element last saved for the calculation unit, or null.</summary>
         public static PlatformElement LoadFromPlatform(string calculationUnitId)
         {
-            var folder = new DirectoryInfo(Path.Combine(Store, calculationUnitId));
-            FileInfo file = folder.Exists ? folder.GetFiles("*.xml").OrderByDescending(f => f.LastWriteTimeUtc).FirstOrDefault() : null;
-            if (file == null)
+            string file = Path.Combine(Store, calculationUnitId + ".xml");
+            if (!File.Exists(file))
             {
                 return null;
             }
-            XElement root = XElement.Load(file.FullName);
+            XElement root = XElement.Load(file);
             var element = new PlatformElement
             {
                 CalculationUnitId = calculationUnitId,

@@ -31,11 +31,7 @@ namespace RobotOM
         I_UT_DISPLACEMENT, I_UT_ANGLE_ROTATION_DATA, I_UT_WEIGHT, I_UT_MASS
     }
 
-    public enum IRobotBarSectionShapeType
-    {
-        I_BSST_CONCR_COL_R = -108, I_BSST_CONCR_COL_C = -103, I_BSST_TRON = 36, I_BSST_FRTG = 41, I_BSST_USER_RECT = 92,
-        I_BSST_USER_TUBE = 93, I_BSST_WOOD_CIRC = 100, I_BSST_USER_CIRC_FILLED = 101
-    }
+    public enum IRobotBarSectionShapeType { I_BSST_CONCR_COL_C = -103, I_BSST_USER_RECT = 92 }
 
     public enum IRobotBarSectionDataValue { I_BSDV_AX, I_BSDV_IY, I_BSDV_IZ, I_BSDV_D, I_BSDV_TW, I_BSDV_BF }
 

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Data.Entity.Core.Objects;
 using System.Data.SQLite;
 using System.Runtime.CompilerServices;
+using BIMCommonUtils;
 using System.Diagnostics.CodeAnalysis;
 using GeoSoilDatabase.Properties;
 

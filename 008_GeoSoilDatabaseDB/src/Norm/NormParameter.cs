@@ -2,6 +2,7 @@
 
 using System.Windows;
 using GeoSoilDatabase.DB.Norm;
+using BIMCommonUtils;
 
 #endregion
 

@@ -8,14 +8,7 @@ namespace CommonControls.Configuration
     /// </summary>
     public interface ICommonAppSettings
     {
-        ICommonAppSettings ThisReference { get; set; }
-        string WorkingFolderName { get; set; }
-        string VersionInfo { get; set; }
-        string GetConfPath();
-        void Load();
-        void ReLoad();
-        void Save();
-        void LoadMemberOnly(Expression<Func<object>> propertyNameLambda);
+        string VersionInfo { get; }
         void SaveMemberOnly(Expression<Func<object>> propertyNameLambda);
     }
 }

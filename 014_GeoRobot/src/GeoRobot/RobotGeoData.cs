@@ -57,11 +57,6 @@ namespace GeoRobot
             set { this.isSelected = value; }
         }
 
-        public bool IsLoaded
-        {
-            get { return this.IsSelectedData; }
-        }
-
         public List<RobotGeoPile> Piles
         {
             get { return this.piles; }

@@ -93,7 +93,7 @@ namespace ReportModule.Report
                     row.Add(ls);
 
                     // spring value
-                    LineObject lr = new LineObject { CellElement = PrepareTables.Precision(result.kxx) };
+                    LineObject lr = new LineObject { CellElement = PrepareTables.Precision(result.kx) };
                     lr.ColumnSpan = 1;
                     row.Add(lr);
 

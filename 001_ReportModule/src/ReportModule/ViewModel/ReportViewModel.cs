@@ -43,13 +43,15 @@ namespace ReportModule.ViewModel
         {
             #region      
 
-            CurrentView = view;
-
-            CurrentView.CurrentViewModel = this;
-
+            // The services come before the view gets its view model: the view binds to
+            // ReportService.ReportDocument when it does, and no change of ReportService is raised.
             this.reportService = reportService;
 
             this.geoDataService = geoDataService;
+
+            CurrentView = view;
+
+            CurrentView.CurrentViewModel = this;
 
             // Registering here lets the application reach this screen through ControlUpdate
             // whenever screens are asked to refresh.

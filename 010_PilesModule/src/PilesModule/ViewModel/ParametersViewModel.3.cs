@@ -104,7 +104,7 @@ namespace PilesModule.ViewModel
                 if (!TechnologiesOptions.Contains(TechnologyOfRealization))
                 {
                     // FirstOrDefault gives the default value if the filtered list is empty, for
-                    // example when none of the indices match an entry in AllTypes.
+                    // example when none of the indices match an entry in AllTechnologies.
                     TechnologyOfRealization = TechnologiesOptions.FirstOrDefault();
                 }
 
