@@ -52,7 +52,7 @@ namespace QuadeLio.Tests.GeoRobot
         }
 
         /// <summary>A 2 x 2 grid, 3 apart in X and 2 in Y, numbered out of order.</summary>
-        private static RobotApplication Grid()
+        internal static RobotApplication Grid()
         {
             return Piles(new[] { 3d, 2 }, new[] { 0d, 0 }, new[] { 3d, 0 }, new[] { 0d, 2 });
         }

@@ -191,22 +191,7 @@ namespace QuadeLio.Tests.ResultsModule
             // Four column bars 0 to -10, at (3, 2), (0, 0), (3, 0) and (0, 2), selected in the
             // stand-in Robot and read as the program reads them; the session object holds the
             // stand-in as its constructor leaves it after COM activation.
-            var robot = new RobotApplication { Visible = 1 };
-            RobotStructure structure = robot.Project.Structure;
-            RobotLabel round = structure.Labels.Create(IRobotLabelType.I_LT_BAR_SECTION, "C60");
-            ((RobotBarSectionData)round.Data).ShapeType = IRobotBarSectionShapeType.I_BSST_CONCR_COL_C;
-            ((RobotBarSectionData)round.Data).Concrete.SetValue(IRobotBarSectionConcreteDataValue.I_BSCDV_COL_DE, 0.6);
-            structure.Labels.Store(round);
-            double[][] places = { new[] { 3d, 2 }, new[] { 0d, 0 }, new[] { 3d, 0 }, new[] { 0d, 2 } };
-            for (int bar = 1; bar <= places.Length; bar++)
-            {
-                structure.Nodes.Create(2 * bar - 1, places[bar - 1][0], places[bar - 1][1], 0);
-                structure.Nodes.Create(2 * bar, places[bar - 1][0], places[bar - 1][1], -10);
-                structure.Bars.Create(bar, 2 * bar - 1, 2 * bar);
-                ((IRobotBar)structure.Bars.Get(bar)).StructuralType = IRobotObjectStructuralType.I_OST_COLUMN;
-                structure.Bars.Get(bar).SetLabel(IRobotLabelType.I_LT_BAR_SECTION, "C60");
-                structure.Selections.Get(IRobotObjectType.I_OT_BAR).AddOne(bar);
-            }
+            RobotApplication robot = QuadeLio.Tests.GeoRobot.RobotLinkTests.Grid();
             SelectedBar.SetToRobotGeoData(robot);
             var manager = (RobotGeoManager)FormatterServices.GetUninitializedObject(typeof(RobotGeoManager));
             typeof(RobotGeoManager).GetField("_aplication", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(manager, robot);
@@ -225,13 +210,13 @@ namespace QuadeLio.Tests.ResultsModule
             bool sending = true;
             RobotSend.WriteSupports(results, new RobotPileK(true, true, false, false, false, true, false, false), manager, ref sending);
 
-            IRobotCollection all = structure.Nodes.GetAll();
+            IRobotCollection all = robot.Project.Structure.Nodes.GetAll();
             List<RobotNode> supported = Enumerable.Range(1, all.Count).Select(i => (RobotNode)all.Get(i))
                 .Where(n => n.HasLabel(IRobotLabelType.I_LT_NODE_SUPPORT) != 0).ToList();
             // Two supports (the level -2 has none) on each of the four piles, at the first pile's
             // levels below each top: kx and ky from the kx springs, kz from the kt springs.
             Assert.Equal(8, supported.Count);
-            foreach (double[] top in places)
+            foreach (double[] top in new[] { new[] { 3d, 2 }, new[] { 0d, 0 }, new[] { 3d, 0 }, new[] { 0d, 2 } })
             {
                 List<RobotNode> onPile = supported.Where(n => n.X == top[0] && n.Y == top[1]).OrderByDescending(n => n.Z).ToList();
                 Assert.Equal(new[] { 0d, -4 }, onPile.Select(n => n.Z));
