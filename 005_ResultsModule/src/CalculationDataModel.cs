@@ -419,14 +419,14 @@ namespace ResultsModule
                 // Reads the shared pile model on every get, so the result follows the pile's
                 // current cap level and length; nothing is cached here.
                 PileDataModel pile = PileDataModel.GetPileModel();
-                // The pile base level is LevelOfCap minus Length. Both bounds are strict, so a
-                // base lying exactly on Z or on Z + H does not count as inside this layer. For
-                // example, cap 10 and length 8 give a base level of 2, which lies inside a layer
-                // with Z = 1 and H = 3 but not one with Z = 2.
+                // The pile base level is LevelOfCap minus Length. The bottom bound is strict and
+                // the top bound inclusive, so a base lying on a boundary stands on the layer below
+                // it. For example, cap 10 and length 8 give a base level of 2, which lies inside a
+                // layer with Z = 1 and H = 3 and on one with Z = -1 and H = 3, but not one with Z = 2.
                 if (!(pile.LevelOfCap - pile.Length > Z)) return false;
                 // The layer is taken to span from Z up to Z + H, so H is treated as a thickness
                 // measured on the same axis as the cap level.
-                if (!(pile.LevelOfCap - pile.Length < (Z + H))) return false;
+                if (!(pile.LevelOfCap - pile.Length <= (Z + H))) return false;
                 return true;
             }
         }

@@ -28,6 +28,11 @@ namespace ResultsModule
         /// Needs a pile model; the Kt tables depend on the pile parameters as well as the soils.
         /// </summary>
         void CalculateKt(PileDataModel pile);       
+        /// <summary>
+        /// Recalculates what a pile value raised by KChanged under its own name feeds; false when
+        /// no calculation reads it.
+        /// </summary>
+        bool RecalculateAfter(PileDataModel pile, string name);
 
         int currentRow { get; }
         int currentColumn { get; }

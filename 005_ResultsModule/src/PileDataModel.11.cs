@@ -51,8 +51,8 @@ namespace ResultsModule
                 if (LJJCHBMHBKAAFEIEEFOBJPFENFGFMMNOLIHN != value)
                 {
                     LJJCHBMHBKAAFEIEEFOBJPFENFGFMMNOLIHN = value;
-                    OnKChanged(this, "M1m3_calculated");
-                    OnPropertyChanged("M1m3");
+                    OnKChanged(this, "M1w");
+                    OnPropertyChanged("M1w");
                 }
             }
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,5 +1,6 @@
 namespace ResultsModule
 {
+    using System;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using System.Linq;
@@ -115,6 +116,36 @@ namespace ResultsModule
             KtResults = new ObservableCollection<KResults>(ProduceKtResults(pileDataModel));
             ktResults = new ObservableCollection<kResults>(ProducektResults(pileDataModel, KtResults.ToList()));
             UpdateResultsTables();
+        }
+
+        // The pile values that the results screen's grid sets, under the names their setters raise
+        // by KChanged: the Kt step reads the m factors (grid columns 21, 22 and 23), the toe
+        // springs the others. The values that the calculation writes itself (Kp, Kb, Krx, Kry,
+        // Rs, Rw and their ratios) are in neither list, so they start no calculation again.
+        private static readonly string[] KtInputs = { "M1s", "M1w", "M2_is_user_modified" };
+        private static readonly string[] ResultsInputs = { "Sp", "S0", "Ap", "Ipx", "Ipy" };
+
+        /// <summary>
+        /// The results screen's answer to a changed pile value: Kt for an m factor, whose user
+        /// flag is first checked as the grid checks its column (the grid checks it before the
+        /// value is written), the whole results for a value of the toe springs; false for a name
+        /// that no calculation reads.
+        /// </summary>
+        public bool RecalculateAfter(PileDataModel pileDataModel, string name)
+        {
+            int column = Array.IndexOf(KtInputs, name);
+            if (column >= 0)
+            {
+                CheckIfOrginal(0, 21 + column);
+                CalculateKt(pileDataModel);
+                return true;
+            }
+            if (ResultsInputs.Contains(name))
+            {
+                CalculateResults();
+                return true;
+            }
+            return false;
         }
 
         /// <summary>Tells the screen that the profiles and the springs were computed anew.</summary>

@@ -1026,25 +1026,25 @@ namespace ResultsModule.Resource {
         
         public static string ResultsModule_Rig_kx {
             get {
-                return ResourceManager.GetString("ResultsModule_Rig_kx", resourceCulture);
+                return global::ResultsModule.Properties.Strings.ResourceManager.GetString("ResultsModule_Rig_kx", resourceCulture);
             }
         }
         
         public static string ResultsModule_Rig_ks {
             get {
-                return ResourceManager.GetString("ResultsModule_Rig_ks", resourceCulture);
+                return global::ResultsModule.Properties.Strings.ResourceManager.GetString("ResultsModule_Rig_ks", resourceCulture);
             }
         }
         
         public static string ResultsModule_Rig_kf {
             get {
-                return ResourceManager.GetString("ResultsModule_Rig_kf", resourceCulture);
+                return global::ResultsModule.Properties.Strings.ResourceManager.GetString("ResultsModule_Rig_kf", resourceCulture);
             }
         }
         
         public static string ResultsModule_Rig_kw {
             get {
-                return ResourceManager.GetString("ResultsModule_Rig_kw", resourceCulture);
+                return global::ResultsModule.Properties.Strings.ResourceManager.GetString("ResultsModule_Rig_kw", resourceCulture);
             }
         }
         

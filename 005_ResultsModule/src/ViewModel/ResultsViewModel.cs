@@ -791,8 +791,13 @@ namespace ResultsModule.ViewModel
         public void pileDataModel_KChanged(object sender, string name)
         {
             // Two names are commands rather than property names: they trigger a recalculation and
-            // are not forwarded to the view. Every other name is raised as a property change, so
-            // it must match a property of this class to have any effect.
+            // are not forwarded to the view, and so are the pile values that a calculation reads.
+            // Every other name is raised as a property change, so it must match a property of this
+            // class to have any effect.
+            if (this.ResultsService.RecalculateAfter(pileData, name))
+            {
+                return;
+            }
             if (name == "CalculateResults")
             {
                 this.ResultsService.CalculateResults();

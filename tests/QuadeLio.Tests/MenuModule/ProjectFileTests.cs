@@ -40,9 +40,18 @@ namespace QuadeLio.Tests.MenuModule
                 {
                     new BinaryFormatter().Serialize(stream, saved);
                 }
+                double[] layout = { pile.SupportsDist_A, pile.HI, pile.AI, pile.AII, pile.LevelOfCap, pile.S0 };
                 pile.CurrentTechnologie = PileDataModel.AllTechnologies.T02_FlushedIn;
                 pile.M = 1;
                 pile.R11 = pile.R21 = 0;
+                pile.SupportsDist_A = 2;
+                pile.CurrentSupportsDistribution = PileDataModel.AllSupportsDistributions.ListOfPointsIsUsed;
+                pile.HI = pile.AI = pile.AII = 7;
+                pile.LevelOfCap = -1;
+                pile.CurrentFunction = PileDataModel.AllFunctions.F01_Temporary;
+                pile.Kp_user = 500;
+                pile.Kp_checked = true;
+                pile.S0 = 0.02;
                 ProjectProperties.GetThis.ProjectName = "Other";
 
                 ResultsService loaded;
@@ -57,6 +66,10 @@ namespace QuadeLio.Tests.MenuModule
                 Assert.Equal(PileDataModel.AllTechnologies.T00_BeatenIn, pile.CurrentTechnologie);
                 Assert.Equal(2, pile.M);
                 Assert.Equal(new double?[] { 1.2, 1.5 }, new[] { pile.R11, pile.R21 });
+                Assert.Equal(PileDataModel.AllSupportsDistributions.NoHI, pile.CurrentSupportsDistribution);
+                Assert.Equal(layout, new[] { pile.SupportsDist_A, pile.HI, pile.AI, pile.AII, pile.LevelOfCap, pile.S0 });
+                Assert.Equal(PileDataModel.AllFunctions.F00_Permanent, pile.CurrentFunction);
+                Assert.False(pile.Kp_checked || pile.IsS0UserModified);
                 Assert.Equal("Quay", ProjectProperties.GetThis.ProjectName);
                 Assert.Equal("North pier", ProjectProperties.GetThis.Description);
             }

@@ -126,6 +126,48 @@ namespace QuadeLio.Tests.ResultsModule
         }
 
         [Fact]
+        public void APileToeOnALayerBoundaryStandsOnTheLayerBelow()
+        {
+            ResultsService results = Profile(out _, out PileDataModel pile);
+            pile.Length = 3;
+
+            results.CalculateResults();
+
+            // The toe at -3, where the clay ends and the (dry) sand begins.
+            Assert.Same(results.CalculatedResults[1], pile.BaseSoil);
+            Assert.True(pile.Kp > 0 && pile.Kb > 0 && pile.Krx > 0);
+        }
+
+        [Fact]
+        public void AnOverrideInThePileGridRecalculatesKtOrTheToeSprings()
+        {
+            ResultsService results = Profile(out _, out PileDataModel pile);
+            results.CalculateResults();
+            double kt = results.KtResults.Max(k => k.Kxx), kxy = results.KtResults.Max(k => k.Kxy), kp = pile.Kp;
+            // The results screen hands the pile's changes to the service (ResultsViewModel's
+            // handler, which cannot load under Mono).
+            KChangedHandler screen = (sender, name) => results.RecalculateAfter(pile, name);
+            pile.KChanged += screen;
+            try
+            {
+                // m1s typed in the grid (1 for a single pile), then the grid's check of its column.
+                pile.M1s = 0.5;
+                results.CheckIfOrginal(0, 21);
+                Assert.True(pile.IsM1sUserModified);
+                Assert.Equal(kt / 2, results.KtResults.Max(k => k.Kxx), 6);
+                Assert.Equal(kxy, results.KtResults.Max(k => k.Kxy), 6);
+
+                pile.Sp = 2 * pile.Sp;
+                Assert.Equal(2 * kp, pile.Kp, 6);
+            }
+            finally
+            {
+                pile.KChanged -= screen;
+                pile.IsM1sUserModified = pile.IsSpUserModified = false;
+            }
+        }
+
+        [Fact]
         public void AChangedLayerOrPileIsRecalculatedAndAUserValueStaysUntilReset()
         {
             ResultsService results = Profile(out GeoDataService soils, out PileDataModel pile);
