@@ -299,7 +299,7 @@ namespace GeoSoilProfile
 				if (SelectedIndex == DataTest.Count)
 					--_currentIndex;
 
-				if (e.PropertyName == "G_IDIL" || e.PropertyName == "G_Consolid" || e.PropertyName == "G_MoistureType")
+				if (e.PropertyName == "G_IDIL" || e.PropertyName == "G_Consolid" || e.PropertyName == "G_MoistureType" || e.PropertyName == "SetDefaultValues")
 					ModifyParametersDBPropertyChanged.ModifyParam(DataTest[_currentIndex], e);
 			}
 		}

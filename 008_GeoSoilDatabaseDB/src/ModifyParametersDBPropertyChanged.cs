@@ -33,8 +33,10 @@ namespace GeoSoilDatabase.DB
                     daughterEntity.CopyParameters(ref normName);
                 }
             }
-            else if (e.PropertyName == "G_IDIL")
+            else if (e.PropertyName == "G_IDIL" || e.PropertyName == "SetDefaultValues")
             {
+                // SetDefaultValues (RefreshValuesFromNorm, on a switch to method B) recalculates
+                // the row from the norm for its own IL/ID, as a new IL/ID does.
                 idilEntity = sender as GeoSoilEntity;
                 if (idilEntity != null)
                 {

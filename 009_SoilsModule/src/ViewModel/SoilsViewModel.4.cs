@@ -107,13 +107,15 @@ namespace SoilsModule.ViewModel
         /// </summary>
         protected override void RowDown()
         {
-            // Recalculation is suppressed for the row changes raised by the move; no recalculation
-            // is started here afterwards.
+            // Recalculation is suppressed for the row changes raised by the move, then the results
+            // are calculated once.
             isCalculationEnabled = false;
 
             base.RowDown();
 
             isCalculationEnabled = true;
+
+            resultsService.CalculateResults();
         }
 
         /// <summary>
@@ -126,6 +128,8 @@ namespace SoilsModule.ViewModel
             base.RowUp();
 
             isCalculationEnabled = true;
+
+            resultsService.CalculateResults();
         }
 
         /// <summary>
@@ -133,13 +137,15 @@ namespace SoilsModule.ViewModel
         /// </summary>
         protected override void DeleteRow()
         {
-            // Row changes raised by the deletion do not recalculate; the flag is re-enabled
-            // afterwards without a recalculation.
+            // Row changes raised by the deletion do not recalculate; the results are calculated
+            // once afterwards.
             isCalculationEnabled = false;
 
             base.DeleteRow();
 
             isCalculationEnabled = true;
+
+            resultsService.CalculateResults();
         }
 
         /// <summary>
@@ -167,12 +173,14 @@ namespace SoilsModule.ViewModel
                 return;
 
             // The data service raises the water's changes among the layers': they reset the results
-            // instead of recalculating them.
+            // (the user's row values go) and then recalculate them.
             switch (e.PropertyName)
             {
                 case "WaterLevel":
                 case "IsWaterPresent":
                     WaterChangeCommand.Execute(null);
+                    if (isCalculationEnabled)
+                        resultsService.CalculateResults();
                     return;
             }
 
@@ -197,12 +205,14 @@ namespace SoilsModule.ViewModel
         /// </summary>
         protected override void ChangeMethod()
         {
-            // The base change runs without recalculating, and the flag is left enabled afterwards.
+            // The base change runs without recalculating, then the results are calculated once.
             isCalculationEnabled = false;
 
             base.ChangeMethod();
 
             isCalculationEnabled = true;
+
+            resultsService.CalculateResults();
         }
  
         #endregion Methods

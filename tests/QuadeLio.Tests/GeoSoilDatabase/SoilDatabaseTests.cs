@@ -76,6 +76,30 @@ namespace QuadeLio.Tests.GeoSoilDatabase
         }
 
         [DatabaseFact]
+        public void SwitchingBackToMethodBRecalculatesARowTypedInMethodAFromTheNorm()
+        {
+            string connection = ConnectTo(LocalizationNameEnum.PL_048);
+            GeoSoilEntity normSand = GeoDBGlobalSoilID.GetDefaultSoilCollection(connection, LocalizationNameEnum.PL_048).Single(s => s.G_Name == "Silty sand");
+            var row = new GeoSoilDataModel(null);
+            row.SetPropertyValue("G_Soil_Name", normSand.G_Name);
+            row.G_Symbol = normSand.G_Symbol;
+            row.G_Group = normSand.G_Group;
+            row.G_MoistureType = normSand.G_MoistureType;
+            row.G_CalcMet = "A";
+            row.G_IDIL = 0.3;
+            row.G_Eo = 38702360;
+            // The editor's ChangeSoils hands the row's changes to the norm in method B.
+            row.PropertyChanged += (sender, e) => ModifyParametersDBPropertyChanged.ModifyParam(sender, e);
+
+            // ChangeMethod to method B.
+            row.G_CalcMet = "B";
+            row.RefreshValuesFromNorm();
+
+            Assert.Equal(31972440, row.G_Eo, 3);
+            Assert.Equal(0.3, row.G_IDIL);
+        }
+
+        [DatabaseFact]
         public void DatabaseIsCopiedWhenMissingOrOfAnotherVersionAndLeftAloneWhenEqual()
         {
             string local = Path.Combine(FileUtil.GetApplicationDataBasesFolder(), "GeoDB.sqlite");

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using GeoSoilProfile;
 using QuadeLio.Tests.ResultsModule;
 using ResultsModule;
@@ -9,16 +10,17 @@ namespace QuadeLio.Tests.SoilsModule
     /// <summary>
     /// The Soils tab (SoilsViewModel) hears the shared data service: a change raised under a layer's
     /// name recalculates the results, a change of the water ("WaterLevel", "IsWaterPresent") runs
-    /// WaterChangeCommand, which resets them. The view model cannot load under Mono (its base holds
-    /// the database and filter windows in fields), so the test reaches the program code it joins:
-    /// the names the data service raises and the reset (the recalculation is ResultsServiceTests').
-    /// The results read the shared pile model, so the test shares the Robot collection.
+    /// WaterChangeCommand, which resets them, and then recalculates them. The view model cannot
+    /// load under Mono (its base holds the database and filter windows in fields), so the test
+    /// reaches the program code it joins: the names the data service raises, the reset and the
+    /// recalculation. The results read the shared pile model, so the test shares the Robot
+    /// collection.
     /// </summary>
     [Collection("Robot session")]
     public class SoilsRecalculationTests
     {
         [Fact]
-        public void ASoilChangeComesUnderTheLayersNameAWaterChangeAsTheWaterWhoseResetEmptiesTheResults()
+        public void ASoilChangeComesUnderTheLayersNameAWaterChangeAsTheWaterWhoseResultsAreResetAndRecalculated()
         {
             ResultsService results = ResultsServiceTests.Profile(out GeoDataService soils, out _);
             results.CalculateResults();
@@ -34,8 +36,14 @@ namespace QuadeLio.Tests.SoilsModule
             soils.IsWaterPresent = false;
             Assert.Equal(new[] { "IsWaterPresent" }, heard);
             Assert.Equal(3, results.CalculatedResults.Count);
+            results.CalculatedResults[0].Sn = 0.5;
+            results.CheckIfOrginal(0, 7);
             results.ResetSoilCollectionData();
-            Assert.Empty(results.CalculatedResults);
+            results.CalculateResults();
+            // No water: the sand is one row again, and the user's Sn is gone.
+            Assert.Equal(new[] { -3.0, -10 }, results.CalculatedResults.Select(r => r.Z));
+            Assert.False(results.CalculatedResults[0].IsSnUserModified);
+            Assert.Equal(results.DefaultValuesCollection[0].Sn, results.CalculatedResults[0].Sn);
         }
     }
 }
