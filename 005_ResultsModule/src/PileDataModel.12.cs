@@ -121,9 +121,9 @@ namespace ResultsModule {
             }
         }
             set {
-                // The comparison is against the last value set through this property, not against
-                // the dimension currently returned by the getter.
-                if (value == DMANLIFENJNDKMFPAFOKFFIBEOMJBIFOJEPD) {
+                // The comparison is against the dimension the getter shows now, so a value typed
+                // for another section or type is still written.
+                if (value == FirstValue) {
                     return;
                 }
                 DMANLIFENJNDKMFPAFOKFFIBEOMJBIFOJEPD = value;
@@ -201,7 +201,7 @@ namespace ResultsModule {
             }
         }
             set {
-                if (value == ALEOEBINAEPBGJHOEPNIOJFHIHNAEDIHMJPH) {
+                if (value == SecondValue) {
                     return;
                 }
                 ALEOEBINAEPBGJHOEPNIOJFHIHNAEDIHMJPH = value;

@@ -404,7 +404,7 @@ namespace MenuModule.ViewModel
         /// <param name="obj">obj</param>
         protected void OpenReset(object obj)
         {
-
+            new Protection.AskClockCodeWindow { Owner = Application.Current.MainWindow }.ShowDialog();
         }
 
         /// <summary>

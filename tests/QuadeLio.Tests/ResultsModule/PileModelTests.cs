@@ -108,6 +108,23 @@ namespace QuadeLio.Tests.ResultsModule
         }
 
         [Fact]
+        public void ASectionValueTypedAsBeforeAnotherSectionIsWrittenToTheShownDimension()
+        {
+            PileDataModel pile = NewModel();
+            pile.CurrentType = PileDataModel.AllTypes.T00_User;
+            pile.CurrentSection = PileDataModel.AllSections.S02_Rectangle;
+            pile.FirstValue = 0.45;
+            pile.SecondValue = 0.3;
+
+            pile.CurrentSection = PileDataModel.AllSections.S01_Square;
+            pile.FirstValue = 0.45;
+            pile.CurrentSection = PileDataModel.AllSections.S00_Circular;
+            pile.SecondValue = 0.3;
+
+            Assert.Equal(new[] { 0.45, 0.3, 0.45, 0.3 }, new[] { pile.Rectangle_A, pile.Rectangle_B, pile.Square_A, pile.Circle_Dp });
+        }
+
+        [Fact]
         public void M1FollowsTheTableAndASinglePileIsCountedAsOne()
         {
             // Nearest row of the ascending table; above its top the last value.
