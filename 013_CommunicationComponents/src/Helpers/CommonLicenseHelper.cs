@@ -17,10 +17,9 @@ namespace CommunicationComponents.Helpers
   public abstract class CommonLicenseHelper
   {
     /// <summary>
-    /// The WPF host window of the last show operation (a WPFHost&lt;LicenseMode&gt;; held as a
-    /// Form, so this class loads where the WPF assemblies are absent)
+    /// The WPF host window of the last show operation
     /// </summary>
-    private static Form wpfHost;
+    private static WPFHost<LicenseMode> wpfHost;
     /// <summary>
     /// Groups the application settings (registry, file or web) that can be used to read the 
     /// application settings from and also to write the settings to depending on the implementation
@@ -358,14 +357,6 @@ namespace CommunicationComponents.Helpers
     }
     
     /// <summary>
-    /// Tells the user the outcome of a license delivery
-    /// </summary>
-    protected virtual void ShowDeliveryMessage(string message)
-    {
-      MessageBox.Show(message, Resources.InformationTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
-    }
-
-    /// <summary>
     /// Handles the license of a trial license is delivered
     /// </summary>
     void licenseControl_TrialLicenseDelivered(string license)
@@ -384,18 +375,18 @@ namespace CommunicationComponents.Helpers
           // WriteAllText replaces any existing trial license file completely.
           File.WriteAllText(this.TrialLicenseFilePath, license);
 
-          this.ShowDeliveryMessage(Resources.LicenseDelivered);
+          MessageBox.Show(Resources.LicenseDelivered, Resources.InformationTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
           return;
         }
 
         // This is reached only for a null or blank license, because the success path returns
         // above.
-        this.ShowDeliveryMessage(Resources.LicenseDeliveredEmpty);
+        MessageBox.Show(Resources.LicenseDeliveredEmpty, Resources.InformationTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
       }
       catch (Exception ex) 
       {
-        this.ShowDeliveryMessage(ex.Message);
+        MessageBox.Show(ex.Message, Resources.InformationTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
       }
     }
 
@@ -446,18 +437,18 @@ namespace CommunicationComponents.Helpers
           // if the loop removed the copy written above.
           File.WriteAllText(this.LicenseFilePath, license);
 
-          this.ShowDeliveryMessage(Resources.LicenseDelivered);
+          MessageBox.Show(Resources.LicenseDelivered, Resources.InformationTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
         else 
         {
-          this.ShowDeliveryMessage(Resources.LicenseDeliveredEmpty);
+          MessageBox.Show(Resources.LicenseDeliveredEmpty, Resources.InformationTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
       }
       catch (Exception ex) 
       {
         // Directory, listing and write errors all end here. A partial state, with old files
         // deleted and the new write failed, is reported only through this message.
-        this.ShowDeliveryMessage(ex.Message);
+        MessageBox.Show(ex.Message, Resources.InformationTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
       }
     }
   }

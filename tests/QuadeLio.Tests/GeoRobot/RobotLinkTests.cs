@@ -137,7 +137,7 @@ namespace QuadeLio.Tests.GeoRobot
         }
 
         [Fact]
-        public void SupportsWrittenOnTheFirstPileAreCopiedByOffsetAndDeletedWithTheBars()
+        public void SupportsWrittenOnAPileCarryTheirSpringsAndAreDeletedWithTheBars()
         {
             RobotStructure structure = Grid().Project.Structure;
             structure.Selections.Get(IRobotObjectType.I_OT_NODE).AddOne(3);
@@ -160,18 +160,8 @@ namespace QuadeLio.Tests.GeoRobot
             Assert.Equal(new[] { 1000d, 2000, 3000, 10, 20, 0, 0, 0.1, -0.2 },
                 new[] { data.KX, data.KY, data.KZ, data.HX, data.HY, data.HZ, data.Alpha, data.Beta, data.Gamma });
 
-            // Copied to the other piles by the offset of their tops, the selection cleared each time.
-            foreach (double[] top in new[] { new[] { 3d, 2 }, new[] { 3d, 0 }, new[] { 0d, 2 } })
-            {
-                RoborSupport.DeSelect(structure, RobotGeoManager.RobotObjectType.Support);
-                RoborSupport.SelectingSupportByID(structure, supports);
-                RoborSupport.CopySelectedSupport(structure, top[0], top[1], 0);
-                Assert.Equal(new[] { "-2 №9", "-6 №10" }, Nodes(structure)
-                    .Where(n => n.X == top[0] && n.Y == top[1] && n.Z < 0 && n.Z > -10)
-                    .Select(n => n.Z + " " + n.GetLabel(IRobotLabelType.I_LT_NODE_SUPPORT).Name));
-            }
-            Assert.Equal(16, Nodes(structure).Count);
-
+            // A resend deletes every pile's supports first (the copies to the other piles are
+            // ResultsServiceTests').
             for (int bar = 1; bar <= 4; bar++)
             {
                 RoborSupport.DeleteSupports(structure, bar);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Resources;
 using System.Runtime.Serialization;
@@ -31,6 +32,9 @@ namespace QuadeLio.Tests.MenuModule
         public void SaveAsThenOpenRestoresTheSoilsThePileAndTheProjectProperties_UpToCopySelected()
         {
             ResultsService saved = Project.ClayOverSand(out PileDataModel pile);
+            saved.CalculateResults();
+            saved.CalculatedResults[0].Sn = 0.5;
+            saved.CheckIfOrginal(0, 7);
             ProjectProperties.GetThis.ProjectName = "Quay";
             ProjectProperties.GetThis.Description = "North pier";
             string file = Path.GetTempFileName();
@@ -62,6 +66,9 @@ namespace QuadeLio.Tests.MenuModule
 
                 Assert.Equal(new[] { "Clay", "Sand", null }, Project.SoilNames(loaded));
                 Assert.True(loaded.IsAnySoil);
+                Assert.Equal(saved.CalculatedResults.Select(r => r.Z), loaded.CalculatedResults.Select(r => r.Z));
+                Assert.Equal(0.5, loaded.CalculatedResults[0].Sn);
+                Assert.True(loaded.CalculatedResults[0].IsSnUserModified);
                 // The pile's own choices; its section and length come from the Robot bar.
                 Assert.Equal(PileDataModel.AllTechnologies.T00_BeatenIn, pile.CurrentTechnologie);
                 Assert.Equal(2, pile.M);

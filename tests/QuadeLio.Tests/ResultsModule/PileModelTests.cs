@@ -190,24 +190,12 @@ namespace QuadeLio.Tests.ResultsModule
         }
 
         [Fact]
-        public void SupportLevelsAndTheirSpringsCoverTheWholeProfile()
+        public void TheSpringsAtTheSupportsCoverTheWholeProfile()
         {
-            PileDataModel pile = NewModel();
-            pile.Length = 12;
-            pile.LevelOfCap = 0;
-            pile.SupportsDist_A = 5;
-            pile.CurrentSupportsDistribution = PileDataModel.AllSupportsDistributions.NoHI;
-            List<double> uniform = pile.SupportsDistribution;
-            Assert.Equal(new[] { 0d, -4, -8, -12 }, uniform);
-
-            pile.CurrentSupportsDistribution = PileDataModel.AllSupportsDistributions.ListOfPointsIsUsed;
-            pile.HI = 10;
-            pile.AI = 3;
-            pile.AII = 0.5;
-            List<double> zones = pile.SupportsDistribution;
-            Assert.Equal(new[] { 0d, -2.5, -5, -7.5, -10, -10.5, -11, -11.5, -12 }, zones);
-            Assert.Equal(4, pile.NumberOfHISupports);
-            Assert.Equal(4, pile.NumberOfHIISupports);
+            // Support levels of a 12 m pile (their arithmetic is the Piles tab's test): uniform, and
+            // two zones of 10 m in steps of 2.5 and 2 m in steps of 0.5.
+            var uniform = new List<double> { 0, -4, -8, -12 };
+            var zones = new List<double> { 0, -2.5, -5, -7.5, -10, -10.5, -11, -11.5, -12 };
 
             // Two layers, top and bottom points each, of a profile k = 100 z (kxy = 50 z): its
             // integral over the 12 m is 7200 (3600).

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
-using System.Runtime.Serialization.Formatters.Binary;
 using GeoRobot;
 using GeoSoilDatabase.DB;
 using GeoSoilProfile;
@@ -18,8 +16,9 @@ namespace QuadeLio.Tests.ResultsModule
 {
     /// <summary>
     /// The results calculation as the soils screen starts it (CalculateResults on the container's
-    /// service), its overrides, its project file and its send to Robot. The service works on the
-    /// shared pile model, which reads the Robot data, so these tests share the Robot collection.
+    /// service), its overrides and its send to Robot (its project file is ProjectFileTests'). The
+    /// service works on the shared pile model, which reads the Robot data, so these tests share the
+    /// Robot collection.
     /// </summary>
     [Collection("Robot session")]
     public class ResultsServiceTests
@@ -203,28 +202,6 @@ namespace QuadeLio.Tests.ResultsModule
             results.CheckIfOrginal(0, 7);
             Assert.False(clay.IsSnUserModified);
             Assert.Equal(clayKx, results.KxResults[0].Kxx, 6);
-        }
-
-        [Fact]
-        public void AProjectFileGivesBackTheRowsAndThePile()
-        {
-            ResultsService results = Profile(out GeoDataService soils, out PileDataModel pile);
-            results.CalculateResults();
-            results.CalculatedResults[0].Sn = 0.5;
-            results.CheckIfOrginal(0, 7);
-
-            var stream = new MemoryStream();
-            new BinaryFormatter().Serialize(stream, results);
-            pile.CurrentTechnologie = PileDataModel.AllTechnologies.T02_FlushedIn;
-            stream.Position = 0;
-            var loaded = (ResultsService)new BinaryFormatter().Deserialize(stream);
-
-            Assert.Equal(Values(results.CalculatedResults, r => r.Z), Values(loaded.CalculatedResults, r => r.Z));
-            Assert.Equal(Values(results.CalculatedResults, r => r.Sn), Values(loaded.CalculatedResults, r => r.Sn));
-            Assert.True(loaded.CalculatedResults[0].IsSnUserModified);
-            Assert.Equal(new[] { "Clay", "Sand", null }, loaded.GetGeoDataService.GetCollection().Select(l => l.G_Name));
-            Assert.Equal(PileDataModel.AllTechnologies.T00_BeatenIn, pile.CurrentTechnologie);
-            Assert.True(loaded.IsAnySoil);
         }
 
         [Fact]
