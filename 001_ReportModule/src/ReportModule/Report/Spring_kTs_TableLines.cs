@@ -33,9 +33,8 @@ namespace ReportModule.Report
         {
             this.Lines = new List<List<LineObject>>();
 
-            // Both lists must be non-empty, yet only ktResults is read. An empty KtResults yields
-            // no rows even though DeleteHeader may still be false.
-            if (ktResults.Count <= 0 || this.KtResults.Count <= 0)
+            // Only ktResults is read, so only it must be non-empty.
+            if (ktResults.Count <= 0)
                 return;
 
             // Rows are added without a leading title row, so every line is a data row of depth and
