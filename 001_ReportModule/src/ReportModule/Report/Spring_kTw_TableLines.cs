@@ -36,9 +36,8 @@ namespace ReportModule.Report
         {
             this.Lines = new List<List<LineObject>>();
 
-            // Both lists must be non-empty for any rows to appear, although only ktResults
-            // supplies them.
-            if (ktResults.Count <= 0 || KtResults.Count <= 0)
+            // Rows appear whenever ktResults, which supplies them, is non-empty.
+            if (ktResults.Count <= 0)
                 return;
 
             // This is the same layout as the kts table, except that the value column is kxy
