@@ -142,8 +142,7 @@ namespace ReportModule.ViewModel
                     {
                         #region 
                         // Any exception while preparing, choosing the file or writing is caught
-                        // and dropped, so the user gets no error message and may be left with a
-                        // partial file.
+                        // and its message is shown to the user.
                         try 
                         {
                             ReportService.PrepareReports(true);
@@ -185,8 +184,9 @@ namespace ReportModule.ViewModel
                                 }
                             }
                         }
-                        catch
-                        { 
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(ex.Message, string.Empty, MessageBoxButton.OK, MessageBoxImage.Error);
                         }
                      #endregion         
                     });
