@@ -50,7 +50,7 @@ namespace ResultsModule
                     // The first and last supports use their own position as the missing neighbour,
                     // so their range reaches only one side.
                     if (i == 0)         //area u první podpory
-                        kx = this.GetArea(supportLength * supports[i],supportLength *supports[i],supportLength* supports[i+1]);                       
+                        kx = this.GetArea(supportLength * supports[i],supportLength *supports[i],supportLength* supports[Math.Min(i+1, supports.Count - 1)]);                       
                     else if (i != supports.Count - 1)
                         kx = this.GetArea(supportLength * supports[i-1],supportLength *supports[i],supportLength * supports[i+1]);
                     else
