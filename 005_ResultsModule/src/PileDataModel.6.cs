@@ -18,16 +18,15 @@ namespace ResultsModule
             {
                 return 1;
             }
-            // The result is written into the backing field of N1x, so calling this overwrites any
-            // value a user typed into N1x.
-            MAFLLFOJDMBPOPKCAKMAAFHEAALHIIJAAGAK = 0.2 * KKINGKMENHJKPIDJBNKPALGCNKCFPNCBDEBC() / D + 0.4;
+            // The result is kept in a local, so a value a user typed into N1x is left as it is.
+            double n1x = 0.2 * KKINGKMENHJKPIDJBNKPALGCNKCFPNCBDEBC() / D + 0.4;
             // The negated test also sends NaN to the cap of 1, for instance when D is zero and the
             // spacing is zero too.
-            if (!(MAFLLFOJDMBPOPKCAKMAAFHEAALHIIJAAGAK <= 1))
+            if (!(n1x <= 1))
             {
                 return 1;
             }
-            return MAFLLFOJDMBPOPKCAKMAAFHEAALHIIJAAGAK;
+            return n1x;
         }
 
         /// <summary>
@@ -41,13 +40,13 @@ namespace ResultsModule
             {
                 return 1;
             }
-            // Writes the backing field of N2x, so it replaces any user-entered N2x.
-            BLLLCGFHNOBNEGGMJDDBJMKLJJDDNJPHNKJB = BetaX + (1 - BetaX) * (IPIDJPCPEBMOIGMOHFAJNGNOLNPIAJEPGHEH() - D) / (1.8 * D0);
-            if (!(BLLLCGFHNOBNEGGMJDDBJMKLJJDDNJPHNKJB <= 1))
+            // Uses a local, so any user-entered N2x is left as it is.
+            double n2x = BetaX + (1 - BetaX) * (IPIDJPCPEBMOIGMOHFAJNGNOLNPIAJEPGHEH() - D) / (1.8 * D0);
+            if (!(n2x <= 1))
             {
                 return 1;
             }
-            return BLLLCGFHNOBNEGGMJDDBJMKLJJDDNJPHNKJB;
+            return n2x;
         }
 
         public double GetN1y()
@@ -58,12 +57,12 @@ namespace ResultsModule
             }
             // Same formula as GetN1x but fed by the spacing helper that GetN2x uses; the two
             // directions swap helpers.
-            CFGEHOABGFCDHJELNNLIKGGDEOADGNAPDHDJ = 0.2 * IPIDJPCPEBMOIGMOHFAJNGNOLNPIAJEPGHEH() / D + 0.4;
-            if (!(CFGEHOABGFCDHJELNNLIKGGDEOADGNAPDHDJ <= 1))
+            double n1y = 0.2 * IPIDJPCPEBMOIGMOHFAJNGNOLNPIAJEPGHEH() / D + 0.4;
+            if (!(n1y <= 1))
             {
                 return 1;
             }
-            return CFGEHOABGFCDHJELNNLIKGGDEOADGNAPDHDJ;
+            return n1y;
         }
 
         public double GetN2y()
@@ -72,13 +71,13 @@ namespace ResultsModule
             {
                 return 1;
             }
-            // Writes the backing field of N2y, replacing any user-entered value.
-            KIEELMMNGLPLDCBLCJKAAAHOGHLDGACIOLKC = BetaY + (1 - BetaY) * (KKINGKMENHJKPIDJBNKPALGCNKCFPNCBDEBC() - D) / (1.8 * D0);
-            if (!(KIEELMMNGLPLDCBLCJKAAAHOGHLDGACIOLKC <= 1))
+            // Uses a local, so any user-entered N2y is left as it is.
+            double n2y = BetaY + (1 - BetaY) * (KKINGKMENHJKPIDJBNKPALGCNKCFPNCBDEBC() - D) / (1.8 * D0);
+            if (!(n2y <= 1))
             {
                 return 1;
             }
-            return KIEELMMNGLPLDCBLCJKAAAHOGHLDGACIOLKC;
+            return n2y;
         }
 
         public bool IsN1xUserModified
