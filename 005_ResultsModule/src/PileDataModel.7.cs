@@ -210,9 +210,18 @@ namespace ResultsModule
 		{
 			get
 			{
-				// The getter ignores the stored value and IsSsUserModified, so a set has no effect
-				// on what Ss returns. The same holds for Sw.
-				return this.GetSs();
+				// The getter returns the stored value while IsSsUserModified is set, as Sw's does
+				// while IsSwUserModified is.
+				double result;
+				if (this.IsSsUserModified)
+				{
+					result = this.IBCPAACMOLDJNMFBEIJJNDFBNHKPGJFKDOJN;
+				}
+				else
+				{
+					result = this.GetSs();
+				}
+				return result;
 			}
 			set
 			{
@@ -250,7 +259,7 @@ namespace ResultsModule
 		{
 			get
 			{
-				return this.GetSw();
+				return this.IsSwUserModified ? this.HCIEEDPGADOJJILHGLALBEOLMGMHJBKJOKJA : this.GetSw();
 			}
 			set
 			{
