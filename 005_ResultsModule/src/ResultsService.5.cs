@@ -167,12 +167,12 @@ namespace ResultsModule
 
             if (isIncreased)
             {
-                if (pileDataModel.PileType == PileDataModel.AllTypes.T05_Franki
+                if (!(pileDataModel.PileType == PileDataModel.AllTypes.T05_Franki
                     || pileDataModel.PileType == PileDataModel.AllTypes.T06_Vibro
                     || pileDataModel.PileType == PileDataModel.AllTypes.T07_Vibrex
-                    || pileDataModel.PileType == PileDataModel.AllTypes.T08_Fundex)
+                    || pileDataModel.PileType == PileDataModel.AllTypes.T08_Fundex))
                 {
-                    isIncreased = true;
+                    isIncreased = false;
                 }
 
                 // Any cohesive layer with IL at most 0.33 between the cap layer and the tip layer
@@ -454,19 +454,19 @@ namespace ResultsModule
                         });
                         isCapPassed = true;
                     }
-                    else if (!isTipPassed && pileTipLevel > layerBottom)
+                    if (!isTipPassed && pileTipLevel > layerBottom)
                     {
                         this.KCalculated.Add(new KResults
                         {
                             Z = pileTipLevel,
                             Kxx = (pileTipLevel - upperLevel) * kxr[layerIndex] / (lowerLevel - upperLevel),
-                            Kxy = kuy[layerIndex]
+                            Kxy = (pileTipLevel - upperLevel) * kuy[layerIndex] / (lowerLevel - upperLevel)
                         });
                         this.KCalculated.Add(new KResults
                         {
                             Z = pileTipLevel,
                             Kxx = (pileTipLevel - upperLevel) * kxr[layerIndex] / (lowerLevel - upperLevel),
-                            Kxy = kuy[layerIndex]
+                            Kxy = (pileTipLevel - upperLevel) * kuy[layerIndex] / (lowerLevel - upperLevel)
                         });
                         isTipPassed = true;
                     }
