@@ -170,9 +170,9 @@ namespace ResultsModule
             }
             if (ExpressionConditionForICT == true)
             {
-                if (pileDataModel.CurrentType == PileDataModel.AllTypes.T05_Franki || pileDataModel.CurrentType == PileDataModel.AllTypes.T06_Vibro || pileDataModel.CurrentType == PileDataModel.AllTypes.T07_Vibrex || pileDataModel.CurrentType == PileDataModel.AllTypes.T08_Fundex)
+                if (!(pileDataModel.CurrentType == PileDataModel.AllTypes.T05_Franki || pileDataModel.CurrentType == PileDataModel.AllTypes.T06_Vibro || pileDataModel.CurrentType == PileDataModel.AllTypes.T07_Vibrex || pileDataModel.CurrentType == PileDataModel.AllTypes.T08_Fundex))
                 {
-                    ExpressionConditionForICT = true;
+                    ExpressionConditionForICT = false;
                 }
                 if (ExpressionConditionForICT == true)
                 {
@@ -395,10 +395,10 @@ namespace ResultsModule
                             KResults.Add(new KResults() { Z = pileDataModel.LevelOfCap, Kxx = ((pileDataModel.LevelOfCap - znak) * listaZnaczenio[i1] / (znak1 - znak)), Kxy = ((pileDataModel.LevelOfCap - znak) * listaZznak[i1] / (znak1 - znak)) });
                             fb = true;
                         }
-                        else if (fb2 == false && (pileDataModel.LevelOfCap - pileDataModel.Length) > LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i1].Z)
+                        if (fb2 == false && (pileDataModel.LevelOfCap - pileDataModel.Length) > LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i1].Z)
                         {
-                            KResults.Add(new KResults() { Z = pileDataModel.LevelOfCap - pileDataModel.Length, Kxx = ((pileDataModel.LevelOfCap - pileDataModel.Length - znak) * listaZnaczenio[i1] / (znak1 - znak)), Kxy = listaZznak[i1] });
-                            KResults.Add(new KResults() { Z = pileDataModel.LevelOfCap - pileDataModel.Length, Kxx = ((pileDataModel.LevelOfCap - pileDataModel.Length - znak) * listaZnaczenio[i1] / (znak1 - znak)), Kxy = listaZznak[i1] });
+                            KResults.Add(new KResults() { Z = pileDataModel.LevelOfCap - pileDataModel.Length, Kxx = ((pileDataModel.LevelOfCap - pileDataModel.Length - znak) * listaZnaczenio[i1] / (znak1 - znak)), Kxy = ((pileDataModel.LevelOfCap - pileDataModel.Length - znak) * listaZznak[i1] / (znak1 - znak)) });
+                            KResults.Add(new KResults() { Z = pileDataModel.LevelOfCap - pileDataModel.Length, Kxx = ((pileDataModel.LevelOfCap - pileDataModel.Length - znak) * listaZnaczenio[i1] / (znak1 - znak)), Kxy = ((pileDataModel.LevelOfCap - pileDataModel.Length - znak) * listaZznak[i1] / (znak1 - znak)) });
                             fb2 = true;
                         }
 
@@ -423,7 +423,8 @@ namespace ResultsModule
                             KResults[i].Z = introductionZUpAtEnd;
                             // The step at the introduction level needs a point after i, and every
                             // point below it is then zeroed.
-                            KResults[i + 1].Z = introductionZUpAtEnd;
+                            if (i + 1 < KResults.Count)
+                                KResults[i + 1].Z = introductionZUpAtEnd;
 
                             for (int j = i + 1; j < KResults.Count; j++)
                             {

@@ -138,6 +138,45 @@ namespace QuadeLio.Tests.ResultsModule
         }
 
         [Fact]
+        public void AShortPileInTheTaperAndAnEnlargedBaseOnTheProfileBottomGiveAnOrderedKtProfile()
+        {
+            // Cap and toe both in the clay, which lies wholly in the taper below the ground: the
+            // toe points stand in the clay, in depth order, tapered like the cap points.
+            ResultsService results = Profile(out _, out PileDataModel pile);
+            pile.LevelOfCap = -0.5;
+            pile.Length = 2;
+            results.CalculateResults();
+            List<KResults> kt = results.KtResults.ToList();
+            Assert.Equal(new[] { 0.0, -0.5, -0.5, -2.5, -2.5, -3 }, kt.Take(6).Select(k => k.Z));
+            Assert.Equal(kt[1].Kxy / kt[1].Kxx, kt[3].Kxy / kt[3].Kxx, 9);
+
+            // A base wider than the shaft, the toe on the bottom of the last layer: the profile
+            // ends at the level where the base takes over (2 Dp above the toe).
+            results = Profile(out _, out pile);
+            pile.CurrentTechnologie = PileDataModel.AllTechnologies.T03_BadgeredIn;
+            pile.Circle_Dp = 0.8;
+            pile.Length = 10;
+            results.CalculateResults();
+            Assert.Equal(-10 + 2 * 0.8, results.KtResults.Last().Z, 9);
+        }
+
+        [Fact]
+        public void TheFactorM2RaisesOnlyTheDisplacementPilesInEnoughCohesiveSoil()
+        {
+            foreach (PileDataModel.AllTypes type in new[] { PileDataModel.AllTypes.T05_Franki, PileDataModel.AllTypes.T01_PrefabricatedReinforcedConcrete })
+            {
+                // A thick soft clay over the sand gives a cohesive length between 3 D and 4 D.
+                ResultsService results = Profile(out GeoDataService soils, out PileDataModel pile);
+                soils.GetCollection()[0].H = 27;
+                soils.GetCollection()[0].G_IDIL = 0.5;
+                pile.CurrentType = type;
+                pile.Length = 28;
+                results.CalculateResults();
+                Assert.Equal(type == PileDataModel.AllTypes.T05_Franki ? 1.15 : 1, pile.GetM2_calculated());
+            }
+        }
+
+        [Fact]
         public void AnOverrideInThePileGridRecalculatesKtOrTheToeSprings()
         {
             ResultsService results = Profile(out _, out PileDataModel pile);
