@@ -118,8 +118,8 @@ namespace ResultsModule
 			kp = _robotPileKAsBoolTable[2];
 			kb = _robotPileKAsBoolTable[3];
 			kr = _robotPileKAsBoolTable[4];
-			isPullPileEnabled = _robotPileKAsBoolTable[5];
-			isSetAllPileData = _robotPileKAsBoolTable[6];
+			isSetAllPileData = _robotPileKAsBoolTable[5];
+			isPullPileEnabled = _robotPileKAsBoolTable[6];
 			ReplaceDirXonY = _robotPileKAsBoolTable[7];
 			return true;
 		}
