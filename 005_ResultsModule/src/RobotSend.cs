@@ -331,9 +331,12 @@ namespace ResultsModule
 		public static void SendDataToRobot(List<ComplexResults> results, PileDataModel resultsServicePileParameters_0, bool[] robotPileKAsTable, ref bool isNotAbordedSendDataToRobot)
 		{
 			{
-				// This check has no effect. The loop only breaks out of itself, so results with
-				// empty lists still go on to be sent.
-				if (results != null && results.Count > 0)
+				// Nothing is sent when the list is null or any result has a missing or empty list.
+				if (results == null)
+				{
+					return;
+				}
+				if (results.Count > 0)
 				{
 					foreach (var complexResults in results)
 					{
@@ -342,7 +345,7 @@ namespace ResultsModule
 						    || complexResults.kxResults == null || complexResults.kxResults.Count < 1
 						    || complexResults.KxResults == null || complexResults.KxResults.Count < 1 )
 						{
-							break;
+							return;
 						}
 					}
 				}
