@@ -115,7 +115,7 @@ public class UnitService : IUnitService, INotifyPropertyChanged
             set
             {
                 _lastUnitChangedEvent = value;
-                OnPropertyChanged(UnitsNameLastChanged);
+                OnPropertyChanged(nameof(UnitsNameLastChanged));
             }
         }
 
@@ -129,7 +129,7 @@ public class UnitService : IUnitService, INotifyPropertyChanged
 
 
             // Angle
-            unitsProvider.RobotAngleUnion = (XElement)KBH.UnitsHelper.GetUnitByName("Перемещения узлов", "кН");
+            unitsProvider.RobotAngleUnion = (XElement)KBH.UnitsHelper.GetUnitByName("Перемещения узлов", "мм");
 
             // Force by angle
             unitsProvider.RobotForceByAngleUnion = (XElement)KBH.UnitsHelper.GetUnitByName("Перемещения узлов по высоте здания", "мм");
@@ -158,7 +158,7 @@ public class UnitService : IUnitService, INotifyPropertyChanged
             unitsProvider.RobotStressUnion = (XElement)KBH.UnitsHelper.GetUnitByName("Напряжения", "кПа");
 
             // Weight
-            unitsProvider.RobotWeightUnion = (XElement)KBH.UnitsHelper.GetUnitByName("Масса узлового груза", "кн");
+            unitsProvider.RobotWeightUnion = (XElement)KBH.UnitsHelper.GetUnitByName("Масса узлового груза", "кг");
             return unitsProvider;
         }
 
