@@ -148,8 +148,8 @@ namespace ResultsModule.ViewModel
 
                 return ChartMode.AxisYK;
             }
-            // The setter is empty, so ChartMode can only change through its inputs; RefreshCombo
-            // raises its notification.
+            // The setter is empty, so ChartMode can only change through its inputs; SelectedAxis
+            // and RefreshCombo raise its notification.
             private set
             {
             }
