@@ -92,7 +92,6 @@ namespace GeoSoilProfile.SoilViewer {
         }
         public void SetText(Double ycoord) {
             _soilSymbol.SetValue(Canvas.TopProperty, ycoord);
-            _soilSymbol.SetValue(Canvas.LeftProperty, ycoord);
         }
 
         private void PositionText(LevelLine upperLine, LevelLine lowerLine, double offset) {
