@@ -34,8 +34,8 @@ namespace GeoSoilDatabase.DB
         /// </summary>
         public static string GetDBVersionDate(string dbPath)
         {
-            // Stays empty when the table has no rows, and DateTime.Parse then throws on the empty
-            // string.
+            // Stays empty when the table has no rows, and the comparison then reports the versions
+            // as different.
             string dbVersionDate = string.Empty;
 
             using (SQLiteConnection connection = new SQLiteConnection("data source=" + dbPath))
@@ -75,6 +75,9 @@ namespace GeoSoilDatabase.DB
         {
             DateTime DB_Date_existingDB;
             DateTime DB_Date_newDB;
+
+            if (string.IsNullOrEmpty(existingDBVersionDate) || string.IsNullOrEmpty(newVersionDate))
+                return false;//sao diferentes
 
             // Parsing uses the current culture, so both files must store dates in a format that
             // culture reads.

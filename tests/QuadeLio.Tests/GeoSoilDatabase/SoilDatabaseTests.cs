@@ -113,6 +113,11 @@ namespace QuadeLio.Tests.GeoSoilDatabase
             LocationGeoDB.GetConnectionString();
             Assert.Equal(shippedDate, GeoDBCompareVersion.GetDBVersionDate(local));
 
+            // A local copy without a version row is of another version as well.
+            Execute(local, "DELETE FROM Version;");
+            LocationGeoDB.GetConnectionString();
+            Assert.Equal(shippedDate, GeoDBCompareVersion.GetDBVersionDate(local));
+
             Execute(local, "CREATE TABLE LocalMark (Id integer);");
             LocationGeoDB.GetConnectionString();
             Execute(local, "SELECT COUNT(*) FROM LocalMark;");
