@@ -152,6 +152,8 @@ namespace GeoSoilDatabase.DB.Norm
                             geoSoilEntity.G_Group, (int)soilState.StateID, (int)moistureType.MoistureID, entities);
                         }
 
+                        if (charactNonCohesive == null) return result;
+
                         // The moisture type is stored only together with density and moisture, so
                         // these three fields always change as a set.
                         geoSoilEntity.G_MoistureType = g_MoistureType;
@@ -293,6 +295,8 @@ namespace GeoSoilDatabase.DB.Norm
 
                         CharactCohesive charactCohesive = NormRowStore.GetCharactCohesiveRow(
                         (int)cohesiveSoil.SoilID, soilState_StateID, entities);
+
+                        if (charactCohesive == null) return result;
 
                         double WetDensity = (double)charactCohesive.WetDensity;
                         double g_NaturalMoisture = charactCohesive.Moisture.Value;
