@@ -123,9 +123,11 @@ namespace GeoSoilDatabase.DB.Norm
                 if (success)
                 {
                     MoistureType moistureType = NormRowStore.GetMoistureTypeRow(moistureTypeID, geoDBEntities);
-                    // If no moisture-type row matches the ID, this line throws
-                    // NullReferenceException.
-                    geoSoilEntity.G_MoistureType = moistureType.MoistureType1;
+                    // If no moisture-type row matches the ID, G_MoistureType stays empty.
+                    if (moistureType != null)
+                    {
+                        geoSoilEntity.G_MoistureType = moistureType.MoistureType1;
+                    }
                     geoSoilEntity.G_Consolid = string.Empty;
                 }
             }
