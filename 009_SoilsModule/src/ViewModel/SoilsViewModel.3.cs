@@ -92,10 +92,9 @@ namespace SoilsModule.ViewModel
                         if (e.PropertyName != "OCROverConsolidationRatio")
                         {
                             (this.ResultsService as IResultsService).CalculateResults();
-                            // After one recalculation the flag is cleared, so later edits do not
-                            // recalculate until a ZeroLayer change or one of the row operations
-                            // sets it back to true.
-                            _IsCalculationEnabled = false;
+                            // After a recalculation the flag stays set, so later edits
+                            // recalculate as well.
+                            _IsCalculationEnabled = true;
                         }
                     }
                 }
