@@ -186,6 +186,10 @@ namespace PilesModule.ViewModel
                 OnPropertyChanged(nameof(R21));
                 OnPropertyChanged(nameof(R12));
                 OnPropertyChanged(nameof(R22));
+                OnPropertyChanged(nameof(EnabledR11));
+                OnPropertyChanged(nameof(EnabledR12));
+                OnPropertyChanged(nameof(EnabledR21));
+                OnPropertyChanged(nameof(EnabledR22));
             }
         }
 
