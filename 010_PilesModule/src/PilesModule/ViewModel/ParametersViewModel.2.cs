@@ -16,7 +16,7 @@ namespace PilesModule.ViewModel
             {
                 return SecoundValueLengthUnitVisibility == Visibility.Collapsed &&
                        SecoundValueAreaUnitVisibility == Visibility.Visible ?
-                       ResultsModuleStrings.Pile_L__Sign : ResultsModuleStrings.Pile_A__Sign;
+                       ResultsModuleStrings.Pile_A__Sign : ResultsModuleStrings.Pile_L__Sign;
             } 
         }
 
