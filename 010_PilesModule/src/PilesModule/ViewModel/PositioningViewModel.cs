@@ -48,7 +48,7 @@ namespace PilesModule.ViewModel
             _supportsDistribution = this._results.SupportsDistribution;
 
             this._pileParameters.bPileSize = this._results.D;
-            this._pileParameters.hDepth1 = this._results.HI;
+            this._pileParameters.hDepth1 = this._results.CurrentSupportsDistribution == PileDataModel.AllSupportsDistributions.NoHI ? this._results.Length : this._results.HI;
             // With the NoHI distribution there is no second zone, so the second depth and spacing
             // are zero, and both quantities take the single support count.
             this._pileParameters.hDepth2 = this._results.CurrentSupportsDistribution == PileDataModel.AllSupportsDistributions.NoHI ? 0d : this._results.HII;
