@@ -59,10 +59,13 @@ namespace PilesModule.ViewModel
             } 
             set
             {
-                // A value not in the list gives IndexOf of -1, which is cast to the enum and
-                // stored in the model as it is.
+                // A value not in the list gives IndexOf of -1 and is ignored, so the model keeps
+                // its current distribution.
+                int index = allSupportsDistributions.IndexOf(value);
+                if (index < 0)
+                    return;
                 currentDistributionAlongAxis = value;
-                (PileDataModel.GetPileModel() as PileDataModel).CurrentSupportsDistribution = (PileDataModel.AllSupportsDistributions)allSupportsDistributions.IndexOf(currentDistributionAlongAxis);
+                (PileDataModel.GetPileModel() as PileDataModel).CurrentSupportsDistribution = (PileDataModel.AllSupportsDistributions)index;
                 (PileDataModel.GetPileModel() as PileDataModel).CurrentSupportsDistributionName = currentDistributionAlongAxis;
                 AIsVisible = ((PileDataModel.GetPileModel() as PileDataModel).CurrentSupportsDistribution != PileDataModel.AllSupportsDistributions.ListOfPointsIsUsed);
                 ZonesAreVisible = !AIsVisible;
