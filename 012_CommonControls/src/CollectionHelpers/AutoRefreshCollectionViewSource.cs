@@ -2,6 +2,7 @@ namespace CommonControls.CollectionHelpers
 {
     using System;
     using System.Collections;
+    using System.Collections.Generic;
     using System.Collections.Specialized;
     using System.ComponentModel;
     using System.Runtime.CompilerServices;
@@ -13,6 +14,8 @@ namespace CommonControls.CollectionHelpers
     /// </summary>
     public class AutoRefreshCollectionViewSource : CollectionViewSource
     {
+        private readonly List<object> hookedItems = new List<object>();
+
         public AutoRefreshCollectionViewSource()
         {
         }
@@ -77,8 +80,7 @@ namespace CommonControls.CollectionHelpers
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnSourceCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            // Only Add and Remove are handled. Replace, Move and Reset neither hook nor unhook
-            // items.
+            // Add, Remove, Replace and Reset are handled. Move neither hooks nor unhooks items.
             switch (e.Action)
             {
                 case NotifyCollectionChangedAction.Add:
@@ -87,6 +89,16 @@ namespace CommonControls.CollectionHelpers
 
                 case NotifyCollectionChangedAction.Remove:
                     this.HookItemsPropertyChanged(e.OldItems, true);
+                    return;
+
+                case NotifyCollectionChangedAction.Replace:
+                    this.HookItemsPropertyChanged(e.OldItems, true);
+                    this.HookItemsPropertyChanged(e.NewItems, false);
+                    return;
+
+                case NotifyCollectionChangedAction.Reset:
+                    this.HookItemsPropertyChanged(this.hookedItems.ToArray(), true);
+                    this.HookItemsPropertyChanged((IEnumerable) sender, false);
                     return;
             }
         }
@@ -133,10 +145,12 @@ namespace CommonControls.CollectionHelpers
             if (unhook)
             {
                 notifyProperty.PropertyChanged -= new PropertyChangedEventHandler(this.OnSourcePropertyChanged);
+                this.hookedItems.Remove(source);
             }
             else
             {
                 notifyProperty.PropertyChanged += new PropertyChangedEventHandler(this.OnSourcePropertyChanged);
+                this.hookedItems.Add(source);
             }
         }
     }
