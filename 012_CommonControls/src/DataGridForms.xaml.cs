@@ -162,7 +162,7 @@ namespace CommonControls
             {
                 System.Windows.Forms.DataGridView.HitTestInfo info = dgt.HitTest(e.X, e.Y);
                 HitRowIndex = info.RowIndex;
-                if (info.RowIndex < 0)
+                if (info.RowIndex < 0 || info.ColumnIndex < 0)
                     return;
 
                 if (InnerContextMenu.Items == null)
