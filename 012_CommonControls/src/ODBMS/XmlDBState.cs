@@ -277,7 +277,7 @@ namespace CommonControls.ODBMS
             where DynamicType : IXmlDBSerializable
         {
             Type type = typeof(DynamicType);
-            XmlNodeList nodes = Database.SelectNodes(String.Format("{0}/{1}", type.FullName, type.Name));
+            XmlNodeList nodes = Database.SelectNodes(String.Format("{0}/{1}/{2}", XmlDBDB_ROOT_NODE_NAME, type.FullName, type.Name));
 
             List<DynamicType> deserialized = DynamicOpen<DynamicType>(nodes);
 
