@@ -55,7 +55,7 @@ namespace CommonControls.ScriptEngine
 			Type scriptType = assembly.GetType("CommonControls.ScriptEngine.Script");
 			object scriptInstance = Activator.CreateInstance(scriptType);
 			MethodInfo mi = scriptType.GetMethod("CallItemsCallback");
-			return mi.Invoke(scriptInstance, new object[] { item }).ToString();
+			return mi.Invoke(scriptInstance, new object[] { item == null ? null : item.ToString() }).ToString();
 		}
         
 		[MethodImpl(MethodImplOptions.NoInlining), Obfuscation(Exclude = false)]
