@@ -103,9 +103,9 @@ namespace ReportModule.Report
             if (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(12)) return;
             Lines = new List<List<LineObject>>();
 
-            // Both collections must be non-empty, even though each branch reads only one of them;
-            // if either is empty, Lines stays an empty list.
-            if (_kResults.Count > 0 && _KResults.Count > 0)
+            // Each branch reads only one of the collections, so rows appear whenever the one it
+            // reads is non-empty.
+            if (_kResults.Count > 0 || _KResults.Count > 0)
             {
                 string Precision = PrepareTables.Precision(2);
                 List<LineObject> line = new List<LineObject>();
