@@ -23,8 +23,8 @@ namespace GeoSoilProfile.SoilViewer
     public partial class KxChart
     {
         // The results charted and the support springs that go with them.
-        private ObservableCollection<KResults> DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH;
-        private ObservableCollection<kResults> FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA;
+        private ObservableCollection<KResults> results;
+        private ObservableCollection<kResults> springResults;
 
         // One point per result, one segment per pair, one line from the axis per result but the last.
         private List<Ellipse> AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM = new List<Ellipse>();
@@ -55,16 +55,16 @@ namespace GeoSoilProfile.SoilViewer
         private LightweightParameterTextBlock KCNDGNMFPCKCHKJGAPPIDEBKGNOCGABGINEP = new LightweightParameterTextBlock();
         private TextBlock[] DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG = { new TextBlock(), new TextBlock(), new TextBlock() };
 
-        private ViewerSettings HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL;
-        private RobotUnitSettings IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD = new RobotUnitSettings();
+        private ViewerSettings viewerSettings;
+        private RobotUnitSettings robotUnitSettings = new RobotUnitSettings();
 
         // Values per pixel, pixels per metre of depth, the chart's width, the x of the value axis and
         // the top offset.
-        private double AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL;
-        private double FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI;
-        private double MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF;
-        private double ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO;
-        private double EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL;
+        private double valuesPerPixel;
+        private double pixelsPerMetre;
+        private double chartWidth;
+        private double valueAxisX;
+        private double chartTop;
 
         public ChartMode ChartMode { get; private set; }
 
@@ -74,14 +74,14 @@ namespace GeoSoilProfile.SoilViewer
         /// </summary>
         public KxChart(ObservableCollection<KResults> KResults, ObservableCollection<kResults> kResults, List<LevelLine> mainLevelLines, ChartMode chartMode, double topOffset, double leftOffset, double pixelWidth, double segmentation, ViewerSettings vSettings)
         {
-            DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH = KResults;
-            FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA = kResults;
+            results = KResults;
+            springResults = kResults;
             ChartMode = chartMode;
-            EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL = topOffset;
-            ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO = leftOffset;
-            MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF = pixelWidth;
-            FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI = segmentation;
-            HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL = vSettings;
+            chartTop = topOffset;
+            valueAxisX = leftOffset;
+            chartWidth = pixelWidth;
+            pixelsPerMetre = segmentation;
+            viewerSettings = vSettings;
 
             BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI = new Polygon { Points = new PointCollection { new Point(0d, 0d), new Point(6d, -3d), new Point(6d, 3d) }, Fill = vSettings.chartTextBrush, Stroke = vSettings.chartTextBrush, StrokeThickness = 0d };
             CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL = new Polyline { Points = new PointCollection { new Point(6d, 0d), new Point(25d, 0d) }, Stroke = vSettings.chartTextBrush, StrokeThickness = 1d };
@@ -130,18 +130,18 @@ namespace GeoSoilProfile.SoilViewer
 
         private double ValueToX(double value)
         {
-            return AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL > 0 ? ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO + value / AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL : ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO;
+            return valuesPerPixel > 0 ? valueAxisX + value / valuesPerPixel : valueAxisX;
         }
 
         private double DepthToY(int index)
         {
-            return -FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI * DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[index].Z + EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL;
+            return -pixelsPerMetre * results[index].Z + chartTop;
         }
 
         /// <summary>The largest value reaches the chart's right edge.</summary>
         private void ApplySegments()
         {
-            AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL = GetMaxKx() / MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF;
+            valuesPerPixel = GetMaxKx() / chartWidth;
         }
 
         /// <summary>Places the points.</summary>
@@ -171,19 +171,19 @@ namespace GeoSoilProfile.SoilViewer
         /// <summary>The value axis runs down from the top offset to the last point.</summary>
         private void SetAxisY()
         {
-            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO;
-            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X2 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO;
-            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.Y1 = EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL;
-            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.Y2 = DepthToY(DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count - 1);
+            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1 = valueAxisX;
+            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X2 = valueAxisX;
+            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.Y1 = chartTop;
+            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.Y2 = DepthToY(results.Count - 1);
         }
 
         /// <summary>The top axis runs along the top offset, from the chart's right edge back to the value axis.</summary>
         private void SetAxisX()
         {
-            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.X1 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO + MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF;
-            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.X2 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO;
-            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.Y1 = EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL;
-            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.Y2 = EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL;
+            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.X1 = valueAxisX + chartWidth;
+            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.X2 = valueAxisX;
+            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.Y1 = chartTop;
+            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.Y2 = chartTop;
         }
 
         private void ApplyLatexMarkers()
@@ -207,7 +207,7 @@ namespace GeoSoilProfile.SoilViewer
             for (int i = 0; i < PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI.Count; i++)
             {
                 Line line = PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI[i];
-                line.X1 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO;
+                line.X1 = valueAxisX;
                 line.X2 = ValueToX(getkx(i));
                 line.Y1 = DepthToY(i);
                 line.Y2 = line.Y1;
@@ -257,7 +257,7 @@ namespace GeoSoilProfile.SoilViewer
         /// <summary>The depth of the bottom of the given pair.</summary>
         private double LGEOBAPPIBGMDOOJEFMFMIMGEAMGIBGGKHBK(int pairIndex)
         {
-            return DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[2 * pairIndex + 1].Z;
+            return results[2 * pairIndex + 1].Z;
         }
 
         private static void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(DependencyObject element, DependencyProperty property, object value)

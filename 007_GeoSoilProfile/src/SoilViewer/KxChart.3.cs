@@ -29,7 +29,7 @@ namespace GeoSoilProfile.SoilViewer
                 // The line starts at the element's right edge and runs 51 units further right.
                 CCLNPPIFOHACMLDAJFBEKLLADDIOHCCJAIPN.Last().SetValue(Line.X1Property, (double)AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[a].GetValue(Canvas.LeftProperty) + AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[a].Width);
                 CCLNPPIFOHACMLDAJFBEKLLADDIOHCCJAIPN.Last().SetValue(Line.X2Property, (double)AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[a].GetValue(Canvas.LeftProperty) + AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[a].Width + 51);
-                CCLNPPIFOHACMLDAJFBEKLLADDIOHCCJAIPN.Last().Stroke = HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush;
+                CCLNPPIFOHACMLDAJFBEKLLADDIOHCCJAIPN.Last().Stroke = viewerSettings.chartTextBrush;
                 CCLNPPIFOHACMLDAJFBEKLLADDIOHCCJAIPN.Last().StrokeThickness = 1;
                 // lineIndex matches the new line's position only if the collection was empty when
                 // this method began.

@@ -38,15 +38,15 @@ namespace GeoSoilProfile.SoilViewer
             switch ((ChartMode))
             {
                 case ChartMode.Kxx:
-                    return DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[e].Kxx;
+                    return results[e].Kxx;
                 case ChartMode.Kxy:
-                    return DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[e].Kxy;
+                    return results[e].Kxy;
                 case ChartMode.Ks:
-                    return DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[e].Kxx;
+                    return results[e].Kxx;
                 case ChartMode.Kw:
-                    return DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[e].Kxy;
+                    return results[e].Kxy;
                 default:
-                    return DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[e].Kxx;
+                    return results[e].Kxx;
             }
         }
 
@@ -57,15 +57,15 @@ namespace GeoSoilProfile.SoilViewer
             switch ((ChartMode))
             {
                 case ChartMode.Kxx:
-                    return FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[e].kxx;
+                    return springResults[e].kxx;
                 case ChartMode.Kxy:
-                    return FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[e].kxy;
+                    return springResults[e].kxy;
                 case ChartMode.Ks:
-                    return FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[e].kxx;
+                    return springResults[e].kxx;
                 case ChartMode.Kw:
-                    return FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[e].kxy;
+                    return springResults[e].kxy;
                 default:
-                    return FHAKHCLPCCDJGPPDFLLKNLGLFEKGNIKFIEDA[e].kxx;
+                    return springResults[e].kxx;
             }
         }
         /// <summary>
@@ -78,15 +78,15 @@ namespace GeoSoilProfile.SoilViewer
                 case ChartMode.Kxx:
                     // Max throws on an empty sequence, so at least one result is required before
                     // the chart is drawn.
-                    return DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Select((KResults t) => t.Kxx).Max();
+                    return results.Select((KResults t) => t.Kxx).Max();
                 case ChartMode.Kxy:
-                    return DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Select((KResults t) => t.Kxy).Max();
+                    return results.Select((KResults t) => t.Kxy).Max();
                 case ChartMode.Ks:
-                    return DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Select((KResults t) => t.Kxx).Max();
+                    return results.Select((KResults t) => t.Kxx).Max();
                 case ChartMode.Kw:
-                    return DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Select((KResults t) => t.Kxy).Max();
+                    return results.Select((KResults t) => t.Kxy).Max();
                 default:
-                    return DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Select((KResults t) => t.Kxx).Max();
+                    return results.Select((KResults t) => t.Kxx).Max();
             }
         }
 
@@ -118,9 +118,9 @@ namespace GeoSoilProfile.SoilViewer
             // On a level line the tip shows the Kx of the layer beneath that line and skips
             // interpolation.
             if (TryGetLevelKx(newY + 0.45, out offset, out tipKx))
-                return string.Format("{0}: {1}{2}/{3}: {4}{5}", Strings_zh_CN.YDSGDBG, newY / FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI, IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD.RobotStructureDimension, GetKxTag(), tipKx, KxResultSettings.CurrentSettings.RobotStructureDimension);
+                return string.Format("{0}: {1}{2}/{3}: {4}{5}", Strings_zh_CN.YDSGDBG, newY / pixelsPerMetre, robotUnitSettings.RobotStructureDimension, GetKxTag(), tipKx, KxResultSettings.CurrentSettings.RobotStructureDimension);
 
-            var y = newY / FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI;
+            var y = newY / pixelsPerMetre;
             // The upper bound is the last point above y and the lower bound is the first point
             // below it. If y is past every point, both come back as (0,0), and the division on the
             // next step has a zero denominator.
@@ -133,8 +133,8 @@ namespace GeoSoilProfile.SoilViewer
             // 1·10/2 = 15. dy is rounded to two places before scaling, so the result moves in
             // 0.01-depth steps.
             tipKx = beforePoint.Y + Math.Round(y, 2)*(afterPoint.Y - beforePoint.Y)/(afterPoint.X - beforePoint.X);
-            return string.Format("{0}: {1}{2}/{3}: {4}{5}", Strings_zh_CN.YDSGDBG, newY / FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI,
-                IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD.RobotStructureDimension, GetKxTag(), tipKx,
+            return string.Format("{0}: {1}{2}/{3}: {4}{5}", Strings_zh_CN.YDSGDBG, newY / pixelsPerMetre,
+                robotUnitSettings.RobotStructureDimension, GetKxTag(), tipKx,
                 KxResultSettings.CurrentSettings.RobotStructureDimension);
         }
 
@@ -145,12 +145,12 @@ namespace GeoSoilProfile.SoilViewer
                 // A match needs the target within 0.5 of the line's Y1 once the offset field is
                 // added. The first line to match wins, so lines closer together than that shadow
                 // each other.
-                if (Math.Abs(targetLevel - PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI[levelLineIndex].Y1 + EINIINLIOKPBLIPNGJMOGKFOLLKGINBBBMNL) < 0.500)
+                if (Math.Abs(targetLevel - PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI[levelLineIndex].Y1 + chartTop) < 0.500)
                 {
                     // Level line i is paired with result i + 1. The results list must therefore
                     // hold at least one more entry than there are level lines, or this index goes
                     // out of range.
-                    offset = -DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[levelLineIndex + 1].Z;
+                    offset = -results[levelLineIndex + 1].Z;
                     kx = getkx(levelLineIndex + 1);
 
                     return true;
@@ -163,13 +163,13 @@ namespace GeoSoilProfile.SoilViewer
 
         private Point GetPointFromValue(double y)
         {
-            for (int tipPointDetail = 0; tipPointDetail < DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count; tipPointDetail++)
+            for (int tipPointDetail = 0; tipPointDetail < results.Count; tipPointDetail++)
             {
                 // Index 0 is never returned, because the point above y needs a predecessor. Depth
                 // is stored as a negative Z, so it is negated here and entries are expected in
                 // order of increasing depth.
-                if (tipPointDetail > 0 && -DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[tipPointDetail].Z > y)
-                    return new Point(-DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[tipPointDetail - 1].Z, getkx(tipPointDetail - 1));
+                if (tipPointDetail > 0 && -results[tipPointDetail].Z > y)
+                    return new Point(-results[tipPointDetail - 1].Z, getkx(tipPointDetail - 1));
             }
 
             return default(Point);
@@ -178,12 +178,12 @@ namespace GeoSoilProfile.SoilViewer
 
         private Point GetKxPointFromValue(double y)
         {
-            for (int tipPointDetail = 0; tipPointDetail < DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count; tipPointDetail++)
+            for (int tipPointDetail = 0; tipPointDetail < results.Count; tipPointDetail++)
             {
                 // Unlike the upper-bound search, index 0 may be returned, so a y above the first
                 // point yields that first point.
-                if (-DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[tipPointDetail].Z > y)
-                    return new Point(-DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[tipPointDetail].Z, getkx(tipPointDetail));
+                if (-results[tipPointDetail].Z > y)
+                    return new Point(-results[tipPointDetail].Z, getkx(tipPointDetail));
             }
 
             return default(Point);

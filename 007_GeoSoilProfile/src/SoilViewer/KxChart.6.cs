@@ -15,18 +15,18 @@ namespace GeoSoilProfile.SoilViewer
            
             // Read before ApplySegments, so ApplyAxisLabels gets the interval from before this
             // pass.
-            double tempMinInterval = AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL;
+            double tempMinInterval = valuesPerPixel;
 
-            FBHHLPECJJILEHHLLOHHANAKHGNGNHEDAMCI = -viewerSegmentation;
-            MDGCFHCGCMOEDABABNJPDECKNMIFFDPHENKF = maxPixelWidth;
+            pixelsPerMetre = -viewerSegmentation;
+            chartWidth = maxPixelWidth;
 
             bool isSectionSelected = true;
 
             // Any NaN Kxx cancels the whole redraw. An empty list counts as complete, so the
             // redraw goes ahead.
-            for (int i = 0; i < DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count; i++)
+            for (int i = 0; i < results.Count; i++)
             {
-                if (double.IsNaN(DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[i].Kxx))
+                if (double.IsNaN(results[i].Kxx))
                 {
                     isSectionSelected = false;
                     break;
@@ -39,7 +39,7 @@ namespace GeoSoilProfile.SoilViewer
 
                 // If the interval is zero or negative, only ApplySegments runs and nothing below
                 // is drawn.
-                if (AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL > 0)
+                if (valuesPerPixel > 0)
                 {
                     SetRound();
                     SetTopFlat();

@@ -31,7 +31,7 @@ namespace GeoSoilProfile.SoilViewer
                 foreach (var entry in JHDGGKGHNMOCHJDGEPLOABBBNALAEOOCMMFC)
                 {
                     BPAKEHFBCEHJHIDAINPJJINGAKEGMICIMKPJ[lineIndex].Y1 = top + levelStep * entry.Key;
-                    BPAKEHFBCEHJHIDAINPJJINGAKEGMICIMKPJ[lineIndex].X2 = ILDNFDEFOOEIHLJENBCDHKKEDJHLOBHGHLCO + 0.5 + entry.Value / AEELEOLLPIANHKFNDKCGGONNNAEMDNIPLJLL;
+                    BPAKEHFBCEHJHIDAINPJJINGAKEGMICIMKPJ[lineIndex].X2 = valueAxisX + 0.5 + entry.Value / valuesPerPixel;
                     BPAKEHFBCEHJHIDAINPJJINGAKEGMICIMKPJ[lineIndex].Y2 = top + levelStep * entry.Key;
                     lineIndex++;
                 }
@@ -50,11 +50,11 @@ namespace GeoSoilProfile.SoilViewer
             // One label is made per pair of entries and shows the odd-indexed value of the pair.
             // Because the bound is Count - 1, a trailing unpaired entry gets no label. With 6
             // entries, indices 0, 2 and 4 give three labels.
-            for (int valueIndex = 0; valueIndex < da(DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH) - 1; valueIndex += 2)
+            for (int valueIndex = 0; valueIndex < da(results) - 1; valueIndex += 2)
             {
                 var label = new TextBlock();
-                ee(label, UnitsHelper.GetDisplay(NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(valueIndex + 1), (System.Xml.Linq.XElement)dj(IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD)));
-                ef(label, HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush);
+                ee(label, UnitsHelper.GetDisplay(NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(valueIndex + 1), (System.Xml.Linq.XElement)dj(robotUnitSettings)));
+                ef(label, viewerSettings.chartTextBrush);
                 cx(label, 10d);
                 MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG.Add(label);
                 AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[labelIndex], Panel.ZIndexProperty, 100);
@@ -67,8 +67,8 @@ namespace GeoSoilProfile.SoilViewer
             // previous entry to match against. It becomes item 0, which is why the loop below
             // starts at labelIndex 1.
             var firstLabel = new TextBlock();
-            ee(firstLabel, AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(0), dj(IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD)));
-            ef(firstLabel, HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush);
+            ee(firstLabel, AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(0), dj(robotUnitSettings)));
+            ef(firstLabel, viewerSettings.chartTextBrush);
             cx(firstLabel, 10d);
             NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL.Add(firstLabel);
             AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0], Panel.ZIndexProperty, 100);
@@ -84,14 +84,14 @@ namespace GeoSoilProfile.SoilViewer
             // differs from the one before it, so a value that continues unchanged across a
             // boundary gets a single label. lineIndex still advances on every pair to stay on the
             // matching line.
-            for (int valueIndex = 2; valueIndex < da(DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH) - 1; valueIndex += 2)
+            for (int valueIndex = 2; valueIndex < da(results) - 1; valueIndex += 2)
             {
                 double value = NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(valueIndex);
                 if (value != NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(valueIndex - 1))
                 {
                     var label = new TextBlock();
-                    ee(label, AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(value, IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD.RobotStress));
-                    ef(label, HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush);
+                    ee(label, AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(value, robotUnitSettings.RobotStress));
+                    ef(label, viewerSettings.chartTextBrush);
                     cx(label, 10d);
                     NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL.Add(label);
                     AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[labelIndex], Panel.ZIndexProperty, 100);
@@ -117,7 +117,7 @@ namespace GeoSoilProfile.SoilViewer
             int labelIndex = 0;
             // This pass must follow the same stride and bound as the first loop in
             // CreateValueLabels, since it indexes the labels created there.
-            for (int valueIndex = 0; valueIndex < DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH.Count - 1; valueIndex += 2)
+            for (int valueIndex = 0; valueIndex < results.Count - 1; valueIndex += 2)
             {
                 AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[labelIndex], Canvas.TopProperty, dd(FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[labelIndex]) - 13d);
                 AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[labelIndex], Canvas.LeftProperty, dk(FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[labelIndex]) + 8d);
@@ -144,12 +144,12 @@ namespace GeoSoilProfile.SoilViewer
         {
             if (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(92))
             {
-                // Only every second entry of DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH is read
+                // Only every second entry of results is read
                 // (resultIndex += 2 per line), so the list holds two entries per line in
                 // FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO. resultIndex advances for main levels too,
                 // keeping it tied to lineIndex. In imperial units Z is divided by 0.30487 before
                 // formatting, so 3.0 shows as about 9.84.
-                int resultIndex = 0; for (int lineIndex = 0; lineIndex < FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO.Count; lineIndex++) { if (IsNotMainLevel(lineIndex, mainLevelLines)) { LJODCNMBLDBEKPALFOGGNILGHDHNMLCNIGGC.Add(new LevelLine(30, HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[lineIndex].Y1, GeoCommonUtils.ProjectProperties.GetThis.IsMetricStructureDimension ? DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[resultIndex].Z.ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(758), CultureInfo.CurrentCulture.NumberFormat) : (DGAEHLAPEDIACMMEKAENEIONLJAPOCAFEHDH[resultIndex].Z / 0.30487).ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(744), CultureInfo.CurrentCulture.NumberFormat), HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL)); } resultIndex += 2; }
+                int resultIndex = 0; for (int lineIndex = 0; lineIndex < FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO.Count; lineIndex++) { if (IsNotMainLevel(lineIndex, mainLevelLines)) { LJODCNMBLDBEKPALFOGGNILGHDHNMLCNIGGC.Add(new LevelLine(30, HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[lineIndex].Y1, GeoCommonUtils.ProjectProperties.GetThis.IsMetricStructureDimension ? results[resultIndex].Z.ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(758), CultureInfo.CurrentCulture.NumberFormat) : (results[resultIndex].Z / 0.30487).ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(744), CultureInfo.CurrentCulture.NumberFormat), viewerSettings)); } resultIndex += 2; }
             }
         }
 
@@ -185,8 +185,8 @@ namespace GeoSoilProfile.SoilViewer
             for (int pointIndex = 1; pointIndex < dn(AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM); pointIndex += 2)
             {
                 var label = new TextBlock();
-                ee(label, AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(LGEOBAPPIBGMDOOJEFMFMIMGEAMGIBGGKHBK(labelIndex), dm(IPMFIODOFAGMIOMBEAGNMACAODBJAIJOCFKD)));
-                ef(label, HCJFCJAAIBDNOAJLHEFKDGPCHAJCGJHHAEGL.chartTextBrush);
+                ee(label, AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(LGEOBAPPIBGMDOOJEFMFMIMGEAMGIBGGKHBK(labelIndex), dm(robotUnitSettings)));
+                ef(label, viewerSettings.chartTextBrush);
                 cx(label, 10d);
                 PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL.Add(label);
                 // The Z-index of 99 puts point labels just below the value labels, which use 100.
