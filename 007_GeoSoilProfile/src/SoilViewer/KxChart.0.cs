@@ -27,19 +27,19 @@ namespace GeoSoilProfile.SoilViewer
         private ObservableCollection<kResults> springResults;
 
         // One point per result, one segment per pair, one line from the axis per result but the last.
-        private List<Ellipse> AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM = new List<Ellipse>();
-        private List<Line> FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO = new List<Line>();
-        private List<Line> PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI = new List<Line>();
-        private List<Line> CCLNPPIFOHACMLDAJFBEKLLADDIOHCCJAIPN = new List<Line>();
-        private List<Line> BPAKEHFBCEHJHIDAINPJJINGAKEGMICIMKPJ = new List<Line>();
-        private List<LevelLine> LJODCNMBLDBEKPALFOGGNILGHDHNMLCNIGGC = new List<LevelLine>();
+        private List<Ellipse> points = new List<Ellipse>();
+        private List<Line> segments = new List<Line>();
+        private List<Line> gridLines = new List<Line>();
+        private List<Line> guideLines = new List<Line>();
+        private List<Line> valueLines = new List<Line>();
+        private List<LevelLine> levelLines = new List<LevelLine>();
         private List<TextBlock> NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL = new List<TextBlock>();
         private List<TextBlock> MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG = new List<TextBlock>();
         private List<TextBlock> PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL = new List<TextBlock>();
-        private List<Polygon> GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL = new List<Polygon>();
-        private List<Polygon> BDDAPGIKACLBCFLNNCJDJPEFHAHODMNIMGGN = new List<Polygon>();
-        private List<Polyline> FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC = new List<Polyline>();
-        private List<Polyline> AKEGALJCCDJACLALOFMMDPDJCIOEIMDCNHAK = new List<Polyline>();
+        private List<Polygon> markerHeads = new List<Polygon>();
+        private List<Polygon> scaleMarkerHeads = new List<Polygon>();
+        private List<Polyline> markerLines = new List<Polyline>();
+        private List<Polyline> scaleTicks = new List<Polyline>();
         private Dictionary<int, double> JHDGGKGHNMOCHJDGEPLOABBBNALAEOOCMMFC = new Dictionary<int, double>();
         private Dictionary<int, double> MCOILODMGAJFGGJNCOCOEFOIBEBCLOLCEGMA = new Dictionary<int, double>();
 
@@ -99,16 +99,16 @@ namespace GeoSoilProfile.SoilViewer
             {
                 var point = new Ellipse { Width = 5d, Height = 5d, Fill = vSettings.chartTextBrush };
                 point.SetValue(Panel.ZIndexProperty, 100);
-                AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Add(point);
+                points.Add(point);
                 if (i < KResults.Count - 1)
                 {
-                    PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI.Add(new Line { Stroke = vSettings.chartBrush, StrokeThickness = 1d });
+                    gridLines.Add(new Line { Stroke = vSettings.chartBrush, StrokeThickness = 1d });
                 }
                 if (i % 2 == 1)
                 {
                     var segment = new Line { Stroke = vSettings.chartTextBrush, StrokeThickness = 1.5 };
                     segment.SetValue(Panel.ZIndexProperty, 95);
-                    FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO.Add(segment);
+                    segments.Add(segment);
                 }
             }
 
@@ -147,9 +147,9 @@ namespace GeoSoilProfile.SoilViewer
         /// <summary>Places the points.</summary>
         private void SetRound()
         {
-            for (int i = 0; i < AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Count; i++)
+            for (int i = 0; i < points.Count; i++)
             {
-                Ellipse point = AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[i];
+                Ellipse point = points[i];
                 point.SetValue(Canvas.TopProperty, DepthToY(i) - point.Height / 2d);
                 point.SetValue(Canvas.LeftProperty, ValueToX(getkx(i)) - point.Width / 2d);
             }
@@ -158,9 +158,9 @@ namespace GeoSoilProfile.SoilViewer
         /// <summary>Places the segment of each pair, from its top result to its bottom result.</summary>
         private void SetTopFlat()
         {
-            for (int i = 0; i < FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO.Count; i++)
+            for (int i = 0; i < segments.Count; i++)
             {
-                Line segment = FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[i];
+                Line segment = segments[i];
                 segment.X1 = ValueToX(getkx(2 * i));
                 segment.Y1 = DepthToY(2 * i);
                 segment.X2 = ValueToX(getkx(2 * i + 1));
@@ -204,9 +204,9 @@ namespace GeoSoilProfile.SoilViewer
         /// <summary>Places the line from the value axis to each point.</summary>
         private void ApplyGridLines()
         {
-            for (int i = 0; i < PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI.Count; i++)
+            for (int i = 0; i < gridLines.Count; i++)
             {
-                Line line = PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI[i];
+                Line line = gridLines[i];
                 line.X1 = valueAxisX;
                 line.X2 = ValueToX(getkx(i));
                 line.Y1 = DepthToY(i);

@@ -17,28 +17,28 @@ int index; int pointIndex;
 
 // Markers go beside odd-indexed points (1, 3, 5...), so index counts markers: point 1 gets marker
 // 0, point 3 gets marker 1. With fewer than two points the loop adds nothing.
-for (index = 0, pointIndex = 1; pointIndex < AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Count; index++, pointIndex += 2) {
+for (index = 0, pointIndex = 1; pointIndex < points.Count; index++, pointIndex += 2) {
 var polygon = new Polygon();
 polygon.Points = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Points;
 polygon.Fill = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Fill;
 polygon.StrokeThickness = 0;
-GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL.Add (polygon);
+markerHeads.Add (polygon);
 // Assumes both marker lists start empty, since index must match the item just added.
-GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL[index].SetValue(Panel.ZIndexProperty, 100);
+markerHeads[index].SetValue(Panel.ZIndexProperty, 100);
 // Vertical middle of the point plus half a pixel, e.g. top 40 with height 10 gives 45.5.
-GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL[index].SetValue(Canvas.TopProperty, (double)AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[pointIndex].GetValue(Canvas.TopProperty) + AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[pointIndex].Height / 2d + 0.5);
-GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL[index].SetValue(Canvas.LeftProperty, (double)AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[pointIndex].GetValue(Canvas.LeftProperty) + AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[pointIndex].Width);
+markerHeads[index].SetValue(Canvas.TopProperty, (double)points[pointIndex].GetValue(Canvas.TopProperty) + points[pointIndex].Height / 2d + 0.5);
+markerHeads[index].SetValue(Canvas.LeftProperty, (double)points[pointIndex].GetValue(Canvas.LeftProperty) + points[pointIndex].Width);
 
 
 var polyline = new Polyline();
 polyline.Points = CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Points;
 polyline.Stroke = CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Stroke;
 polyline.StrokeThickness = CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.StrokeThickness;
-FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC.Add (polyline);
-FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC[index].SetValue(Panel.ZIndexProperty, 100);
+markerLines.Add (polyline);
+markerLines[index].SetValue(Panel.ZIndexProperty, 100);
 // One pixel further right than the arrow so the line starts just past the point's right edge.
-FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC[index].SetValue(Canvas.TopProperty, (double)AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[pointIndex].GetValue(Canvas.TopProperty) + AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[pointIndex].Height / 2d + 0.5);
-FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC[index].SetValue(Canvas.LeftProperty, (double)AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[pointIndex].GetValue(Canvas.LeftProperty) + AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[pointIndex].Width + 1d);
+markerLines[index].SetValue(Canvas.TopProperty, (double)points[pointIndex].GetValue(Canvas.TopProperty) + points[pointIndex].Height / 2d + 0.5);
+markerLines[index].SetValue(Canvas.LeftProperty, (double)points[pointIndex].GetValue(Canvas.LeftProperty) + points[pointIndex].Width + 1d);
 }
 }
 
@@ -48,7 +48,7 @@ private void AddEndMarker() {
 
 RotateTransform verticalRotation; RotateTransform arrowRotation;
 // Last() throws on an empty point list, so this needs at least one point.
-Ellipse lastPoint = AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM.Last();
+Ellipse lastPoint = points.Last();
 double lastTop = (double)lastPoint.GetValue(Canvas.TopProperty);
 double lastLeft = (double)lastPoint.GetValue(Canvas.LeftProperty);
 
@@ -57,14 +57,14 @@ var polygon = new Polygon();
 polygon.Points = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Points;
 polygon.Fill = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Fill;
 polygon.StrokeThickness = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.StrokeThickness;
-GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL.Add (polygon);
+markerHeads.Add (polygon);
 
 
 var polyline = new Polyline();
 polyline.Points = CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Points;
 polyline.Stroke = CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Stroke;
 polyline.StrokeThickness = CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.StrokeThickness;
-FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC.Add (polyline);
+markerLines.Add (polyline);
 
 
 polygon.SetValue(Panel.ZIndexProperty, 100);
@@ -88,7 +88,7 @@ var arrow = new Polygon();
 arrow.Points = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Points;
 arrow.Fill = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Fill;
 arrow.StrokeThickness = 0;
-GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL.Add (arrow);
+markerHeads.Add (arrow);
 
 
 FMJPMHHIDAOOFLAFBPNKDJMLAIGGGPLJMMIB.StrokeThickness = 1d;

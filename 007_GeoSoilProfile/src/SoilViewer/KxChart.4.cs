@@ -7,9 +7,9 @@ namespace GeoSoilProfile.SoilViewer {
             // Only odd indices are visited, so every second ellipse in the list is treated as a
             // marker point; index counts those visits and selects the matching shape in each
             // parallel list.
-            for (int i = 1; i < dn (AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM); i += 2)
+            for (int i = 1; i < dn (points); i += 2)
             {
-                System.Windows.Shapes.Ellipse ellipse = AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM [i];
+                System.Windows.Shapes.Ellipse ellipse = points [i];
                 // In Ks and Kw modes each point gets two shapes placed on its vertical centre,
                 // plus a connector line while index is below that line list's count; the other
                 // modes place one pair of shapes per point.
@@ -17,56 +17,56 @@ namespace GeoSoilProfile.SoilViewer {
                 {
                     // The vertical centre is Top plus half of de(ellipse), nudged down by 0.5; for
                     // Top 100 and de 10 the shape goes to 105.5.
-                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (BDDAPGIKACLBCFLNNCJDJPEFHAHODMNIMGGN [index], System.Windows.Controls.Canvas.TopProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
-                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (BDDAPGIKACLBCFLNNCJDJPEFHAHODMNIMGGN [index], System.Windows.Controls.Canvas.LeftProperty, (double) ellipse.GetValue (System.Windows.Controls.Canvas.LeftProperty) + dg (ellipse) - 10d);
-                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (AKEGALJCCDJACLALOFMMDPDJCIOEIMDCNHAK [index], System.Windows.Controls.Canvas.TopProperty, (double) ellipse.GetValue (System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
-                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (AKEGALJCCDJACLALOFMMDPDJCIOEIMDCNHAK [index], System.Windows.Controls.Canvas.LeftProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.LeftProperty) + ellipse.Width - 10d);
+                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (scaleMarkerHeads [index], System.Windows.Controls.Canvas.TopProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
+                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (scaleMarkerHeads [index], System.Windows.Controls.Canvas.LeftProperty, (double) ellipse.GetValue (System.Windows.Controls.Canvas.LeftProperty) + dg (ellipse) - 10d);
+                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (scaleTicks [index], System.Windows.Controls.Canvas.TopProperty, (double) ellipse.GetValue (System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
+                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (scaleTicks [index], System.Windows.Controls.Canvas.LeftProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.LeftProperty) + ellipse.Width - 10d);
                     // Once index reaches that count, the point falls back to the first entry of
                     // the two lists the other modes use, so those shapes are reused rather than
                     // indexed past the end.
-                    if (index < dt (CCLNPPIFOHACMLDAJFBEKLLADDIOHCCJAIPN))
+                    if (index < dt (guideLines))
                     {
                         // Both ends of the connector take the same Y, so it is drawn horizontal at
                         // the point's centre, offset by 0.05 rather than the 0.5 used for the
                         // shapes.
-                        CCLNPPIFOHACMLDAJFBEKLLADDIOHCCJAIPN [index].Y1 = (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.05;
-                        cu (CCLNPPIFOHACMLDAJFBEKLLADDIOHCCJAIPN [index], (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.05);
-                        CCLNPPIFOHACMLDAJFBEKLLADDIOHCCJAIPN [index].X1 = (double) eg (ellipse, System.Windows.Controls.Canvas.LeftProperty) + dg (ellipse);
+                        guideLines [index].Y1 = (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.05;
+                        cu (guideLines [index], (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.05);
+                        guideLines [index].X1 = (double) eg (ellipse, System.Windows.Controls.Canvas.LeftProperty) + dg (ellipse);
                         // The far end is set 51 units right of df of the same line, giving a
                         // fixed-length connector; for df 120 it ends at 171.
-                        cs (CCLNPPIFOHACMLDAJFBEKLLADDIOHCCJAIPN [index], df (CCLNPPIFOHACMLDAJFBEKLLADDIOHCCJAIPN [index]) + 51d);
+                        cs (guideLines [index], df (guideLines [index]) + 51d);
                     }
                     else
                     {
-                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL [0], System.Windows.Controls.Canvas.TopProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
-                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL [0], System.Windows.Controls.Canvas.LeftProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.LeftProperty) + dg (ellipse));
-                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC [0], System.Windows.Controls.Canvas.TopProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
-                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC [0], System.Windows.Controls.Canvas.LeftProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.LeftProperty) + dg (ellipse) + 1d);
+                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (markerHeads [0], System.Windows.Controls.Canvas.TopProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
+                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (markerHeads [0], System.Windows.Controls.Canvas.LeftProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.LeftProperty) + dg (ellipse));
+                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (markerLines [0], System.Windows.Controls.Canvas.TopProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
+                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (markerLines [0], System.Windows.Controls.Canvas.LeftProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.LeftProperty) + dg (ellipse) + 1d);
                     }
                 }
                 else
                 {
-                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL [index], System.Windows.Controls.Canvas.TopProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
-                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL [index], System.Windows.Controls.Canvas.LeftProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.LeftProperty) + dg (ellipse));
-                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC [index], System.Windows.Controls.Canvas.TopProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
-                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC [index], System.Windows.Controls.Canvas.LeftProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.LeftProperty) + dg (ellipse) + 1d);
+                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (markerHeads [index], System.Windows.Controls.Canvas.TopProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
+                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (markerHeads [index], System.Windows.Controls.Canvas.LeftProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.LeftProperty) + dg (ellipse));
+                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (markerLines [index], System.Windows.Controls.Canvas.TopProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
+                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (markerLines [index], System.Windows.Controls.Canvas.LeftProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.LeftProperty) + dg (ellipse) + 1d);
                 }
                 index++;
             }
 
             // Last throws on an empty list, so this step needs at least one ellipse; the code also
             // expects at least two shapes in the list indexed by Count - 2.
-            System.Windows.Shapes.Ellipse lastEllipse = System.Linq.Enumerable.Last (AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM);
+            System.Windows.Shapes.Ellipse lastEllipse = System.Linq.Enumerable.Last (points);
             // The second-to-last shape sits at the bottom edge of the last ellipse, centred
             // horizontally with the same 0.5 nudge used above.
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL [du (GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL) - 2], System.Windows.Controls.Canvas.TopProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.TopProperty) + de (lastEllipse));
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL [GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL.Count - 2], System.Windows.Controls.Canvas.LeftProperty, (double) lastEllipse.GetValue (System.Windows.Controls.Canvas.LeftProperty) + dg (lastEllipse) / 2d + 0.5);
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (markerHeads [du (markerHeads) - 2], System.Windows.Controls.Canvas.TopProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.TopProperty) + de (lastEllipse));
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (markerHeads [markerHeads.Count - 2], System.Windows.Controls.Canvas.LeftProperty, (double) lastEllipse.GetValue (System.Windows.Controls.Canvas.LeftProperty) + dg (lastEllipse) / 2d + 0.5);
             // These shapes go 15 below the last ellipse's bottom and 14 left of its centre; for
             // Top 200, de 10, Left 50 and dg 10, that gives Top 225 and Left 41.5.
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (System.Linq.Enumerable.Last (GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL), System.Windows.Controls.Canvas.TopProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.TopProperty) + de (lastEllipse) + 15d);
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (System.Linq.Enumerable.Last (GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL), System.Windows.Controls.Canvas.LeftProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.LeftProperty) + dg (lastEllipse) / 2d + 0.5 - 14d);
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (System.Linq.Enumerable.Last (FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC), System.Windows.Controls.Canvas.TopProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.TopProperty) + de (lastEllipse));
-            System.Linq.Enumerable.Last (FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC).SetValue (System.Windows.Controls.Canvas.LeftProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.LeftProperty) + dg (lastEllipse) / 2d + 0.5);
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (System.Linq.Enumerable.Last (markerHeads), System.Windows.Controls.Canvas.TopProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.TopProperty) + de (lastEllipse) + 15d);
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (System.Linq.Enumerable.Last (markerHeads), System.Windows.Controls.Canvas.LeftProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.LeftProperty) + dg (lastEllipse) / 2d + 0.5 - 14d);
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (System.Linq.Enumerable.Last (markerLines), System.Windows.Controls.Canvas.TopProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.TopProperty) + de (lastEllipse));
+            System.Linq.Enumerable.Last (markerLines).SetValue (System.Windows.Controls.Canvas.LeftProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.LeftProperty) + dg (lastEllipse) / 2d + 0.5);
             // This element shares the offsets of the shape just above, so the two stay stacked at
             // the same point.
             FMJPMHHIDAOOFLAFBPNKDJMLAIGGGPLJMMIB.SetValue (System.Windows.Controls.Canvas.TopProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.TopProperty) + de (lastEllipse) + 15d);
@@ -80,8 +80,8 @@ namespace GeoSoilProfile.SoilViewer {
             cv (KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP, 9d);
             // The bar height runs from the first ellipse's Top to the last one's Top plus 1.5, so
             // the list must be in depth order; the list being empty throws.
-            cw (KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP, (double) System.Linq.Enumerable.Last (AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM).GetValue (System.Windows.Controls.Canvas.TopProperty) - (double) AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM [0].GetValue (System.Windows.Controls.Canvas.TopProperty) + 1.5);
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP, System.Windows.Controls.Canvas.TopProperty, (double) eg (AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM [0], System.Windows.Controls.Canvas.TopProperty) + 1.5);
+            cw (KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP, (double) System.Linq.Enumerable.Last (points).GetValue (System.Windows.Controls.Canvas.TopProperty) - (double) points [0].GetValue (System.Windows.Controls.Canvas.TopProperty) + 1.5);
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP, System.Windows.Controls.Canvas.TopProperty, (double) eg (points [0], System.Windows.Controls.Canvas.TopProperty) + 1.5);
             // Moving 4.5 left of the reference position centres a 9-wide bar on that position.
             AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP, System.Windows.Controls.Canvas.LeftProperty, df (HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL) - 4.5);
             // The ZIndex of 80 keeps the bar above shapes left at the default of zero.

@@ -140,12 +140,12 @@ namespace GeoSoilProfile.SoilViewer
 
         private bool TryGetLevelKx(double targetLevel, out double offset, out double kx)
         {
-            for (int levelLineIndex = 0; levelLineIndex < PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI.Count; levelLineIndex++)
+            for (int levelLineIndex = 0; levelLineIndex < gridLines.Count; levelLineIndex++)
             {
                 // A match needs the target within 0.5 of the line's Y1 once the offset field is
                 // added. The first line to match wins, so lines closer together than that shadow
                 // each other.
-                if (Math.Abs(targetLevel - PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI[levelLineIndex].Y1 + chartTop) < 0.500)
+                if (Math.Abs(targetLevel - gridLines[levelLineIndex].Y1 + chartTop) < 0.500)
                 {
                     // Level line i is paired with result i + 1. The results list must therefore
                     // hold at least one more entry than there are level lines, or this index goes
@@ -200,22 +200,22 @@ namespace GeoSoilProfile.SoilViewer
             allThings.Add(HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL);
             allThings.Add(JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI);
 
-            foreach (var crossPoint in AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM)
+            foreach (var crossPoint in points)
             {
                 allThings.Add(crossPoint);
             }
 
-            foreach (var linePoint in FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO)
+            foreach (var linePoint in segments)
             {
                 allThings.Add(linePoint);
             }
 
-            foreach (var line in PLMABAIEOOGNBMLKOCOCIDCCLJBILDGEJDPI)
+            foreach (var line in gridLines)
             {
                 allThings.Add(line);
             }
 
-            foreach (var LevelLine in LJODCNMBLDBEKPALFOGGNILGHDHNMLCNIGGC)
+            foreach (var LevelLine in levelLines)
             {
                 foreach (var levelLinePart in LevelLine.GetLevelLineShapes())
                 {
@@ -235,23 +235,23 @@ namespace GeoSoilProfile.SoilViewer
             // The extra shape groups are drawn only in the Ks and Kw modes.
             if (ChartMode == ChartMode.Ks || ChartMode == ChartMode.Kw)
             {
-                foreach (var shape in CCLNPPIFOHACMLDAJFBEKLLADDIOHCCJAIPN)
+                foreach (var shape in guideLines)
                 {
                     allThings.Add(shape);
                 }
 
                 // The last element of the first paired list is skipped. Its partner list must be
                 // at least as long as Count − 1.
-                for (int tipPointsDetail = 0; tipPointsDetail < AKEGALJCCDJACLALOFMMDPDJCIOEIMDCNHAK.Count - 1; tipPointsDetail++)
+                for (int tipPointsDetail = 0; tipPointsDetail < scaleTicks.Count - 1; tipPointsDetail++)
                 {
-                    allThings.Add(AKEGALJCCDJACLALOFMMDPDJCIOEIMDCNHAK[tipPointsDetail]);
-                    allThings.Add(BDDAPGIKACLBCFLNNCJDJPEFHAHODMNIMGGN[tipPointsDetail]);
+                    allThings.Add(scaleTicks[tipPointsDetail]);
+                    allThings.Add(scaleMarkerHeads[tipPointsDetail]);
                 }
             }
-            for (int tipPointDetail = 0; tipPointDetail < FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC.Count; tipPointDetail++)
+            for (int tipPointDetail = 0; tipPointDetail < markerLines.Count; tipPointDetail++)
             {
-                allThings.Add(FAKEAJHNLGAMBAKBELHPAJOIFNNOPFGHCDOC[tipPointDetail]);
-                allThings.Add(GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL[tipPointDetail]);
+                allThings.Add(markerLines[tipPointDetail]);
+                allThings.Add(markerHeads[tipPointDetail]);
             }
 
             foreach (var shape in PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL)
@@ -259,7 +259,7 @@ namespace GeoSoilProfile.SoilViewer
                 allThings.Add(shape);
             }
 
-            foreach (var line in BPAKEHFBCEHJHIDAINPJJINGAKEGMICIMKPJ)
+            foreach (var line in valueLines)
             {
                 allThings.Add(line);
             }
@@ -277,9 +277,9 @@ namespace GeoSoilProfile.SoilViewer
             // The last shape of this list goes in a second time so that it sits above the
             // later-added shapes in draw order. The Count check avoids Last() throwing on an empty
             // list.
-            if (GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL.Count > 0)
+            if (markerHeads.Count > 0)
             {
-                allThings.Add(GADHMMKGBCNPBCKPIFOHCOOAHJGILCBFEGFL.Last());
+                allThings.Add(markerHeads.Last());
             }
             
             allThings.Add(FMJPMHHIDAOOFLAFBPNKDJMLAIGGGPLJMMIB);

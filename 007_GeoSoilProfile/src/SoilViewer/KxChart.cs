@@ -30,9 +30,9 @@ namespace GeoSoilProfile.SoilViewer
                 // scale, offset by 0.5 from the base X.
                 foreach (var entry in JHDGGKGHNMOCHJDGEPLOABBBNALAEOOCMMFC)
                 {
-                    BPAKEHFBCEHJHIDAINPJJINGAKEGMICIMKPJ[lineIndex].Y1 = top + levelStep * entry.Key;
-                    BPAKEHFBCEHJHIDAINPJJINGAKEGMICIMKPJ[lineIndex].X2 = valueAxisX + 0.5 + entry.Value / valuesPerPixel;
-                    BPAKEHFBCEHJHIDAINPJJINGAKEGMICIMKPJ[lineIndex].Y2 = top + levelStep * entry.Key;
+                    valueLines[lineIndex].Y1 = top + levelStep * entry.Key;
+                    valueLines[lineIndex].X2 = valueAxisX + 0.5 + entry.Value / valuesPerPixel;
+                    valueLines[lineIndex].Y2 = top + levelStep * entry.Key;
                     lineIndex++;
                 }
             }
@@ -58,8 +58,8 @@ namespace GeoSoilProfile.SoilViewer
                 cx(label, 10d);
                 MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG.Add(label);
                 AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[labelIndex], Panel.ZIndexProperty, 100);
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[labelIndex], Canvas.TopProperty, dd(FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[labelIndex]) - 13d);
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[labelIndex], Canvas.LeftProperty, dk(FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[labelIndex]) + 8d);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[labelIndex], Canvas.TopProperty, dd(segments[labelIndex]) - 13d);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[labelIndex], Canvas.LeftProperty, dk(segments[labelIndex]) + 8d);
                 labelIndex++;
             }
 
@@ -72,8 +72,8 @@ namespace GeoSoilProfile.SoilViewer
             cx(firstLabel, 10d);
             NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL.Add(firstLabel);
             AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0], Panel.ZIndexProperty, 100);
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0], Canvas.TopProperty, db(FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[0]));
-            NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0].SetValue(Canvas.LeftProperty, df(FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[0]) + 8d);
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0], Canvas.TopProperty, db(segments[0]));
+            NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0].SetValue(Canvas.LeftProperty, df(segments[0]) + 8d);
 
             labelIndex = 1;
             int lineIndex = labelIndex;
@@ -95,8 +95,8 @@ namespace GeoSoilProfile.SoilViewer
                     cx(label, 10d);
                     NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL.Add(label);
                     AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[labelIndex], Panel.ZIndexProperty, 100);
-                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[labelIndex], Canvas.TopProperty, db(FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[lineIndex]));
-                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[labelIndex], Canvas.LeftProperty, df(FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[lineIndex]) + 8d);
+                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[labelIndex], Canvas.TopProperty, db(segments[lineIndex]));
+                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[labelIndex], Canvas.LeftProperty, df(segments[lineIndex]) + 8d);
                     // This records which line the label sits on so that repositioning can find it
                     // without repeating the value comparison.
                     MCOILODMGAJFGGJNCOCOEFOIBEBCLOLCEGMA.Add(lineIndex, value);
@@ -119,13 +119,13 @@ namespace GeoSoilProfile.SoilViewer
             // CreateValueLabels, since it indexes the labels created there.
             for (int valueIndex = 0; valueIndex < results.Count - 1; valueIndex += 2)
             {
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[labelIndex], Canvas.TopProperty, dd(FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[labelIndex]) - 13d);
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[labelIndex], Canvas.LeftProperty, dk(FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[labelIndex]) + 8d);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[labelIndex], Canvas.TopProperty, dd(segments[labelIndex]) - 13d);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[labelIndex], Canvas.LeftProperty, dk(segments[labelIndex]) + 8d);
                 labelIndex++;
             }
 
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0], Canvas.TopProperty, db(FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[0]));
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0], Canvas.LeftProperty, df(FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[0]) + 8d);
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0], Canvas.TopProperty, db(segments[0]));
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0], Canvas.LeftProperty, df(segments[0]) + 8d);
 
             labelIndex = 1;
             // The dictionary filled in CreateValueLabels maps each label after the first to the
@@ -133,8 +133,8 @@ namespace GeoSoilProfile.SoilViewer
             // which keeps labelIndex aligned with the label list.
             foreach (var entry in MCOILODMGAJFGGJNCOCOEFOIBEBCLOLCEGMA)
             {
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[labelIndex], Canvas.TopProperty, db(FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[entry.Key]));
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[labelIndex], Canvas.LeftProperty, df(FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[entry.Key]) + 8d);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[labelIndex], Canvas.TopProperty, db(segments[entry.Key]));
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[labelIndex], Canvas.LeftProperty, df(segments[entry.Key]) + 8d);
                 labelIndex++;
             }
         }
@@ -146,10 +146,10 @@ namespace GeoSoilProfile.SoilViewer
             {
                 // Only every second entry of results is read
                 // (resultIndex += 2 per line), so the list holds two entries per line in
-                // FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO. resultIndex advances for main levels too,
+                // segments. resultIndex advances for main levels too,
                 // keeping it tied to lineIndex. In imperial units Z is divided by 0.30487 before
                 // formatting, so 3.0 shows as about 9.84.
-                int resultIndex = 0; for (int lineIndex = 0; lineIndex < FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO.Count; lineIndex++) { if (IsNotMainLevel(lineIndex, mainLevelLines)) { LJODCNMBLDBEKPALFOGGNILGHDHNMLCNIGGC.Add(new LevelLine(30, HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[lineIndex].Y1, GeoCommonUtils.ProjectProperties.GetThis.IsMetricStructureDimension ? results[resultIndex].Z.ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(758), CultureInfo.CurrentCulture.NumberFormat) : (results[resultIndex].Z / 0.30487).ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(744), CultureInfo.CurrentCulture.NumberFormat), viewerSettings)); } resultIndex += 2; }
+                int resultIndex = 0; for (int lineIndex = 0; lineIndex < segments.Count; lineIndex++) { if (IsNotMainLevel(lineIndex, mainLevelLines)) { levelLines.Add(new LevelLine(30, HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1, segments[lineIndex].Y1, GeoCommonUtils.ProjectProperties.GetThis.IsMetricStructureDimension ? results[resultIndex].Z.ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(758), CultureInfo.CurrentCulture.NumberFormat) : (results[resultIndex].Z / 0.30487).ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(744), CultureInfo.CurrentCulture.NumberFormat), viewerSettings)); } resultIndex += 2; }
             }
         }
 
@@ -160,7 +160,7 @@ namespace GeoSoilProfile.SoilViewer
             // CreateLevelLines, so levelLineIndex reaches the dashed lines in the order they were
             // created. Changing the filter in one method and not the other puts each line at the
             // wrong depth.
-            int levelLineIndex = 0; for (int lineIndex = 0; lineIndex < FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO.Count; lineIndex++) { if (IsNotMainLevel(lineIndex, mainLevelLines)) { LJODCNMBLDBEKPALFOGGNILGHDHNMLCNIGGC[levelLineIndex].SetPosition(LJODCNMBLDBEKPALFOGGNILGHDHNMLCNIGGC[levelLineIndex].X1, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[lineIndex].Y1, HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1, FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[lineIndex].Y1); levelLineIndex += 1; } }
+            int levelLineIndex = 0; for (int lineIndex = 0; lineIndex < segments.Count; lineIndex++) { if (IsNotMainLevel(lineIndex, mainLevelLines)) { levelLines[levelLineIndex].SetPosition(levelLines[levelLineIndex].X1, segments[lineIndex].Y1, HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1, segments[lineIndex].Y1); levelLineIndex += 1; } }
         }
 
         /// <summary>
@@ -169,7 +169,7 @@ namespace GeoSoilProfile.SoilViewer
         /// into a dashed intermediate line.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private bool IsNotMainLevel(int lineIndex, System.Collections.Generic.List<LevelLine> mainLevelLines) { for (int levelIndex = 0; levelIndex < mainLevelLines.Count; levelIndex++) { if (FLOGICCHCFALJOHNINKPCDACOIDCGHKIMHPO[lineIndex].Y1 == mainLevelLines[levelIndex].YCoord) { return false; } } return true; }
+        private bool IsNotMainLevel(int lineIndex, System.Collections.Generic.List<LevelLine> mainLevelLines) { for (int levelIndex = 0; levelIndex < mainLevelLines.Count; levelIndex++) { if (segments[lineIndex].Y1 == mainLevelLines[levelIndex].YCoord) { return false; } } return true; }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void CreatePointLabels()
@@ -182,7 +182,7 @@ namespace GeoSoilProfile.SoilViewer
             int labelIndex = 0;
             // Only odd-indexed points get a label, so a point collection of length n yields n/2
             // labels, rounded down.
-            for (int pointIndex = 1; pointIndex < dn(AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM); pointIndex += 2)
+            for (int pointIndex = 1; pointIndex < dn(points); pointIndex += 2)
             {
                 var label = new TextBlock();
                 ee(label, AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(LGEOBAPPIBGMDOOJEFMFMIMGEAMGIBGGKHBK(labelIndex), dm(robotUnitSettings)));
@@ -191,8 +191,8 @@ namespace GeoSoilProfile.SoilViewer
                 PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL.Add(label);
                 // The Z-index of 99 puts point labels just below the value labels, which use 100.
                 AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[labelIndex], Panel.ZIndexProperty, 99);
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[labelIndex], Canvas.TopProperty, (double)eg(AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[pointIndex], Canvas.TopProperty) - 9.9);
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[labelIndex], Canvas.LeftProperty, (double)eg(AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[pointIndex], Canvas.LeftProperty) + 27d);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[labelIndex], Canvas.TopProperty, (double)eg(points[pointIndex], Canvas.TopProperty) - 9.9);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[labelIndex], Canvas.LeftProperty, (double)eg(points[pointIndex], Canvas.LeftProperty) + 27d);
                 labelIndex++;
             }
         }
@@ -208,10 +208,10 @@ namespace GeoSoilProfile.SoilViewer
             int labelIndex = 0;
             // This must use the same odd-index stride as CreatePointLabels so that each label
             // stays paired with its point.
-            for (int pointIndex = 1; pointIndex < dn(AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM); pointIndex += 2)
+            for (int pointIndex = 1; pointIndex < dn(points); pointIndex += 2)
             {
-                PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[labelIndex].SetValue(Canvas.TopProperty, (double)eg(AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[pointIndex], Canvas.TopProperty) - 9.9);
-                PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[labelIndex].SetValue(Canvas.LeftProperty, (double)eg(AFMAMEABDLGDEGNGDFMMDIHHIADBHJGBHOPM[pointIndex], Canvas.LeftProperty) + 27d);
+                PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[labelIndex].SetValue(Canvas.TopProperty, (double)eg(points[pointIndex], Canvas.TopProperty) - 9.9);
+                PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[labelIndex].SetValue(Canvas.LeftProperty, (double)eg(points[pointIndex], Canvas.LeftProperty) + 27d);
                 labelIndex++;
             }
         }
