@@ -33,27 +33,27 @@ namespace GeoSoilProfile.SoilViewer
         private List<Line> guideLines = new List<Line>();
         private List<Line> valueLines = new List<Line>();
         private List<LevelLine> levelLines = new List<LevelLine>();
-        private List<TextBlock> NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL = new List<TextBlock>();
-        private List<TextBlock> MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG = new List<TextBlock>();
-        private List<TextBlock> PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL = new List<TextBlock>();
+        private List<TextBlock> topValueLabels = new List<TextBlock>();
+        private List<TextBlock> bottomValueLabels = new List<TextBlock>();
+        private List<TextBlock> pointLabels = new List<TextBlock>();
         private List<Polygon> markerHeads = new List<Polygon>();
         private List<Polygon> scaleMarkerHeads = new List<Polygon>();
         private List<Polyline> markerLines = new List<Polyline>();
         private List<Polyline> scaleTicks = new List<Polyline>();
-        private Dictionary<int, double> JHDGGKGHNMOCHJDGEPLOABBBNALAEOOCMMFC = new Dictionary<int, double>();
-        private Dictionary<int, double> MCOILODMGAJFGGJNCOCOEFOIBEBCLOLCEGMA = new Dictionary<int, double>();
+        private Dictionary<int, double> valueLineValues = new Dictionary<int, double>();
+        private Dictionary<int, double> labelLineValues = new Dictionary<int, double>();
 
         // The marker templates, the end symbol, the range bar, the axes, their labels and the legends.
-        private Polygon BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI;
-        private Polyline CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL;
-        private Polyline DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC;
-        private Path FMJPMHHIDAOOFLAFBPNKDJMLAIGGGPLJMMIB = new Path();
+        private Polygon markerHeadTemplate;
+        private Polyline markerLineTemplate;
+        private Polyline tickTemplate;
+        private Path endSymbol = new Path();
         private Rectangle KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP = new Rectangle();
-        private Line HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL = new Line();
-        private Line JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI = new Line();
-        private LightweightParameterTextBlock NHADBFIOBEBOHLAJPMIEBBBCAJLOCGIJIJJN = new LightweightParameterTextBlock();
-        private LightweightParameterTextBlock KCNDGNMFPCKCHKJGAPPIDEBKGNOCGABGINEP = new LightweightParameterTextBlock();
-        private TextBlock[] DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG = { new TextBlock(), new TextBlock(), new TextBlock() };
+        private Line valueAxis = new Line();
+        private Line topAxis = new Line();
+        private LightweightParameterTextBlock valueAxisLabel = new LightweightParameterTextBlock();
+        private LightweightParameterTextBlock topAxisLabel = new LightweightParameterTextBlock();
+        private TextBlock[] tipBlocks = { new TextBlock(), new TextBlock(), new TextBlock() };
 
         private ViewerSettings viewerSettings;
         private RobotUnitSettings robotUnitSettings = new RobotUnitSettings();
@@ -83,17 +83,17 @@ namespace GeoSoilProfile.SoilViewer
             pixelsPerMetre = segmentation;
             viewerSettings = vSettings;
 
-            BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI = new Polygon { Points = new PointCollection { new Point(0d, 0d), new Point(6d, -3d), new Point(6d, 3d) }, Fill = vSettings.chartTextBrush, Stroke = vSettings.chartTextBrush, StrokeThickness = 0d };
-            CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL = new Polyline { Points = new PointCollection { new Point(6d, 0d), new Point(25d, 0d) }, Stroke = vSettings.chartTextBrush, StrokeThickness = 1d };
-            DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC = new Polyline { Points = new PointCollection { new Point(0d, 0d), new Point(0d, 6d) }, Stroke = vSettings.chartTextBrush, StrokeThickness = 1d };
-            foreach (Line axis in new[] { HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL, JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI })
+            markerHeadTemplate = new Polygon { Points = new PointCollection { new Point(0d, 0d), new Point(6d, -3d), new Point(6d, 3d) }, Fill = vSettings.chartTextBrush, Stroke = vSettings.chartTextBrush, StrokeThickness = 0d };
+            markerLineTemplate = new Polyline { Points = new PointCollection { new Point(6d, 0d), new Point(25d, 0d) }, Stroke = vSettings.chartTextBrush, StrokeThickness = 1d };
+            tickTemplate = new Polyline { Points = new PointCollection { new Point(0d, 0d), new Point(0d, 6d) }, Stroke = vSettings.chartTextBrush, StrokeThickness = 1d };
+            foreach (Line axis in new[] { valueAxis, topAxis })
             {
                 axis.Stroke = vSettings.chartBrush;
                 axis.StrokeThickness = 1d;
                 axis.SetValue(Panel.ZIndexProperty, 90);
             }
-            NHADBFIOBEBOHLAJPMIEBBBCAJLOCGIJIJJN.Foreground = vSettings.chartTextBrush;
-            KCNDGNMFPCKCHKJGAPPIDEBKGNOCGABGINEP.Foreground = vSettings.chartTextBrush;
+            valueAxisLabel.Foreground = vSettings.chartTextBrush;
+            topAxisLabel.Foreground = vSettings.chartTextBrush;
 
             for (int i = 0; i < KResults.Count; i++)
             {
@@ -171,19 +171,19 @@ namespace GeoSoilProfile.SoilViewer
         /// <summary>The value axis runs down from the top offset to the last point.</summary>
         private void SetAxisY()
         {
-            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1 = valueAxisX;
-            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X2 = valueAxisX;
-            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.Y1 = chartTop;
-            HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.Y2 = DepthToY(results.Count - 1);
+            valueAxis.X1 = valueAxisX;
+            valueAxis.X2 = valueAxisX;
+            valueAxis.Y1 = chartTop;
+            valueAxis.Y2 = DepthToY(results.Count - 1);
         }
 
         /// <summary>The top axis runs along the top offset, from the chart's right edge back to the value axis.</summary>
         private void SetAxisX()
         {
-            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.X1 = valueAxisX + chartWidth;
-            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.X2 = valueAxisX;
-            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.Y1 = chartTop;
-            JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.Y2 = chartTop;
+            topAxis.X1 = valueAxisX + chartWidth;
+            topAxis.X2 = valueAxisX;
+            topAxis.Y1 = chartTop;
+            topAxis.Y2 = chartTop;
         }
 
         private void ApplyLatexMarkers()

@@ -19,8 +19,8 @@ int index; int pointIndex;
 // 0, point 3 gets marker 1. With fewer than two points the loop adds nothing.
 for (index = 0, pointIndex = 1; pointIndex < points.Count; index++, pointIndex += 2) {
 var polygon = new Polygon();
-polygon.Points = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Points;
-polygon.Fill = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Fill;
+polygon.Points = markerHeadTemplate.Points;
+polygon.Fill = markerHeadTemplate.Fill;
 polygon.StrokeThickness = 0;
 markerHeads.Add (polygon);
 // Assumes both marker lists start empty, since index must match the item just added.
@@ -31,9 +31,9 @@ markerHeads[index].SetValue(Canvas.LeftProperty, (double)points[pointIndex].GetV
 
 
 var polyline = new Polyline();
-polyline.Points = CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Points;
-polyline.Stroke = CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Stroke;
-polyline.StrokeThickness = CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.StrokeThickness;
+polyline.Points = markerLineTemplate.Points;
+polyline.Stroke = markerLineTemplate.Stroke;
+polyline.StrokeThickness = markerLineTemplate.StrokeThickness;
 markerLines.Add (polyline);
 markerLines[index].SetValue(Panel.ZIndexProperty, 100);
 // One pixel further right than the arrow so the line starts just past the point's right edge.
@@ -54,16 +54,16 @@ double lastLeft = (double)lastPoint.GetValue(Canvas.LeftProperty);
 
 
 var polygon = new Polygon();
-polygon.Points = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Points;
-polygon.Fill = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Fill;
-polygon.StrokeThickness = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.StrokeThickness;
+polygon.Points = markerHeadTemplate.Points;
+polygon.Fill = markerHeadTemplate.Fill;
+polygon.StrokeThickness = markerHeadTemplate.StrokeThickness;
 markerHeads.Add (polygon);
 
 
 var polyline = new Polyline();
-polyline.Points = CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Points;
-polyline.Stroke = CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Stroke;
-polyline.StrokeThickness = CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.StrokeThickness;
+polyline.Points = markerLineTemplate.Points;
+polyline.Stroke = markerLineTemplate.Stroke;
+polyline.StrokeThickness = markerLineTemplate.StrokeThickness;
 markerLines.Add (polyline);
 
 
@@ -85,15 +85,15 @@ polyline.RenderTransform = verticalRotation;
 
 
 var arrow = new Polygon();
-arrow.Points = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Points;
-arrow.Fill = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Fill;
+arrow.Points = markerHeadTemplate.Points;
+arrow.Fill = markerHeadTemplate.Fill;
 arrow.StrokeThickness = 0;
 markerHeads.Add (arrow);
 
 
-FMJPMHHIDAOOFLAFBPNKDJMLAIGGGPLJMMIB.StrokeThickness = 1d;
-FMJPMHHIDAOOFLAFBPNKDJMLAIGGGPLJMMIB.Stroke = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Fill;
-FMJPMHHIDAOOFLAFBPNKDJMLAIGGGPLJMMIB.Data = Geometry.Parse(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(772));
+endSymbol.StrokeThickness = 1d;
+endSymbol.Stroke = markerHeadTemplate.Fill;
+endSymbol.Data = Geometry.Parse(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(772));
 
 
 arrow.SetValue(Panel.ZIndexProperty, 100);
@@ -105,9 +105,9 @@ arrowRotation = new RotateTransform(66.5);
 arrow.RenderTransform = arrowRotation;
 
 
-FMJPMHHIDAOOFLAFBPNKDJMLAIGGGPLJMMIB.SetValue(Panel.ZIndexProperty, 100);
-FMJPMHHIDAOOFLAFBPNKDJMLAIGGGPLJMMIB.SetValue(Canvas.TopProperty, lastTop + lastPoint.Height + 15d);
-FMJPMHHIDAOOFLAFBPNKDJMLAIGGGPLJMMIB.SetValue(Canvas.LeftProperty, lastLeft + lastPoint.Width / 2d + 0.5 - 14d);
+endSymbol.SetValue(Panel.ZIndexProperty, 100);
+endSymbol.SetValue(Canvas.TopProperty, lastTop + lastPoint.Height + 15d);
+endSymbol.SetValue(Canvas.LeftProperty, lastLeft + lastPoint.Width / 2d + 0.5 - 14d);
 }
 
 

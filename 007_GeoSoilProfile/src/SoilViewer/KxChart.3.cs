@@ -39,8 +39,8 @@ namespace GeoSoilProfile.SoilViewer
 
             // 坐标文字底色
             markerHeads.Add(new Polygon());
-            markerHeads.Last().Fill = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Fill;
-            markerHeads.Last().Stroke = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Stroke;
+            markerHeads.Last().Fill = markerHeadTemplate.Fill;
+            markerHeads.Last().Stroke = markerHeadTemplate.Stroke;
             markerHeads.Last().StrokeThickness = 0;
             markerHeads.Last().SetValue(Canvas.ZIndexProperty, 100);
             // Last() throws InvalidOperationException when the element list is empty, so this step
@@ -51,9 +51,9 @@ namespace GeoSoilProfile.SoilViewer
 
             // 绘制坐标数数据
             markerLines.Add(new Polyline());
-            markerLines.Last().Points = CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Points;
-            markerLines.Last().Stroke = CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.Stroke;
-            markerLines.Last().StrokeThickness = CDKCJOKFNHAMDFFKFDHFJDMODCPHPBHAMAHL.StrokeThickness;
+            markerLines.Last().Points = markerLineTemplate.Points;
+            markerLines.Last().Stroke = markerLineTemplate.Stroke;
+            markerLines.Last().StrokeThickness = markerLineTemplate.StrokeThickness;
             markerLines.Last().SetValue(Canvas.ZIndexProperty, 100);
             // This uses the same top as the background polygon so the tick and its background line
             // up.
@@ -80,9 +80,9 @@ namespace GeoSoilProfile.SoilViewer
                 // 绘制坐标数文字
                 scaleMarkerHeads.Add(new Polygon());
                 // 文字视窗
-                scaleMarkerHeads.Last().Fill = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Fill;
-                scaleMarkerHeads.Last().Stroke = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.Stroke;
-                scaleMarkerHeads.Last().StrokeThickness = BPOCBGPJFEDMOGIAHJDJEFEKGCKOCPHHKHEI.StrokeThickness;
+                scaleMarkerHeads.Last().Fill = markerHeadTemplate.Fill;
+                scaleMarkerHeads.Last().Stroke = markerHeadTemplate.Stroke;
+                scaleMarkerHeads.Last().StrokeThickness = markerHeadTemplate.StrokeThickness;
                 scaleMarkerHeads.Last().RenderTransform = rotate;
                 // b indexes the newly added shape only if both collections were empty when this
                 // method began.
@@ -94,9 +94,9 @@ namespace GeoSoilProfile.SoilViewer
 
                 // 绘制坐标数数据
                 scaleTicks.Add(new Polyline());
-                scaleTicks.Last().Points = DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC.Points;
-                scaleTicks.Last().Stroke = DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC.Stroke;
-                scaleTicks.Last().StrokeThickness = DNCLJBEJCICLFDGLLDHFKDEFBFGELFBGFFGC.StrokeThickness;
+                scaleTicks.Last().Points = tickTemplate.Points;
+                scaleTicks.Last().Stroke = tickTemplate.Stroke;
+                scaleTicks.Last().StrokeThickness = tickTemplate.StrokeThickness;
                 scaleTicks.Last().RenderTransform = rotate;
                 // Z-index 200 keeps the tick above the backgrounds and guide lines, which use 100.
                 scaleTicks[b].SetValue(Canvas.ZIndexProperty, 200);

@@ -69,8 +69,8 @@ namespace GeoSoilProfile.SoilViewer {
             System.Linq.Enumerable.Last (markerLines).SetValue (System.Windows.Controls.Canvas.LeftProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.LeftProperty) + dg (lastEllipse) / 2d + 0.5);
             // This element shares the offsets of the shape just above, so the two stay stacked at
             // the same point.
-            FMJPMHHIDAOOFLAFBPNKDJMLAIGGGPLJMMIB.SetValue (System.Windows.Controls.Canvas.TopProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.TopProperty) + de (lastEllipse) + 15d);
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (FMJPMHHIDAOOFLAFBPNKDJMLAIGGGPLJMMIB, System.Windows.Controls.Canvas.LeftProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.LeftProperty) + dg (lastEllipse) / 2d + 0.5 - 14d);
+            endSymbol.SetValue (System.Windows.Controls.Canvas.TopProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.TopProperty) + de (lastEllipse) + 15d);
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (endSymbol, System.Windows.Controls.Canvas.LeftProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.LeftProperty) + dg (lastEllipse) / 2d + 0.5 - 14d);
         }
 
         [System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -83,7 +83,7 @@ namespace GeoSoilProfile.SoilViewer {
             cw (KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP, (double) System.Linq.Enumerable.Last (points).GetValue (System.Windows.Controls.Canvas.TopProperty) - (double) points [0].GetValue (System.Windows.Controls.Canvas.TopProperty) + 1.5);
             AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP, System.Windows.Controls.Canvas.TopProperty, (double) eg (points [0], System.Windows.Controls.Canvas.TopProperty) + 1.5);
             // Moving 4.5 left of the reference position centres a 9-wide bar on that position.
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP, System.Windows.Controls.Canvas.LeftProperty, df (HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL) - 4.5);
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP, System.Windows.Controls.Canvas.LeftProperty, df (valueAxis) - 4.5);
             // The ZIndex of 80 keeps the bar above shapes left at the default of zero.
             AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP, System.Windows.Controls.Panel.ZIndexProperty, 80);
         }
@@ -93,10 +93,10 @@ namespace GeoSoilProfile.SoilViewer {
         {
             // Both labels sit 25 left of their own axis reference and slightly above the canvas
             // top, so each follows its axis when the axis moves.
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (NHADBFIOBEBOHLAJPMIEBBBCAJLOCGIJIJJN, System.Windows.Controls.Canvas.LeftProperty, df (HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL) - 25d);
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (KCNDGNMFPCKCHKJGAPPIDEBKGNOCGABGINEP, System.Windows.Controls.Canvas.LeftProperty, JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI.X1 - 25d);
-            NHADBFIOBEBOHLAJPMIEBBBCAJLOCGIJIJJN.SetValue (System.Windows.Controls.Canvas.TopProperty, -4d);
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (KCNDGNMFPCKCHKJGAPPIDEBKGNOCGABGINEP, System.Windows.Controls.Canvas.TopProperty, -2d);
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (valueAxisLabel, System.Windows.Controls.Canvas.LeftProperty, df (valueAxis) - 25d);
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (topAxisLabel, System.Windows.Controls.Canvas.LeftProperty, topAxis.X1 - 25d);
+            valueAxisLabel.SetValue (System.Windows.Controls.Canvas.TopProperty, -4d);
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (topAxisLabel, System.Windows.Controls.Canvas.TopProperty, -2d);
             // Each mode writes its own resource text and unit into both labels; any ChartMode
             // value not listed here leaves the labels unchanged.
             switch (ChartMode)
@@ -104,24 +104,24 @@ namespace GeoSoilProfile.SoilViewer {
                 case GeoSoilProfile.SoilViewer.Resource.ChartMode.Kw:
                     // Kw alone takes its first label unit from the XElement through UnitsHelper's
                     // formatted display name, not through dv.
-                    ec (NHADBFIOBEBOHLAJPMIEBBBCAJLOCGIJIJJN, el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (994), BIMCommonUtils.Converters.Units.UnitsHelper.GetFormattedDisplayNameUnit ((System.Xml.Linq.XElement) dj (robotUnitSettings))));
-                    ec (KCNDGNMFPCKCHKJGAPPIDEBKGNOCGABGINEP, el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (1012), dv (dm (robotUnitSettings))));
+                    ec (valueAxisLabel, el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (994), BIMCommonUtils.Converters.Units.UnitsHelper.GetFormattedDisplayNameUnit ((System.Xml.Linq.XElement) dj (robotUnitSettings))));
+                    ec (topAxisLabel, el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (1012), dv (dm (robotUnitSettings))));
                     break;
                 case GeoSoilProfile.SoilViewer.Resource.ChartMode.Ks:
-                    ec (NHADBFIOBEBOHLAJPMIEBBBCAJLOCGIJIJJN, el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (958), dv (dj (robotUnitSettings))));
+                    ec (valueAxisLabel, el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (958), dv (dj (robotUnitSettings))));
                     // In Ks mode the second label's text is set directly by joining the resource
                     // string and the unit text, with no call through el.
-                    KCNDGNMFPCKCHKJGAPPIDEBKGNOCGABGINEP.TextToParse = string.Concat (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (976), (string) dv (dm (robotUnitSettings)));
+                    topAxisLabel.TextToParse = string.Concat (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (976), (string) dv (dm (robotUnitSettings)));
                     break;
                 case GeoSoilProfile.SoilViewer.Resource.ChartMode.Kxx:
-                    ec (NHADBFIOBEBOHLAJPMIEBBBCAJLOCGIJIJJN, el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (878), dv (dj (robotUnitSettings))));
-                    ec (KCNDGNMFPCKCHKJGAPPIDEBKGNOCGABGINEP, el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (898), dv (dm (robotUnitSettings))));
+                    ec (valueAxisLabel, el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (878), dv (dj (robotUnitSettings))));
+                    ec (topAxisLabel, el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (898), dv (dm (robotUnitSettings))));
                     break;
                 case GeoSoilProfile.SoilViewer.Resource.ChartMode.Kxy:
                     // Kxy takes its first label unit from RobotStress instead of dj, and assigns
                     // the result straight to TextToParse.
-                    NHADBFIOBEBOHLAJPMIEBBBCAJLOCGIJIJJN.TextToParse = (string) el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (918), dv (robotUnitSettings.RobotStress));
-                    ec (KCNDGNMFPCKCHKJGAPPIDEBKGNOCGABGINEP, el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (938), dv (dm (robotUnitSettings))));
+                    valueAxisLabel.TextToParse = (string) el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (918), dv (robotUnitSettings.RobotStress));
+                    ec (topAxisLabel, el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (938), dv (dm (robotUnitSettings))));
                     break;
             }
         }

@@ -23,12 +23,12 @@ namespace GeoSoilProfile.SoilViewer
         /// </summary>
         private void setTipPosition()
         {
-            Canvas.SetLeft(DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG[1],Canvas.GetLeft(JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI)+2);
-            Canvas.SetTop(DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG[1],(double)KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.GetValue(Canvas.TopProperty)+KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.Height+35);
-            Canvas.SetLeft(DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG[0],Canvas.GetLeft(JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI)+35);
-            Canvas.SetTop(DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG[0],(double)KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.GetValue(Canvas.TopProperty)+KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.Height);
-            Canvas.SetLeft(DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG[2],Canvas.GetLeft(JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI)+16);
-            Canvas.SetTop(DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG[2],(double)KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.GetValue(Canvas.TopProperty)+KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.Height+17);
+            Canvas.SetLeft(tipBlocks[1],Canvas.GetLeft(topAxis)+2);
+            Canvas.SetTop(tipBlocks[1],(double)KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.GetValue(Canvas.TopProperty)+KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.Height+35);
+            Canvas.SetLeft(tipBlocks[0],Canvas.GetLeft(topAxis)+35);
+            Canvas.SetTop(tipBlocks[0],(double)KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.GetValue(Canvas.TopProperty)+KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.Height);
+            Canvas.SetLeft(tipBlocks[2],Canvas.GetLeft(topAxis)+16);
+            Canvas.SetTop(tipBlocks[2],(double)KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.GetValue(Canvas.TopProperty)+KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.Height+17);
         }
 
         private double getkx(int e)
@@ -197,8 +197,8 @@ namespace GeoSoilProfile.SoilViewer
         {
             var allThings = new List<FrameworkElement>();
 
-            allThings.Add(HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL);
-            allThings.Add(JOGLJACOCLBHOGELDBEBINAEAOMLNFFABBHI);
+            allThings.Add(valueAxis);
+            allThings.Add(topAxis);
 
             foreach (var crossPoint in points)
             {
@@ -223,11 +223,11 @@ namespace GeoSoilProfile.SoilViewer
                 }
             }
 
-            foreach (var name in NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL)
+            foreach (var name in topValueLabels)
             {
                 allThings.Add(name);
             }
-            foreach (var testBlock in MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG)
+            foreach (var testBlock in bottomValueLabels)
             {
                 allThings.Add(testBlock);
             }
@@ -254,7 +254,7 @@ namespace GeoSoilProfile.SoilViewer
                 allThings.Add(markerHeads[tipPointDetail]);
             }
 
-            foreach (var shape in PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL)
+            foreach (var shape in pointLabels)
             {
                 allThings.Add(shape);
             }
@@ -269,11 +269,11 @@ namespace GeoSoilProfile.SoilViewer
             // positions.
             for (int tipPointDetail = 0; tipPointDetail < 3; tipPointDetail++)
             {
-                allThings.Add(DCIPIJOABBIIPOEKOKBBCKFGKNGFNKOGOBLG[tipPointDetail]);
+                allThings.Add(tipBlocks[tipPointDetail]);
             }
 
-            allThings.Add(NHADBFIOBEBOHLAJPMIEBBBCAJLOCGIJIJJN);
-            allThings.Add(KCNDGNMFPCKCHKJGAPPIDEBKGNOCGABGINEP);
+            allThings.Add(valueAxisLabel);
+            allThings.Add(topAxisLabel);
             // The last shape of this list goes in a second time so that it sits above the
             // later-added shapes in draw order. The Count check avoids Last() throwing on an empty
             // list.
@@ -282,7 +282,7 @@ namespace GeoSoilProfile.SoilViewer
                 allThings.Add(markerHeads.Last());
             }
             
-            allThings.Add(FMJPMHHIDAOOFLAFBPNKDJMLAIGGGPLJMMIB);
+            allThings.Add(endSymbol);
             allThings.Add(KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP);
             return allThings;
         }

@@ -28,7 +28,7 @@ namespace GeoSoilProfile.SoilViewer
                 int lineIndex = 0;
                 // Lines are taken in dictionary enumeration order. X2 is the value divided by the
                 // scale, offset by 0.5 from the base X.
-                foreach (var entry in JHDGGKGHNMOCHJDGEPLOABBBNALAEOOCMMFC)
+                foreach (var entry in valueLineValues)
                 {
                     valueLines[lineIndex].Y1 = top + levelStep * entry.Key;
                     valueLines[lineIndex].X2 = valueAxisX + 0.5 + entry.Value / valuesPerPixel;
@@ -56,10 +56,10 @@ namespace GeoSoilProfile.SoilViewer
                 ee(label, UnitsHelper.GetDisplay(NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(valueIndex + 1), (System.Xml.Linq.XElement)dj(robotUnitSettings)));
                 ef(label, viewerSettings.chartTextBrush);
                 cx(label, 10d);
-                MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG.Add(label);
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[labelIndex], Panel.ZIndexProperty, 100);
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[labelIndex], Canvas.TopProperty, dd(segments[labelIndex]) - 13d);
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[labelIndex], Canvas.LeftProperty, dk(segments[labelIndex]) + 8d);
+                bottomValueLabels.Add(label);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(bottomValueLabels[labelIndex], Panel.ZIndexProperty, 100);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(bottomValueLabels[labelIndex], Canvas.TopProperty, dd(segments[labelIndex]) - 13d);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(bottomValueLabels[labelIndex], Canvas.LeftProperty, dk(segments[labelIndex]) + 8d);
                 labelIndex++;
             }
 
@@ -70,16 +70,16 @@ namespace GeoSoilProfile.SoilViewer
             ee(firstLabel, AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(0), dj(robotUnitSettings)));
             ef(firstLabel, viewerSettings.chartTextBrush);
             cx(firstLabel, 10d);
-            NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL.Add(firstLabel);
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0], Panel.ZIndexProperty, 100);
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0], Canvas.TopProperty, db(segments[0]));
-            NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0].SetValue(Canvas.LeftProperty, df(segments[0]) + 8d);
+            topValueLabels.Add(firstLabel);
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(topValueLabels[0], Panel.ZIndexProperty, 100);
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(topValueLabels[0], Canvas.TopProperty, db(segments[0]));
+            topValueLabels[0].SetValue(Canvas.LeftProperty, df(segments[0]) + 8d);
 
             labelIndex = 1;
             int lineIndex = labelIndex;
             // The line-to-value map is rebuilt on each call, so PositionValueLabels sees only the
             // labels made in this pass.
-            dl(MCOILODMGAJFGGJNCOCOEFOIBEBCLOLCEGMA);
+            dl(labelLineValues);
             // Entries are read in pairs starting at index 2. A label is added only when an entry
             // differs from the one before it, so a value that continues unchanged across a
             // boundary gets a single label. lineIndex still advances on every pair to stay on the
@@ -93,13 +93,13 @@ namespace GeoSoilProfile.SoilViewer
                     ee(label, AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(value, robotUnitSettings.RobotStress));
                     ef(label, viewerSettings.chartTextBrush);
                     cx(label, 10d);
-                    NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL.Add(label);
-                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[labelIndex], Panel.ZIndexProperty, 100);
-                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[labelIndex], Canvas.TopProperty, db(segments[lineIndex]));
-                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[labelIndex], Canvas.LeftProperty, df(segments[lineIndex]) + 8d);
+                    topValueLabels.Add(label);
+                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(topValueLabels[labelIndex], Panel.ZIndexProperty, 100);
+                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(topValueLabels[labelIndex], Canvas.TopProperty, db(segments[lineIndex]));
+                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(topValueLabels[labelIndex], Canvas.LeftProperty, df(segments[lineIndex]) + 8d);
                     // This records which line the label sits on so that repositioning can find it
                     // without repeating the value comparison.
-                    MCOILODMGAJFGGJNCOCOEFOIBEBCLOLCEGMA.Add(lineIndex, value);
+                    labelLineValues.Add(lineIndex, value);
                     labelIndex++;
                 }
                 lineIndex++;
@@ -119,22 +119,22 @@ namespace GeoSoilProfile.SoilViewer
             // CreateValueLabels, since it indexes the labels created there.
             for (int valueIndex = 0; valueIndex < results.Count - 1; valueIndex += 2)
             {
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[labelIndex], Canvas.TopProperty, dd(segments[labelIndex]) - 13d);
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(MGBIAOJGGKKHOAEHJNCKFCCNNIKELPDPOJJG[labelIndex], Canvas.LeftProperty, dk(segments[labelIndex]) + 8d);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(bottomValueLabels[labelIndex], Canvas.TopProperty, dd(segments[labelIndex]) - 13d);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(bottomValueLabels[labelIndex], Canvas.LeftProperty, dk(segments[labelIndex]) + 8d);
                 labelIndex++;
             }
 
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0], Canvas.TopProperty, db(segments[0]));
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[0], Canvas.LeftProperty, df(segments[0]) + 8d);
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(topValueLabels[0], Canvas.TopProperty, db(segments[0]));
+            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(topValueLabels[0], Canvas.LeftProperty, df(segments[0]) + 8d);
 
             labelIndex = 1;
             // The dictionary filled in CreateValueLabels maps each label after the first to the
             // line it belongs to. Labels skipped there for repeated values have no entry here,
             // which keeps labelIndex aligned with the label list.
-            foreach (var entry in MCOILODMGAJFGGJNCOCOEFOIBEBCLOLCEGMA)
+            foreach (var entry in labelLineValues)
             {
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[labelIndex], Canvas.TopProperty, db(segments[entry.Key]));
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NPDOEAOBBJMGCNEABKDPBPNAIBFJCFOELGIL[labelIndex], Canvas.LeftProperty, df(segments[entry.Key]) + 8d);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(topValueLabels[labelIndex], Canvas.TopProperty, db(segments[entry.Key]));
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(topValueLabels[labelIndex], Canvas.LeftProperty, df(segments[entry.Key]) + 8d);
                 labelIndex++;
             }
         }
@@ -149,7 +149,7 @@ namespace GeoSoilProfile.SoilViewer
                 // segments. resultIndex advances for main levels too,
                 // keeping it tied to lineIndex. In imperial units Z is divided by 0.30487 before
                 // formatting, so 3.0 shows as about 9.84.
-                int resultIndex = 0; for (int lineIndex = 0; lineIndex < segments.Count; lineIndex++) { if (IsNotMainLevel(lineIndex, mainLevelLines)) { levelLines.Add(new LevelLine(30, HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1, segments[lineIndex].Y1, GeoCommonUtils.ProjectProperties.GetThis.IsMetricStructureDimension ? results[resultIndex].Z.ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(758), CultureInfo.CurrentCulture.NumberFormat) : (results[resultIndex].Z / 0.30487).ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(744), CultureInfo.CurrentCulture.NumberFormat), viewerSettings)); } resultIndex += 2; }
+                int resultIndex = 0; for (int lineIndex = 0; lineIndex < segments.Count; lineIndex++) { if (IsNotMainLevel(lineIndex, mainLevelLines)) { levelLines.Add(new LevelLine(30, valueAxis.X1, segments[lineIndex].Y1, GeoCommonUtils.ProjectProperties.GetThis.IsMetricStructureDimension ? results[resultIndex].Z.ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(758), CultureInfo.CurrentCulture.NumberFormat) : (results[resultIndex].Z / 0.30487).ToString(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(744), CultureInfo.CurrentCulture.NumberFormat), viewerSettings)); } resultIndex += 2; }
             }
         }
 
@@ -160,7 +160,7 @@ namespace GeoSoilProfile.SoilViewer
             // CreateLevelLines, so levelLineIndex reaches the dashed lines in the order they were
             // created. Changing the filter in one method and not the other puts each line at the
             // wrong depth.
-            int levelLineIndex = 0; for (int lineIndex = 0; lineIndex < segments.Count; lineIndex++) { if (IsNotMainLevel(lineIndex, mainLevelLines)) { levelLines[levelLineIndex].SetPosition(levelLines[levelLineIndex].X1, segments[lineIndex].Y1, HJKGGNLJHJLMHELDIHDKLNBLKOJKKOFBDNPL.X1, segments[lineIndex].Y1); levelLineIndex += 1; } }
+            int levelLineIndex = 0; for (int lineIndex = 0; lineIndex < segments.Count; lineIndex++) { if (IsNotMainLevel(lineIndex, mainLevelLines)) { levelLines[levelLineIndex].SetPosition(levelLines[levelLineIndex].X1, segments[lineIndex].Y1, valueAxis.X1, segments[lineIndex].Y1); levelLineIndex += 1; } }
         }
 
         /// <summary>
@@ -188,11 +188,11 @@ namespace GeoSoilProfile.SoilViewer
                 ee(label, AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(LGEOBAPPIBGMDOOJEFMFMIMGEAMGIBGGKHBK(labelIndex), dm(robotUnitSettings)));
                 ef(label, viewerSettings.chartTextBrush);
                 cx(label, 10d);
-                PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL.Add(label);
+                pointLabels.Add(label);
                 // The Z-index of 99 puts point labels just below the value labels, which use 100.
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[labelIndex], Panel.ZIndexProperty, 99);
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[labelIndex], Canvas.TopProperty, (double)eg(points[pointIndex], Canvas.TopProperty) - 9.9);
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[labelIndex], Canvas.LeftProperty, (double)eg(points[pointIndex], Canvas.LeftProperty) + 27d);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(pointLabels[labelIndex], Panel.ZIndexProperty, 99);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(pointLabels[labelIndex], Canvas.TopProperty, (double)eg(points[pointIndex], Canvas.TopProperty) - 9.9);
+                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(pointLabels[labelIndex], Canvas.LeftProperty, (double)eg(points[pointIndex], Canvas.LeftProperty) + 27d);
                 labelIndex++;
             }
         }
@@ -210,8 +210,8 @@ namespace GeoSoilProfile.SoilViewer
             // stays paired with its point.
             for (int pointIndex = 1; pointIndex < dn(points); pointIndex += 2)
             {
-                PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[labelIndex].SetValue(Canvas.TopProperty, (double)eg(points[pointIndex], Canvas.TopProperty) - 9.9);
-                PGMMDCHIIPJLEEBABEAGOLMFDFJHCIEIMINL[labelIndex].SetValue(Canvas.LeftProperty, (double)eg(points[pointIndex], Canvas.LeftProperty) + 27d);
+                pointLabels[labelIndex].SetValue(Canvas.TopProperty, (double)eg(points[pointIndex], Canvas.TopProperty) - 9.9);
+                pointLabels[labelIndex].SetValue(Canvas.LeftProperty, (double)eg(points[pointIndex], Canvas.LeftProperty) + 27d);
                 labelIndex++;
             }
         }
