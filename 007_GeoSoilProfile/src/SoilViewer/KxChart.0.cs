@@ -229,33 +229,33 @@ namespace GeoSoilProfile.SoilViewer
             setTipPosition();
         }
 
-        private void HDEODOKHLDPBFLCGGGADMKLPFAINCFCDGLPG()
+        private void ApplyFrame()
         {
             DrawFrame();
         }
 
-        private void OMNKGPMCJEPENMHFNPHFLLHEJOPOJOPPHDAJ()
+        private void ApplyYScale()
         {
             ReDrawYScale();
         }
 
-        private void FHFKJFFHDGKHPECEAFEFKEOIJGDOGNIOAKNE()
+        private void ApplyIntermediateMarkers()
         {
             AddIntermediateMarkers();
         }
 
-        private void MLELDPDHGBJNCPFIABIJFKPMNMGNBMEGJECB()
+        private void ApplyEndMarker()
         {
             AddEndMarker();
         }
 
-        private double NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(int index)
+        private double GetLabelKx(int index)
         {
             return getkx(index);
         }
 
         /// <summary>The depth of the bottom of the given pair.</summary>
-        private double LGEOBAPPIBGMDOOJEFMFMIMGEAMGIBGGKHBK(int pairIndex)
+        private double GetPairBottomDepth(int pairIndex)
         {
             return results[2 * pairIndex + 1].Z;
         }

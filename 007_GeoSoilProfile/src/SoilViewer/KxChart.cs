@@ -53,7 +53,7 @@ namespace GeoSoilProfile.SoilViewer
             for (int valueIndex = 0; valueIndex < da(results) - 1; valueIndex += 2)
             {
                 var label = new TextBlock();
-                ee(label, UnitsHelper.GetDisplay(NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(valueIndex + 1), (System.Xml.Linq.XElement)dj(robotUnitSettings)));
+                ee(label, UnitsHelper.GetDisplay(GetLabelKx(valueIndex + 1), (System.Xml.Linq.XElement)dj(robotUnitSettings)));
                 ef(label, viewerSettings.chartTextBrush);
                 cx(label, 10d);
                 bottomValueLabels.Add(label);
@@ -67,7 +67,7 @@ namespace GeoSoilProfile.SoilViewer
             // previous entry to match against. It becomes item 0, which is why the loop below
             // starts at labelIndex 1.
             var firstLabel = new TextBlock();
-            ee(firstLabel, AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(0), dj(robotUnitSettings)));
+            ee(firstLabel, AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(GetLabelKx(0), dj(robotUnitSettings)));
             ef(firstLabel, viewerSettings.chartTextBrush);
             cx(firstLabel, 10d);
             topValueLabels.Add(firstLabel);
@@ -86,8 +86,8 @@ namespace GeoSoilProfile.SoilViewer
             // matching line.
             for (int valueIndex = 2; valueIndex < da(results) - 1; valueIndex += 2)
             {
-                double value = NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(valueIndex);
-                if (value != NNEKPLBNCDJCHLNHFPIAOAFCCBPGNHIALLGJ(valueIndex - 1))
+                double value = GetLabelKx(valueIndex);
+                if (value != GetLabelKx(valueIndex - 1))
                 {
                     var label = new TextBlock();
                     ee(label, AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(value, robotUnitSettings.RobotStress));
@@ -185,7 +185,7 @@ namespace GeoSoilProfile.SoilViewer
             for (int pointIndex = 1; pointIndex < dn(points); pointIndex += 2)
             {
                 var label = new TextBlock();
-                ee(label, AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(LGEOBAPPIBGMDOOJEFMFMIMGEAMGIBGGKHBK(labelIndex), dm(robotUnitSettings)));
+                ee(label, AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(GetPairBottomDepth(labelIndex), dm(robotUnitSettings)));
                 ef(label, viewerSettings.chartTextBrush);
                 cx(label, 10d);
                 pointLabels.Add(label);
@@ -223,14 +223,14 @@ namespace GeoSoilProfile.SoilViewer
             // call always runs, whatever the mode.
             if (ChartMode == ChartMode.Ks || ChartMode == ChartMode.Kw)
             {
-                HDEODOKHLDPBFLCGGGADMKLPFAINCFCDGLPG();
-                OMNKGPMCJEPENMHFNPHFLLHEJOPOJOPPHDAJ();
+                ApplyFrame();
+                ApplyYScale();
             }
             else
             {
-                FHFKJFFHDGKHPECEAFEFKEOIJGDOGNIOAKNE();
+                ApplyIntermediateMarkers();
             }
-            MLELDPDHGBJNCPFIABIJFKPMNMGNBMEGJECB();
+            ApplyEndMarker();
         }
     }
 }
