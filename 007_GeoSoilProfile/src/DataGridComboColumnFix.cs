@@ -34,9 +34,9 @@ namespace GeoSoilProfile
 			{
 				// The value is written and the edit committed only when it differs from the stored
 				// string; an unchanged value cancels the edit instead.
-				if (GeoSoilDataModel.GetStringValue(((PropertyPath)bindingExpression.ParentBinding.Path).Path) != (cell.SelectedValue as string))
+				if (GeoSoilDataModel.GetStringValue(bindingExpression.ParentBinding.Path.Path) != (cell.SelectedValue as string))
 				{
-					GeoSoilDataModel.SetPropertyValue(((PropertyPath)bindingExpression.ParentBinding.Path).Path, cell.SelectedValue);
+					GeoSoilDataModel.SetPropertyValue(bindingExpression.ParentBinding.Path.Path, cell.SelectedValue);
 					CommitCellEdit((FrameworkElement)sender);
 
 					return;

@@ -112,7 +112,7 @@ namespace GeoSoilProfile
                 return;
             }
             //如果未改变或者初始化则返回
-            if (e.AddedItems.Count == 0 || (c.GetStringValue(((Binding)bindExpression.ParentBinding).Path.Path) == e.AddedItems[0] as string)) {
+            if (e.AddedItems.Count == 0 || (c.GetStringValue(bindExpression.ParentBinding.Path.Path) == e.AddedItems[0] as string)) {
                 e.Handled = true;
                 return;
             }
@@ -121,7 +121,7 @@ namespace GeoSoilProfile
                 // The property name comes from the ComboBox's SelectedValue binding path, so each
                 // column writes its own field. This assumes a Binding is set on SelectedValue;
                 // without one bindExpression is null and this throws.
-                c.SetPropertyValue(((Binding)bindExpression.ParentBinding).Path.Path, e.AddedItems[0]);
+                c.SetPropertyValue(bindExpression.ParentBinding.Path.Path, e.AddedItems[0]);
             }
             e.Handled = true;
         }

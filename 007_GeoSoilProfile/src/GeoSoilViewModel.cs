@@ -61,7 +61,7 @@ namespace GeoSoilProfile
 		{
 			get
 			{
-				if (DataTest.Where(e => (string)e.G_Type == GeoSoilDatabase.Resource.Strings.UserSoil).Count() > 0)
+				if (DataTest.Where(e => e.G_Type == GeoSoilDatabase.Resource.Strings.UserSoil).Count() > 0)
 					return true;
 				else
 					return false;
@@ -312,7 +312,7 @@ namespace GeoSoilProfile
 				return;
 
 			if (DataTest[SelectedIndex].IsInitialized)
-				actSoil = DataTable.First(e => (string)e.G_Name == (string)DataTest[SelectedIndex].G_Name);
+				actSoil = DataTable.First(e => e.G_Name == DataTest[SelectedIndex].G_Name);
 			else
 			{
 				PopupSelectedIndex = 0;

@@ -54,8 +54,8 @@ namespace GeoSoilProfile.SoilViewer
     	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     	private void SetThickness(int thicknessAmount)
     	{
-    		this.lineForVScale.StrokeThickness = (double)thicknessAmount;
-    		this.barForVScale.StrokeThickness = (double)thicknessAmount;
+    		this.lineForVScale.StrokeThickness = thicknessAmount;
+    		this.barForVScale.StrokeThickness = thicknessAmount;
     	}
     
     	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -126,7 +126,7 @@ namespace GeoSoilProfile.SoilViewer
     		{
     			this.tickLines[i].X1 = this.lineForVScale.X1;
     			this.tickLines[i].X2 = this.lineForVScale.X1 + 5.0;
-    			this.tickLines[i].Y1 = this.lineForVScale.Y1 + chartSegmentation / 40.0 - chartSegmentation * (double)i;
+    			this.tickLines[i].Y1 = this.lineForVScale.Y1 + chartSegmentation / 40.0 - chartSegmentation * i;
     			this.tickLines[i].Y2 = this.tickLines[i].Y1;
     		}
     	}

@@ -102,9 +102,9 @@ namespace GeoSoilProfile.SoilViewer
 		public List<FrameworkElement> GetShapes()
 		{
 			List<FrameworkElement> e = new List<FrameworkElement>();
-			e.Add(((FrameworkElement)(_text)));
-			e.Add(((FrameworkElement)(_line)));
-			e.Add(((FrameworkElement)(_background)));
+			e.Add(_text);
+			e.Add(_line);
+			e.Add(_background);
 			return e;
 		}
 	}

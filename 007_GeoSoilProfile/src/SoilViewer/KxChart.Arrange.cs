@@ -76,7 +76,7 @@ namespace GeoSoilProfile.SoilViewer {
         [System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ArrangeRangeBar ()
         {
-            eb (KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP, new System.Windows.Media.SolidColorBrush (System.Windows.Media.Color.FromRgb ((byte) 145, (byte) 145, (byte) 145)));
+            eb (KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP, new System.Windows.Media.SolidColorBrush (System.Windows.Media.Color.FromRgb (145, 145, 145)));
             cv (KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP, 9d);
             // The bar height runs from the first ellipse's Top to the last one's Top plus 1.5, so
             // the list must be in depth order; the list being empty throws.
@@ -104,14 +104,14 @@ namespace GeoSoilProfile.SoilViewer {
                 case GeoSoilProfile.SoilViewer.Resource.ChartMode.Kw:
                     // Kw alone takes its first label unit from the XElement through UnitsHelper's
                     // formatted display name, not through dv.
-                    ec (valueAxisLabel, el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (994), BIMCommonUtils.Converters.Units.UnitsHelper.GetFormattedDisplayNameUnit ((System.Xml.Linq.XElement) dj (robotUnitSettings))));
+                    ec (valueAxisLabel, el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (994), BIMCommonUtils.Converters.Units.UnitsHelper.GetFormattedDisplayNameUnit (dj (robotUnitSettings))));
                     ec (topAxisLabel, el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (1012), dv (dm (robotUnitSettings))));
                     break;
                 case GeoSoilProfile.SoilViewer.Resource.ChartMode.Ks:
                     ec (valueAxisLabel, el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (958), dv (dj (robotUnitSettings))));
                     // In Ks mode the second label's text is set directly by joining the resource
                     // string and the unit text, with no call through el.
-                    topAxisLabel.TextToParse = string.Concat (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (976), (string) dv (dm (robotUnitSettings)));
+                    topAxisLabel.TextToParse = string.Concat (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (976), dv (dm (robotUnitSettings)));
                     break;
                 case GeoSoilProfile.SoilViewer.Resource.ChartMode.Kxx:
                     ec (valueAxisLabel, el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (878), dv (dj (robotUnitSettings))));
@@ -120,7 +120,7 @@ namespace GeoSoilProfile.SoilViewer {
                 case GeoSoilProfile.SoilViewer.Resource.ChartMode.Kxy:
                     // Kxy takes its first label unit from RobotStress instead of dj, and assigns
                     // the result straight to TextToParse.
-                    valueAxisLabel.TextToParse = (string) el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (918), dv (robotUnitSettings.RobotStress));
+                    valueAxisLabel.TextToParse = el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (918), dv (robotUnitSettings.RobotStress));
                     ec (topAxisLabel, el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (938), dv (dm (robotUnitSettings))));
                     break;
             }

@@ -53,7 +53,7 @@ namespace GeoSoilProfile.SoilViewer
             for (int valueIndex = 0; valueIndex < da(results) - 1; valueIndex += 2)
             {
                 var label = new TextBlock();
-                ee(label, UnitsHelper.GetDisplay(GetLabelKx(valueIndex + 1), (System.Xml.Linq.XElement)dj(robotUnitSettings)));
+                ee(label, UnitsHelper.GetDisplay(GetLabelKx(valueIndex + 1), dj(robotUnitSettings)));
                 ef(label, viewerSettings.chartTextBrush);
                 cx(label, 10d);
                 bottomValueLabels.Add(label);

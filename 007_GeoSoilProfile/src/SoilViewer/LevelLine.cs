@@ -110,7 +110,7 @@ namespace GeoSoilProfile.SoilViewer
         /// </summary>
         public string LevelDescription
         {
-            get { return (string)descriptionTextBlock.Text; }
+            get { return descriptionTextBlock.Text; }
             set { descriptionTextBlock.Text = value; }
         }
 
@@ -175,7 +175,7 @@ namespace GeoSoilProfile.SoilViewer
         {
             // Measures the label with the text block's own typeface and size so width and height
             // match what is rendered.
-            FormattedText labelSize = new FormattedText((string)e.Text,
+            FormattedText labelSize = new FormattedText(e.Text,
                 System.Globalization.CultureInfo.CurrentCulture, FlowDirection.LeftToRight,
                 new Typeface(e.FontFamily, e.FontStyle, e.FontWeight, e.FontStretch), e.FontSize, e.Foreground);
             textBlockWidth = labelSize.Width;
