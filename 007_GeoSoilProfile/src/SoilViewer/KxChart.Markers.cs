@@ -46,7 +46,7 @@ markerLines[index].SetValue(Canvas.LeftProperty, (double)points[pointIndex].GetV
 private void AddEndMarker() {
 
 
-RotateTransform verticalRotation; RotateTransform arrowRotation;
+RotateTransform verticalRotation;
 // Last() throws on an empty point list, so this needs at least one point.
 Ellipse lastPoint = points.Last();
 double lastTop = (double)lastPoint.GetValue(Canvas.TopProperty);
@@ -101,8 +101,7 @@ arrow.SetValue(Panel.ZIndexProperty, 100);
 // the rotated connector.
 arrow.SetValue(Canvas.TopProperty, lastTop + lastPoint.Height + 15d);
 arrow.SetValue(Canvas.LeftProperty, lastLeft + lastPoint.Width / 2d + 0.5 - 14d);
-arrowRotation = new RotateTransform(66.5);
-arrow.RenderTransform = arrowRotation;
+arrow.RenderTransform = new RotateTransform(66.5);
 
 
 endSymbol.SetValue(Panel.ZIndexProperty, 100);

@@ -1391,7 +1391,6 @@ namespace GeoSoilProfile.SoilViewer
       }
       var y = e.GetPosition(this).Y;
       var collection = SV_ItemsSource.GetCollection();
-      var count = collection.Count;
       if (y < collection[0].Z * scale + SV_TopOffset)
       {
         SV_SelectedProfile = 0;
@@ -1400,7 +1399,7 @@ namespace GeoSoilProfile.SoilViewer
       {
         // The first boundary lying below the click selects its layer. If no boundary lies below
         // the click, the selection is left unchanged.
-        for (var i = 0; i < count; i++)
+        for (var i = 0; i < collection.Count; i++)
         {
           if (collection[i].Z * scale + SV_TopOffset > y)
           {
