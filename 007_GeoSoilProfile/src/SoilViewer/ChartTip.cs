@@ -12,7 +12,7 @@ namespace GeoSoilProfile.SoilViewer
 		private Line _line;
 		private Rectangle _background;
 
-		partial void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(ChartTip chartTip);
+		partial void InitializeInstance(ChartTip chartTip);
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ChartTip(double pixelWidth)
 		{
@@ -20,9 +20,9 @@ namespace GeoSoilProfile.SoilViewer
 			_line = new Line();
 			_background = new Rectangle();
 
-			// Generated call with an unreadable name; it runs after the shapes exist and before
-			// they are first hidden, so it must not be moved above the constructions.
-			AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this);
+			// The hook runs after the shapes exist and before they are first hidden, so it must not
+			// be moved above the constructions.
+			InitializeInstance(this);
 			SetVisible(false);
 
 			_text.FontSize = 10;

@@ -17,10 +17,10 @@ namespace GeoSoilProfile.SoilViewer {
                 {
                     // The vertical centre is Top plus half of de(ellipse), nudged down by 0.5; for
                     // Top 100 and de 10 the shape goes to 105.5.
-                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (scaleMarkerHeads [index], System.Windows.Controls.Canvas.TopProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
-                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (scaleMarkerHeads [index], System.Windows.Controls.Canvas.LeftProperty, (double) ellipse.GetValue (System.Windows.Controls.Canvas.LeftProperty) + dg (ellipse) - 10d);
-                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (scaleTicks [index], System.Windows.Controls.Canvas.TopProperty, (double) ellipse.GetValue (System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
-                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (scaleTicks [index], System.Windows.Controls.Canvas.LeftProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.LeftProperty) + ellipse.Width - 10d);
+                    SetElementValue (scaleMarkerHeads [index], System.Windows.Controls.Canvas.TopProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
+                    SetElementValue (scaleMarkerHeads [index], System.Windows.Controls.Canvas.LeftProperty, (double) ellipse.GetValue (System.Windows.Controls.Canvas.LeftProperty) + dg (ellipse) - 10d);
+                    SetElementValue (scaleTicks [index], System.Windows.Controls.Canvas.TopProperty, (double) ellipse.GetValue (System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
+                    SetElementValue (scaleTicks [index], System.Windows.Controls.Canvas.LeftProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.LeftProperty) + ellipse.Width - 10d);
                     // Once index reaches that count, the point falls back to the first entry of
                     // the two lists the other modes use, so those shapes are reused rather than
                     // indexed past the end.
@@ -38,18 +38,18 @@ namespace GeoSoilProfile.SoilViewer {
                     }
                     else
                     {
-                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (markerHeads [0], System.Windows.Controls.Canvas.TopProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
-                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (markerHeads [0], System.Windows.Controls.Canvas.LeftProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.LeftProperty) + dg (ellipse));
-                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (markerLines [0], System.Windows.Controls.Canvas.TopProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
-                        AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (markerLines [0], System.Windows.Controls.Canvas.LeftProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.LeftProperty) + dg (ellipse) + 1d);
+                        SetElementValue (markerHeads [0], System.Windows.Controls.Canvas.TopProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
+                        SetElementValue (markerHeads [0], System.Windows.Controls.Canvas.LeftProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.LeftProperty) + dg (ellipse));
+                        SetElementValue (markerLines [0], System.Windows.Controls.Canvas.TopProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
+                        SetElementValue (markerLines [0], System.Windows.Controls.Canvas.LeftProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.LeftProperty) + dg (ellipse) + 1d);
                     }
                 }
                 else
                 {
-                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (markerHeads [index], System.Windows.Controls.Canvas.TopProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
-                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (markerHeads [index], System.Windows.Controls.Canvas.LeftProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.LeftProperty) + dg (ellipse));
-                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (markerLines [index], System.Windows.Controls.Canvas.TopProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
-                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (markerLines [index], System.Windows.Controls.Canvas.LeftProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.LeftProperty) + dg (ellipse) + 1d);
+                    SetElementValue (markerHeads [index], System.Windows.Controls.Canvas.TopProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
+                    SetElementValue (markerHeads [index], System.Windows.Controls.Canvas.LeftProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.LeftProperty) + dg (ellipse));
+                    SetElementValue (markerLines [index], System.Windows.Controls.Canvas.TopProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
+                    SetElementValue (markerLines [index], System.Windows.Controls.Canvas.LeftProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.LeftProperty) + dg (ellipse) + 1d);
                 }
                 index++;
             }
@@ -59,33 +59,33 @@ namespace GeoSoilProfile.SoilViewer {
             System.Windows.Shapes.Ellipse lastEllipse = System.Linq.Enumerable.Last (points);
             // The second-to-last shape sits at the bottom edge of the last ellipse, centred
             // horizontally with the same 0.5 nudge used above.
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (markerHeads [du (markerHeads) - 2], System.Windows.Controls.Canvas.TopProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.TopProperty) + de (lastEllipse));
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (markerHeads [markerHeads.Count - 2], System.Windows.Controls.Canvas.LeftProperty, (double) lastEllipse.GetValue (System.Windows.Controls.Canvas.LeftProperty) + dg (lastEllipse) / 2d + 0.5);
+            SetElementValue (markerHeads [du (markerHeads) - 2], System.Windows.Controls.Canvas.TopProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.TopProperty) + de (lastEllipse));
+            SetElementValue (markerHeads [markerHeads.Count - 2], System.Windows.Controls.Canvas.LeftProperty, (double) lastEllipse.GetValue (System.Windows.Controls.Canvas.LeftProperty) + dg (lastEllipse) / 2d + 0.5);
             // These shapes go 15 below the last ellipse's bottom and 14 left of its centre; for
             // Top 200, de 10, Left 50 and dg 10, that gives Top 225 and Left 41.5.
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (System.Linq.Enumerable.Last (markerHeads), System.Windows.Controls.Canvas.TopProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.TopProperty) + de (lastEllipse) + 15d);
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (System.Linq.Enumerable.Last (markerHeads), System.Windows.Controls.Canvas.LeftProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.LeftProperty) + dg (lastEllipse) / 2d + 0.5 - 14d);
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (System.Linq.Enumerable.Last (markerLines), System.Windows.Controls.Canvas.TopProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.TopProperty) + de (lastEllipse));
+            SetElementValue (System.Linq.Enumerable.Last (markerHeads), System.Windows.Controls.Canvas.TopProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.TopProperty) + de (lastEllipse) + 15d);
+            SetElementValue (System.Linq.Enumerable.Last (markerHeads), System.Windows.Controls.Canvas.LeftProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.LeftProperty) + dg (lastEllipse) / 2d + 0.5 - 14d);
+            SetElementValue (System.Linq.Enumerable.Last (markerLines), System.Windows.Controls.Canvas.TopProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.TopProperty) + de (lastEllipse));
             System.Linq.Enumerable.Last (markerLines).SetValue (System.Windows.Controls.Canvas.LeftProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.LeftProperty) + dg (lastEllipse) / 2d + 0.5);
             // This element shares the offsets of the shape just above, so the two stay stacked at
             // the same point.
             endSymbol.SetValue (System.Windows.Controls.Canvas.TopProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.TopProperty) + de (lastEllipse) + 15d);
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (endSymbol, System.Windows.Controls.Canvas.LeftProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.LeftProperty) + dg (lastEllipse) / 2d + 0.5 - 14d);
+            SetElementValue (endSymbol, System.Windows.Controls.Canvas.LeftProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.LeftProperty) + dg (lastEllipse) / 2d + 0.5 - 14d);
         }
 
         [System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ArrangeRangeBar ()
         {
-            eb (KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP, new System.Windows.Media.SolidColorBrush (System.Windows.Media.Color.FromRgb (145, 145, 145)));
-            cv (KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP, 9d);
+            eb (rangeBar, new System.Windows.Media.SolidColorBrush (System.Windows.Media.Color.FromRgb (145, 145, 145)));
+            cv (rangeBar, 9d);
             // The bar height runs from the first ellipse's Top to the last one's Top plus 1.5, so
             // the list must be in depth order; the list being empty throws.
-            cw (KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP, (double) System.Linq.Enumerable.Last (points).GetValue (System.Windows.Controls.Canvas.TopProperty) - (double) points [0].GetValue (System.Windows.Controls.Canvas.TopProperty) + 1.5);
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP, System.Windows.Controls.Canvas.TopProperty, (double) eg (points [0], System.Windows.Controls.Canvas.TopProperty) + 1.5);
+            cw (rangeBar, (double) System.Linq.Enumerable.Last (points).GetValue (System.Windows.Controls.Canvas.TopProperty) - (double) points [0].GetValue (System.Windows.Controls.Canvas.TopProperty) + 1.5);
+            SetElementValue (rangeBar, System.Windows.Controls.Canvas.TopProperty, (double) eg (points [0], System.Windows.Controls.Canvas.TopProperty) + 1.5);
             // Moving 4.5 left of the reference position centres a 9-wide bar on that position.
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP, System.Windows.Controls.Canvas.LeftProperty, df (valueAxis) - 4.5);
+            SetElementValue (rangeBar, System.Windows.Controls.Canvas.LeftProperty, df (valueAxis) - 4.5);
             // The ZIndex of 80 keeps the bar above shapes left at the default of zero.
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP, System.Windows.Controls.Panel.ZIndexProperty, 80);
+            SetElementValue (rangeBar, System.Windows.Controls.Panel.ZIndexProperty, 80);
         }
 
         [System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -93,10 +93,10 @@ namespace GeoSoilProfile.SoilViewer {
         {
             // Both labels sit 25 left of their own axis reference and slightly above the canvas
             // top, so each follows its axis when the axis moves.
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (valueAxisLabel, System.Windows.Controls.Canvas.LeftProperty, df (valueAxis) - 25d);
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (topAxisLabel, System.Windows.Controls.Canvas.LeftProperty, topAxis.X1 - 25d);
+            SetElementValue (valueAxisLabel, System.Windows.Controls.Canvas.LeftProperty, df (valueAxis) - 25d);
+            SetElementValue (topAxisLabel, System.Windows.Controls.Canvas.LeftProperty, topAxis.X1 - 25d);
             valueAxisLabel.SetValue (System.Windows.Controls.Canvas.TopProperty, -4d);
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL (topAxisLabel, System.Windows.Controls.Canvas.TopProperty, -2d);
+            SetElementValue (topAxisLabel, System.Windows.Controls.Canvas.TopProperty, -2d);
             // Each mode writes its own resource text and unit into both labels; any ChartMode
             // value not listed here leaves the labels unchanged.
             switch (ChartMode)

@@ -48,7 +48,7 @@ namespace GeoSoilProfile.SoilViewer
         private Polyline markerLineTemplate;
         private Polyline tickTemplate;
         private Path endSymbol = new Path();
-        private Rectangle KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP = new Rectangle();
+        private Rectangle rangeBar = new Rectangle();
         private Line valueAxis = new Line();
         private Line topAxis = new Line();
         private LightweightParameterTextBlock valueAxisLabel = new LightweightParameterTextBlock();
@@ -260,12 +260,12 @@ namespace GeoSoilProfile.SoilViewer
             return results[2 * pairIndex + 1].Z;
         }
 
-        private static void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(DependencyObject element, DependencyProperty property, object value)
+        private static void SetElementValue(DependencyObject element, DependencyProperty property, object value)
         {
             element.SetValue(property, value);
         }
 
-        private static string AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(double value, XElement unit)
+        private static string FormatValue(double value, XElement unit)
         {
             return UnitsHelper.GetDisplay(value, unit);
         }

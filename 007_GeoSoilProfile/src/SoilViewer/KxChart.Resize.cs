@@ -48,9 +48,9 @@ namespace GeoSoilProfile.SoilViewer
 
                     // Needs at least one element, or Last() throws. With tops 10 and 110 the
                     // height is 101.5.
-                    KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.Height = (double)points.Last().GetValue(Canvas.TopProperty) - (double)points[0].GetValue(Canvas.TopProperty) +1.5;
-                    KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.SetValue(Canvas.LeftProperty, valueAxis.X1 - 4.5);
-                    KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.SetValue(Canvas.TopProperty, (double)points[0].GetValue(Canvas.TopProperty) + 1.5);
+                    rangeBar.Height = (double)points.Last().GetValue(Canvas.TopProperty) - (double)points[0].GetValue(Canvas.TopProperty) +1.5;
+                    rangeBar.SetValue(Canvas.LeftProperty, valueAxis.X1 - 4.5);
+                    rangeBar.SetValue(Canvas.TopProperty, (double)points[0].GetValue(Canvas.TopProperty) + 1.5);
 
                     ApplyLatexMarkers();
                     ApplyTicks();

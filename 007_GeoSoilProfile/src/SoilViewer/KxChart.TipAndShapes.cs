@@ -24,11 +24,11 @@ namespace GeoSoilProfile.SoilViewer
         private void setTipPosition()
         {
             Canvas.SetLeft(tipBlocks[1],Canvas.GetLeft(topAxis)+2);
-            Canvas.SetTop(tipBlocks[1],(double)KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.GetValue(Canvas.TopProperty)+KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.Height+35);
+            Canvas.SetTop(tipBlocks[1],(double)rangeBar.GetValue(Canvas.TopProperty)+rangeBar.Height+35);
             Canvas.SetLeft(tipBlocks[0],Canvas.GetLeft(topAxis)+35);
-            Canvas.SetTop(tipBlocks[0],(double)KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.GetValue(Canvas.TopProperty)+KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.Height);
+            Canvas.SetTop(tipBlocks[0],(double)rangeBar.GetValue(Canvas.TopProperty)+rangeBar.Height);
             Canvas.SetLeft(tipBlocks[2],Canvas.GetLeft(topAxis)+16);
-            Canvas.SetTop(tipBlocks[2],(double)KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.GetValue(Canvas.TopProperty)+KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.Height+17);
+            Canvas.SetTop(tipBlocks[2],(double)rangeBar.GetValue(Canvas.TopProperty)+rangeBar.Height+17);
         }
 
         private double getkx(int e)
@@ -283,7 +283,7 @@ namespace GeoSoilProfile.SoilViewer
             }
             
             allThings.Add(endSymbol);
-            allThings.Add(KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP);
+            allThings.Add(rangeBar);
             return allThings;
         }
 

@@ -24,7 +24,7 @@ namespace GeoSoilProfile.SoilViewer
                 // spacing grows with chart height. With a last YCoord of 400 the step is 12. This
                 // fails if mainLevelLines is empty.
                 var levelStep = .03 * System.Linq.Enumerable.Last(mainLevelLines).YCoord;
-                var top = (double)KOKFMAMEJDHNLJFNNCMCJKBGGJJEIANMEFLP.GetValue(Canvas.TopProperty) + 0.25;
+                var top = (double)rangeBar.GetValue(Canvas.TopProperty) + 0.25;
                 int lineIndex = 0;
                 // Lines are taken in dictionary enumeration order. X2 is the value divided by the
                 // scale, offset by 0.5 from the base X.
@@ -57,9 +57,9 @@ namespace GeoSoilProfile.SoilViewer
                 ef(label, viewerSettings.chartTextBrush);
                 cx(label, 10d);
                 bottomValueLabels.Add(label);
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(bottomValueLabels[labelIndex], Panel.ZIndexProperty, 100);
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(bottomValueLabels[labelIndex], Canvas.TopProperty, dd(segments[labelIndex]) - 13d);
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(bottomValueLabels[labelIndex], Canvas.LeftProperty, dk(segments[labelIndex]) + 8d);
+                SetElementValue(bottomValueLabels[labelIndex], Panel.ZIndexProperty, 100);
+                SetElementValue(bottomValueLabels[labelIndex], Canvas.TopProperty, dd(segments[labelIndex]) - 13d);
+                SetElementValue(bottomValueLabels[labelIndex], Canvas.LeftProperty, dk(segments[labelIndex]) + 8d);
                 labelIndex++;
             }
 
@@ -67,12 +67,12 @@ namespace GeoSoilProfile.SoilViewer
             // previous entry to match against. It becomes item 0, which is why the loop below
             // starts at labelIndex 1.
             var firstLabel = new TextBlock();
-            ee(firstLabel, AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(GetLabelKx(0), dj(robotUnitSettings)));
+            ee(firstLabel, FormatValue(GetLabelKx(0), dj(robotUnitSettings)));
             ef(firstLabel, viewerSettings.chartTextBrush);
             cx(firstLabel, 10d);
             topValueLabels.Add(firstLabel);
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(topValueLabels[0], Panel.ZIndexProperty, 100);
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(topValueLabels[0], Canvas.TopProperty, db(segments[0]));
+            SetElementValue(topValueLabels[0], Panel.ZIndexProperty, 100);
+            SetElementValue(topValueLabels[0], Canvas.TopProperty, db(segments[0]));
             topValueLabels[0].SetValue(Canvas.LeftProperty, df(segments[0]) + 8d);
 
             labelIndex = 1;
@@ -90,13 +90,13 @@ namespace GeoSoilProfile.SoilViewer
                 if (value != GetLabelKx(valueIndex - 1))
                 {
                     var label = new TextBlock();
-                    ee(label, AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(value, robotUnitSettings.RobotStress));
+                    ee(label, FormatValue(value, robotUnitSettings.RobotStress));
                     ef(label, viewerSettings.chartTextBrush);
                     cx(label, 10d);
                     topValueLabels.Add(label);
-                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(topValueLabels[labelIndex], Panel.ZIndexProperty, 100);
-                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(topValueLabels[labelIndex], Canvas.TopProperty, db(segments[lineIndex]));
-                    AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(topValueLabels[labelIndex], Canvas.LeftProperty, df(segments[lineIndex]) + 8d);
+                    SetElementValue(topValueLabels[labelIndex], Panel.ZIndexProperty, 100);
+                    SetElementValue(topValueLabels[labelIndex], Canvas.TopProperty, db(segments[lineIndex]));
+                    SetElementValue(topValueLabels[labelIndex], Canvas.LeftProperty, df(segments[lineIndex]) + 8d);
                     // This records which line the label sits on so that repositioning can find it
                     // without repeating the value comparison.
                     labelLineValues.Add(lineIndex, value);
@@ -119,13 +119,13 @@ namespace GeoSoilProfile.SoilViewer
             // CreateValueLabels, since it indexes the labels created there.
             for (int valueIndex = 0; valueIndex < results.Count - 1; valueIndex += 2)
             {
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(bottomValueLabels[labelIndex], Canvas.TopProperty, dd(segments[labelIndex]) - 13d);
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(bottomValueLabels[labelIndex], Canvas.LeftProperty, dk(segments[labelIndex]) + 8d);
+                SetElementValue(bottomValueLabels[labelIndex], Canvas.TopProperty, dd(segments[labelIndex]) - 13d);
+                SetElementValue(bottomValueLabels[labelIndex], Canvas.LeftProperty, dk(segments[labelIndex]) + 8d);
                 labelIndex++;
             }
 
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(topValueLabels[0], Canvas.TopProperty, db(segments[0]));
-            AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(topValueLabels[0], Canvas.LeftProperty, df(segments[0]) + 8d);
+            SetElementValue(topValueLabels[0], Canvas.TopProperty, db(segments[0]));
+            SetElementValue(topValueLabels[0], Canvas.LeftProperty, df(segments[0]) + 8d);
 
             labelIndex = 1;
             // The dictionary filled in CreateValueLabels maps each label after the first to the
@@ -133,8 +133,8 @@ namespace GeoSoilProfile.SoilViewer
             // which keeps labelIndex aligned with the label list.
             foreach (var entry in labelLineValues)
             {
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(topValueLabels[labelIndex], Canvas.TopProperty, db(segments[entry.Key]));
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(topValueLabels[labelIndex], Canvas.LeftProperty, df(segments[entry.Key]) + 8d);
+                SetElementValue(topValueLabels[labelIndex], Canvas.TopProperty, db(segments[entry.Key]));
+                SetElementValue(topValueLabels[labelIndex], Canvas.LeftProperty, df(segments[entry.Key]) + 8d);
                 labelIndex++;
             }
         }
@@ -185,14 +185,14 @@ namespace GeoSoilProfile.SoilViewer
             for (int pointIndex = 1; pointIndex < dn(points); pointIndex += 2)
             {
                 var label = new TextBlock();
-                ee(label, AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(GetPairBottomDepth(labelIndex), dm(robotUnitSettings)));
+                ee(label, FormatValue(GetPairBottomDepth(labelIndex), dm(robotUnitSettings)));
                 ef(label, viewerSettings.chartTextBrush);
                 cx(label, 10d);
                 pointLabels.Add(label);
                 // The Z-index of 99 puts point labels just below the value labels, which use 100.
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(pointLabels[labelIndex], Panel.ZIndexProperty, 99);
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(pointLabels[labelIndex], Canvas.TopProperty, (double)eg(points[pointIndex], Canvas.TopProperty) - 9.9);
-                AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(pointLabels[labelIndex], Canvas.LeftProperty, (double)eg(points[pointIndex], Canvas.LeftProperty) + 27d);
+                SetElementValue(pointLabels[labelIndex], Panel.ZIndexProperty, 99);
+                SetElementValue(pointLabels[labelIndex], Canvas.TopProperty, (double)eg(points[pointIndex], Canvas.TopProperty) - 9.9);
+                SetElementValue(pointLabels[labelIndex], Canvas.LeftProperty, (double)eg(points[pointIndex], Canvas.LeftProperty) + 27d);
                 labelIndex++;
             }
         }
