@@ -21,12 +21,12 @@ namespace PilesModule.ViewModel
 		/// </summary>
 		public bool L2IsReadonly
 		{
-			get { return this.JAALKEAINPFPFAHFLJCCLIHBHIFJBDHFCNGJ; }
+			get { return this.l2IsReadonly; }
 			set
 			{
-				if (value != this.JAALKEAINPFPFAHFLJCCLIHBHIFJBDHFCNGJ)
+				if (value != this.l2IsReadonly)
 				{
-					this.JAALKEAINPFPFAHFLJCCLIHBHIFJBDHFCNGJ = value;
+					this.l2IsReadonly = value;
 					OnPropertyChanged("L2IsReadonly");
 				}
 			}
@@ -56,12 +56,12 @@ namespace PilesModule.ViewModel
 
 		public string L2BackgroundColour
 		{
-			get { return this.JDEABHJANONPEMHIEALFKODDGMBGBNJIKDBF; }
+			get { return this.l2BackgroundColour; }
 			set
 			{
-				if (value != this.JDEABHJANONPEMHIEALFKODDGMBGBNJIKDBF)
+				if (value != this.l2BackgroundColour)
 				{
-					this.JDEABHJANONPEMHIEALFKODDGMBGBNJIKDBF = value;
+					this.l2BackgroundColour = value;
 					OnPropertyChanged("L2BackgroundColour");
 				}
 			}
@@ -73,12 +73,12 @@ namespace PilesModule.ViewModel
 		/// </summary>
 		public Visibility SecoundValueLengthUnitVisibility
 		{
-			get { return this.HDCNFOGPNCKCKKPNIJGBJCDAFLLMJIDBMIDI; }
+			get { return this.secoundValueLengthUnitVisibility; }
 			set
 			{
-				if (value != this.HDCNFOGPNCKCKKPNIJGBJCDAFLLMJIDBMIDI)
+				if (value != this.secoundValueLengthUnitVisibility)
 				{
-					this.HDCNFOGPNCKCKKPNIJGBJCDAFLLMJIDBMIDI = value;
+					this.secoundValueLengthUnitVisibility = value;
 					OnPropertyChanged("SecoundValueLengthUnitVisibility");
 				}
 			}
@@ -86,12 +86,12 @@ namespace PilesModule.ViewModel
 
 		public Visibility SecoundValueAreaUnitVisibility
 		{
-			get { return this.OLEDGOPNBLMOCDJEPKAFNPGDJIDOJACCBCOA; }
+			get { return this.secoundValueAreaUnitVisibility; }
 			set
 			{
-				if (value != this.OLEDGOPNBLMOCDJEPKAFNPGDJIDOJACCBCOA)
+				if (value != this.secoundValueAreaUnitVisibility)
 				{
-					this.OLEDGOPNBLMOCDJEPKAFNPGDJIDOJACCBCOA = value;
+					this.secoundValueAreaUnitVisibility = value;
 					OnPropertyChanged("SecoundValueAreaUnitVisibility");
 				}
 			}
@@ -118,10 +118,10 @@ namespace PilesModule.ViewModel
 		// ParametersViewModel.5.cs, out of the build.
 		partial void UpdatePileLabels();
 
-		private bool JAALKEAINPFPFAHFLJCCLIHBHIFJBDHFCNGJ;
-		private string JDEABHJANONPEMHIEALFKODDGMBGBNJIKDBF;
-		private Visibility HDCNFOGPNCKCKKPNIJGBJCDAFLLMJIDBMIDI;
-		private Visibility OLEDGOPNBLMOCDJEPKAFNPGDJIDOJACCBCOA;
+		private bool l2IsReadonly;
+		private string l2BackgroundColour;
+		private Visibility secoundValueLengthUnitVisibility;
+		private Visibility secoundValueAreaUnitVisibility;
 		private bool l2IsEnabled;
 		private string label1;
 		private string label2;
