@@ -14,12 +14,12 @@ namespace SoilsModule.ViewModel
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return this.ENMKLKPEHMGEDMICMGNPKGKDIDONMGMMNEBM;
+				return this.formationLevel;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				this.ENMKLKPEHMGEDMICMGNPKGKDIDONMGMMNEBM = value;
+				this.formationLevel = value;
 				this.OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(0));
 			}
 		}
@@ -28,19 +28,19 @@ namespace SoilsModule.ViewModel
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return this.AACDPKJGCILFEHHIGBNPCCKLJBDFLHECMEAB;
+				return this.isFormationEnabled;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				this.AACDPKJGCILFEHHIGBNPCCKLJBDFLHECMEAB = value;
+				this.isFormationEnabled = value;
 				this.OnPropertyChanged(OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(32));
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void SetCollections()
 		{
-			this.JJHPJANJGNCDECIHMCIAEIGPGHJAHIFOFNNI = new Action(this.RecalculateResults);
+			this.calculateResultsAction = new Action(this.RecalculateResults);
 			base.SetCollections();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -48,50 +48,50 @@ namespace SoilsModule.ViewModel
 		{
 			// The flag is held false while the base reloads rows, so ChangeSoils events raised
 			// during the load start no calculation; one calculation runs after the load ends.
-			this.MPODIIFFEJCDPMBBFNJNBPHDIKPJAPMFOIAJ = false;
+			this.isCalculationEnabled = false;
 			base.LoadRows(null);
-			this.MPODIIFFEJCDPMBBFNJNBPHDIKPJAPMFOIAJ = true;
-			this.AIDGGBFHPFCBDGDHPPEOEGFKICGHNDEHOHBE.CalculateResults();
+			this.isCalculationEnabled = true;
+			this.resultsService.CalculateResults();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void RowDown()
 		{
 			// Held false so a move does not trigger recalculation through ChangeSoils; nothing
 			// recalculates after the move here.
-			this.MPODIIFFEJCDPMBBFNJNBPHDIKPJAPMFOIAJ = false;
+			this.isCalculationEnabled = false;
 			base.RowDown();
-			this.MPODIIFFEJCDPMBBFNJNBPHDIKPJAPMFOIAJ = true;
+			this.isCalculationEnabled = true;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void RowUp()
 		{
-			this.MPODIIFFEJCDPMBBFNJNBPHDIKPJAPMFOIAJ = false;
+			this.isCalculationEnabled = false;
 			base.RowUp();
-			this.MPODIIFFEJCDPMBBFNJNBPHDIKPJAPMFOIAJ = true;
+			this.isCalculationEnabled = true;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void DeleteRow()
 		{
 			// Held false during deletion so ChangeSoils raised by the removal does not
 			// recalculate.
-			this.MPODIIFFEJCDPMBBFNJNBPHDIKPJAPMFOIAJ = false;
+			this.isCalculationEnabled = false;
 			base.DeleteRow();
-			this.MPODIIFFEJCDPMBBFNJNBPHDIKPJAPMFOIAJ = true;
+			this.isCalculationEnabled = true;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void InitializeSoils()
 		{
 			// Held false while the base builds the soils, so setup changes start no calculation.
-			this.MPODIIFFEJCDPMBBFNJNBPHDIKPJAPMFOIAJ = false;
+			this.isCalculationEnabled = false;
 			base.InitializeSoils();
-			this.MPODIIFFEJCDPMBBFNJNBPHDIKPJAPMFOIAJ = true;
+			this.isCalculationEnabled = true;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void ChangeSoils(object sender, PropertyChangedEventArgs e)
 		{
 			// Without the results service there is nothing to recalculate, and the base handler is
 			// also skipped.
-			if (this.AIDGGBFHPFCBDGDHPPEOEGFKICGHNDEHOHBE == null)
+			if (this.resultsService == null)
 			{
 				return;
 			}
@@ -99,11 +99,11 @@ namespace SoilsModule.ViewModel
 			// changes follow the last of them.
 			if (e.PropertyName == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(72))
 			{
-				this.MPODIIFFEJCDPMBBFNJNBPHDIKPJAPMFOIAJ = false;
+				this.isCalculationEnabled = false;
 			}
 			else if (e.PropertyName == OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(88))
 			{
-				this.MPODIIFFEJCDPMBBFNJNBPHDIKPJAPMFOIAJ = true;
+				this.isCalculationEnabled = true;
 			}
 			base.ChangeSoils(sender, e);
 			// While the layout is updating, the base handler still runs but no calculation starts.
@@ -113,18 +113,18 @@ namespace SoilsModule.ViewModel
 			}
 			// Recalculates only when the flag is set and the changed property is not the one
 			// excluded here.
-			if (this.MPODIIFFEJCDPMBBFNJNBPHDIKPJAPMFOIAJ && e.PropertyName != OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(120))
+			if (this.isCalculationEnabled && e.PropertyName != OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI(120))
 			{
-				this.AIDGGBFHPFCBDGDHPPEOEGFKICGHNDEHOHBE.CalculateResults();
+				this.resultsService.CalculateResults();
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void ChangeMethod()
 		{
 			// Held false while the base changes method so its soil events start no calculation.
-			this.MPODIIFFEJCDPMBBFNJNBPHDIKPJAPMFOIAJ = false;
+			this.isCalculationEnabled = false;
 			base.ChangeMethod();
-			this.MPODIIFFEJCDPMBBFNJNBPHDIKPJAPMFOIAJ = true;
+			this.isCalculationEnabled = true;
 		}
 		public ICommand WaterChangeCommand
 		{
@@ -133,38 +133,38 @@ namespace SoilsModule.ViewModel
 			{
 				// Created on first access and then reused, so bindings always get the same
 				// command.
-				if (this.DPIKOAONHDBNMCLNGAMIGGHAMOMNNDKJJGJE == null)
+				if (this.waterChangeCommand == null)
 				{
-					this.DPIKOAONHDBNMCLNGAMIGGHAMOMNNDKJJGJE = new GetCommand<object>(new Action<object>(this.OnWaterChange));
+					this.waterChangeCommand = new GetCommand<object>(new Action<object>(this.OnWaterChange));
 				}
-				return this.DPIKOAONHDBNMCLNGAMIGGHAMOMNNDKJJGJE;
+				return this.waterChangeCommand;
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnWaterChange(object e)
 		{
-			this.AIDGGBFHPFCBDGDHPPEOEGFKICGHNDEHOHBE.ResetSoilCollectionData();
+			this.resultsService.ResetSoilCollectionData();
 		}
 		public ISoilsView CurrentView
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return this.AMMPGAGNHBLMIJKKNHHKGCFNNENPPECCBFBJ;
+				return this.currentView;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				this.AMMPGAGNHBLMIJKKNHHKGCFNNENPPECCBFBJ = value;
+				this.currentView = value;
 				// Setting a null view throws here, since the back reference is written without a
 				// check.
-				this.AMMPGAGNHBLMIJKKNHHKGCFNNENPPECCBFBJ.CurrentViewModel = this;
+				this.currentView.CurrentViewModel = this;
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void RecalculateResults()
 		{
-			this.AIDGGBFHPFCBDGDHPPEOEGFKICGHNDEHOHBE.CalculateResults();
+			this.resultsService.CalculateResults();
 		}
 	}
 }
