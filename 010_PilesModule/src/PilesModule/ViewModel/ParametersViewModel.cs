@@ -115,7 +115,7 @@ namespace PilesModule.ViewModel
 		}
 
 		// The Soil context's captions, set by label kinds the pile model has not, stand in
-		// ParametersViewModel.5.cs, out of the build.
+		// ParametersViewModel.PileLabels.cs, out of the build.
 		partial void UpdatePileLabels();
 
 		private bool l2IsReadonly;
