@@ -107,7 +107,6 @@ namespace ReportModule.Report
             // reads is non-empty.
             if (_kResults.Count > 0 || _KResults.Count > 0)
             {
-                string Precision = PrepareTables.Precision(2);
                 List<LineObject> line = new List<LineObject>();
 
                 RobotUnitSettings unitSettings = new RobotUnitSettings();

@@ -34,7 +34,7 @@ namespace ReportModule.Report
 
             // Two-decimal format string used for the factors and loads; dimension, area and
             // inertias go through unit conversion instead.
-            string precision = (string)PrepareTables.Precision(2);
+            string precision = PrepareTables.Precision(2);
 
             foreach (PileDataModel param in this.pileParameters)
             {

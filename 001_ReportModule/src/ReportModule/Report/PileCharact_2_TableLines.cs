@@ -31,7 +31,7 @@ namespace ReportModule.Report
 
             // The same two-decimal format is used for the four plain numeric columns only.
             // Unit-bearing values are formatted by UnitsHelper instead.
-            string style = (string)PrepareTables.Precision(2);
+            string style = PrepareTables.Precision(2);
 
             foreach (var parameter in PileParameters)
             {

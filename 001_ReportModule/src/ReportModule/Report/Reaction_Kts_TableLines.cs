@@ -39,7 +39,6 @@ namespace ReportModule.Report
             if (wasError)
                 return;
 
-            string awd = (string)PrepareTables.Precision(2);
             foreach (var item in _kxResults)
             {
                 try

@@ -63,7 +63,6 @@ namespace ReportModule.Report
             if (wasError)
                 return;
 
-            string awd = (string)PrepareTables.Precision(2);
             foreach (var item in _kxResults)
             {
                 try

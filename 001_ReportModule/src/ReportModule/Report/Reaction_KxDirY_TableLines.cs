@@ -36,7 +36,6 @@ namespace ReportModule.Report
             // Lines stays an empty list, never null.
             if (kxResults.Count <= 0 || KxResults.Count <= 0) return;
 
-            string precision = PrepareTables.Precision(2);
             List<LineObject> temp;
             foreach (var item in KxResults)
             {

@@ -85,10 +85,10 @@ namespace ReportModule.ViewModel
                         // path.
                         ReportService.PrepareReports(false);
 
-                        FlowDocument flowDocument = ReportService.ReportDocument as FlowDocument;
+                        FlowDocument flowDocument = ReportService.ReportDocument;
 
-                        // If the service has produced no document, or one that is not a
-                        // FlowDocument, the command returns before any print dialog is shown.
+                        // If the service has produced no document, the command returns before
+                        // any print dialog is shown.
                         if (flowDocument == null)
                             return;
 
@@ -147,7 +147,7 @@ namespace ReportModule.ViewModel
                         {
                             ReportService.PrepareReports(true);
 
-                            FlowDocument flowDocument = ReportService.ReportDocument as FlowDocument;
+                            FlowDocument flowDocument = ReportService.ReportDocument;
 
                             if (flowDocument != null)
                             {
