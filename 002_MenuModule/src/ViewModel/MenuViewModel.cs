@@ -306,7 +306,7 @@ namespace MenuModule.ViewModel
             this._resultsService = _resultsService;
 
             //La fermeture de la fenêtre principale propose la sauvegarde
-            ((Window)Application.Current.MainWindow).Closing += MainWindow_Closing;
+            Application.Current.MainWindow.Closing += MainWindow_Closing;
         }
 
         /// <summary>
@@ -573,9 +573,6 @@ namespace MenuModule.ViewModel
                 string res = saveDialog.FileName;
                 WriteFile(res);
             }
-
-
-            saveDialog = null;
         }
 
         /// <summary>
@@ -646,7 +643,7 @@ namespace MenuModule.ViewModel
                             ProjectProperties.GetThis.ElementName = (string)LoadPlatformParameter("ElementName", newProgram, Platform.Parameter.ParameterType.String);
 
                         if (newProgram.Parameters.ContainsKey("CurrentPileDim"))
-                            ((PileDataModel)_resultsLoad.pileDataModel).CurrentSection = ((string)LoadPlatformParameter("CurrentPileDim", newProgram, Platform.Parameter.ParameterType.String) == "Square")
+                            _resultsLoad.pileDataModel.CurrentSection = ((string)LoadPlatformParameter("CurrentPileDim", newProgram, Platform.Parameter.ParameterType.String) == "Square")
                                 ? PileDataModel.AllSections.S01_Square
                                 : PileDataModel.AllSections.S00_Circular;
 
@@ -654,31 +651,31 @@ namespace MenuModule.ViewModel
                         if (newProgram.Parameters.ContainsKey("dDiam")
                             && double.TryParse(LoadPlatformParameter("dDiam", newProgram, Platform.Parameter.ParameterType.Double).Value, out NewDim))
                         {
-                            if (((PileDataModel)_resultsLoad.pileDataModel).CurrentSection == PileDataModel.AllSections.S01_Square)
-                                ((PileDataModel)_resultsLoad.pileDataModel).Square_A = NewDim;
-                            else if (((PileDataModel)_resultsLoad.pileDataModel).CurrentSection == PileDataModel.AllSections.S00_Circular)
-                                ((PileDataModel)_resultsLoad.pileDataModel).Circle_D = NewDim;
+                            if (_resultsLoad.pileDataModel.CurrentSection == PileDataModel.AllSections.S01_Square)
+                                _resultsLoad.pileDataModel.Square_A = NewDim;
+                            else if (_resultsLoad.pileDataModel.CurrentSection == PileDataModel.AllSections.S00_Circular)
+                                _resultsLoad.pileDataModel.Circle_D = NewDim;
                         }
 
                         if (newProgram.Parameters.ContainsKey("LatEarth"))
-                            ((PileDataModel)_resultsLoad.pileDataModel).Length = (double)LoadPlatformParameter("LatEarth", newProgram, Platform.Parameter.ParameterType.Double);
+                            _resultsLoad.pileDataModel.Length = (double)LoadPlatformParameter("LatEarth", newProgram, Platform.Parameter.ParameterType.Double);
 
                         if (newProgram.Parameters.ContainsKey("MSoilLayers"))
-                            ((PileDataModel)_resultsLoad.pileDataModel).M = (int)LoadPlatformParameter("MSoilLayers", newProgram, Platform.Parameter.ParameterType.Integer);
+                            _resultsLoad.pileDataModel.M = (int)LoadPlatformParameter("MSoilLayers", newProgram, Platform.Parameter.ParameterType.Integer);
 
                         if (newProgram.Parameters.ContainsKey("NSoilLayers"))
-                            ((PileDataModel)_resultsLoad.pileDataModel).N = (int)LoadPlatformParameter("NSoilLayers", newProgram, Platform.Parameter.ParameterType.Integer);
+                            _resultsLoad.pileDataModel.N = (int)LoadPlatformParameter("NSoilLayers", newProgram, Platform.Parameter.ParameterType.Integer);
 
                         if (newProgram.Parameters.ContainsKey("R11"))
                         {
-                            ((PileDataModel)_resultsLoad.pileDataModel).R11 = (double)LoadPlatformParameter("R11", newProgram, Platform.Parameter.ParameterType.Double);
-                            ((PileDataModel)_resultsLoad.pileDataModel).R12 = ((PileDataModel)_resultsLoad.pileDataModel).R11;
+                            _resultsLoad.pileDataModel.R11 = (double)LoadPlatformParameter("R11", newProgram, Platform.Parameter.ParameterType.Double);
+                            _resultsLoad.pileDataModel.R12 = _resultsLoad.pileDataModel.R11;
                         }
 
                         if (newProgram.Parameters.ContainsKey("R21"))
                         {
-                            ((PileDataModel)_resultsLoad.pileDataModel).R21 = (double)LoadPlatformParameter("R21", newProgram, Platform.Parameter.ParameterType.Double);
-                            ((PileDataModel)_resultsLoad.pileDataModel).R22 = ((PileDataModel)_resultsLoad.pileDataModel).R21;
+                            _resultsLoad.pileDataModel.R21 = (double)LoadPlatformParameter("R21", newProgram, Platform.Parameter.ParameterType.Double);
+                            _resultsLoad.pileDataModel.R22 = _resultsLoad.pileDataModel.R21;
                         }
 
                         ProjectProperties.GetThis.FileNameWithPath = entryPoint.Name != null ? entryPoint.Name : string.Empty;
@@ -833,8 +830,7 @@ namespace MenuModule.ViewModel
         /// </summary>
         private static Platform.Parameter CreatePlatformParameter(double value, string name, string group)
         {
-            Platform.Parameter parameter = null;
-            parameter = (Platform.Parameter)value;
+            Platform.Parameter parameter = (Platform.Parameter)value;
             parameter.Name = name;
             parameter.Group = group;
             return parameter;
@@ -845,8 +841,7 @@ namespace MenuModule.ViewModel
         /// </summary>
         private static Platform.Parameter CreatePlatformParameter(string value, string name, string group)
         {
-            Platform.Parameter parameter = null;
-            parameter = (Platform.Parameter)value;
+            Platform.Parameter parameter = (Platform.Parameter)value;
             parameter.Name = name;
             parameter.Group = group;
             return parameter;
@@ -857,8 +852,7 @@ namespace MenuModule.ViewModel
         /// </summary>
         private static Platform.Parameter CreatePlatformParameter(int value, string name, string group)
         {
-            Platform.Parameter parameter = null;
-            parameter = (Platform.Parameter)value;
+            Platform.Parameter parameter = (Platform.Parameter)value;
             parameter.Name = name;
             parameter.Group = group;
             return parameter;
@@ -869,8 +863,7 @@ namespace MenuModule.ViewModel
         /// </summary>
         private static Platform.Parameter CreatePlatformParameter(bool value, string name, string group)
         {
-            Platform.Parameter parameter = null;
-            parameter = (Platform.Parameter)value;
+            Platform.Parameter parameter = (Platform.Parameter)value;
             parameter.Name = name;
             parameter.Group = group;
             return parameter;
