@@ -47,11 +47,11 @@ namespace TabModule.SideMenu
 			try
 			{
 				ComboBoxSetUnitPrecision comboBox = sender as ComboBoxSetUnitPrecision;
-				string groupName = (string)comboBox.GroupUnitName;
+				string groupName = comboBox.GroupUnitName;
 				XElement unit;
 				// The precision list only changes precision; the unit and factor come from the
 				// unit already stored for this group.
-				RobotUnitSettings.Instance.Dictionary.TryGetValue((string)comboBox.GroupUnitName, out unit);
+				RobotUnitSettings.Instance.Dictionary.TryGetValue(comboBox.GroupUnitName, out unit);
 				string unitName = unit.FirstAttribute.Value;
 				double factor;
 				double.TryParse(unit.FirstAttribute.NextAttribute.NextAttribute.Value, NumberStyles.Any, CultureInfo.InvariantCulture, out factor);
