@@ -13,10 +13,8 @@ namespace GeoSoilDatabase.DB
         //GetApplicationDataBasesFolder
         public static string GetApplicationDataBasesFolder()
         {
-            string applicationFolderAll = String.Empty;
-            string applicationFolder = String.Empty;
-            applicationFolder = CommonFileUtils.GetApplicationDocumentsFolder(ResourceGeoDB.ApplicationFolder);
-            applicationFolderAll = Path.Combine(applicationFolder, ResourceGeoDB.DataBasesFolder);
+            string applicationFolder = CommonFileUtils.GetApplicationDocumentsFolder(ResourceGeoDB.ApplicationFolder);
+            string applicationFolderAll = Path.Combine(applicationFolder, ResourceGeoDB.DataBasesFolder);
             // The folder is created before its path is returned, so callers can write database
             // files there straight away.
             CreateFolder(applicationFolderAll);

@@ -27,9 +27,8 @@ namespace GeoSoilDatabase.DB
                 if (normName != null)
                 {
                     // The norm record is looked up by the entity's current G_Name in the active
-                    // culture's database, and its parameters are copied into the sender. The cast
-                    // throws if ModifiedName returns another type.
-                    daughterEntity = (GeoSoilEntity)GeoSoilDatabase.DB.Norm.NormParameter.ModifiedName(normName.G_Name, GeoSoilDatabase.DB.Norm.NormParameter.CultureDBName);
+                    // culture's database, and its parameters are copied into the sender.
+                    daughterEntity = GeoSoilDatabase.DB.Norm.NormParameter.ModifiedName(normName.G_Name, GeoSoilDatabase.DB.Norm.NormParameter.CultureDBName);
                     daughterEntity.CopyParameters(ref normName);
                 }
             }

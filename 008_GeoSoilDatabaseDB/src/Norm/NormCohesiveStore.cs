@@ -110,7 +110,7 @@ namespace GeoSoilDatabase.DB.Norm
 
             // The three colour bytes are combined into an int and then widened to long for
             // G_Color.
-            SetCSColor(geoSoilEntity, (long)GetColor((byte)userCohesiveSoil.ColourR, (byte)userCohesiveSoil.ColourG, (byte)userCohesiveSoil.ColourB));
+            SetCSColor(geoSoilEntity, GetColor((byte)userCohesiveSoil.ColourR, (byte)userCohesiveSoil.ColourG, (byte)userCohesiveSoil.ColourB));
 
             SetCSNaturalMoisture(geoSoilEntity, (double)charactCohesive.Moisture);
             SetCSGammaD(geoSoilEntity, (double)charactCohesive.WetDensity);

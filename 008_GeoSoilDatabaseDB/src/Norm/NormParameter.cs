@@ -307,7 +307,7 @@ namespace GeoSoilDatabase.DB.Norm
                         // Sb is passed to GetMiFrictionCoef as the first argument; the cohesive
                         // path uses 1.1 here while the non-cohesive path in ModifiedID uses 1.
                         double Sb = 1.1;
-                        string consolid = (string)geoSoilEntity.G_Consolid;
+                        string consolid = geoSoilEntity.G_Consolid;
                         // ModifiedConsolid reads G_IDIL, not the IL parameter, and this method
                         // never stores IL into G_IDIL, so callers must set G_IDIL to the new index
                         // beforehand or E0, FIU and Cu are derived from the old value.
@@ -352,7 +352,7 @@ namespace GeoSoilDatabase.DB.Norm
                         // The result is ignored, so when the moisture type is invalid or no row is
                         // found, density and moisture keep their old values and the stiffness
                         // parameters below are still recomputed.
-                        ModifiedMoistureType(ref geoSoilEntity, (string)geoSoilEntity.G_MoistureType);
+                        ModifiedMoistureType(ref geoSoilEntity, geoSoilEntity.G_MoistureType);
 
                         string group = geoSoilEntity.G_Group;
                         NonCohesiveProperty nonCohesiveProperty =
@@ -425,7 +425,7 @@ namespace GeoSoilDatabase.DB.Norm
         {
             bool result = false;
 
-            string consolid = (string)geoSoilEntity.G_Consolid;
+            string consolid = geoSoilEntity.G_Consolid;
 
             // A set consolidation marks the soil as cohesive and takes precedence over a moisture
             // type; a soil carrying both is always treated as cohesive.
@@ -435,7 +435,7 @@ namespace GeoSoilDatabase.DB.Norm
                 || consolid == NormUserParameters.CONSOLIDATION_ES)
                 return ModifiedIL(ref geoSoilEntity, IDIL);
 
-            string moistureType = (string)geoSoilEntity.G_MoistureType;
+            string moistureType = geoSoilEntity.G_MoistureType;
 
             if (moistureType == NormUserParameters.MOISTURE_TYPE_MD
                 || moistureType == NormUserParameters.MOISTURE_TYPE_MW

@@ -93,11 +93,11 @@ namespace GeoSoilDatabase.DB.Norm
 
             // SoilState holds a numeric row ID as text; a non-numeric value leaves G_CompSoil
             // unset.
-            string stateString = (string)iUserSoil.SoilState;
+            string stateString = iUserSoil.SoilState;
             bool success = int.TryParse(stateString, out userNonCohesiveSoil_MoistureID);
             if (success)
             {
-                SoilState soilState = NormRowStore.GetSoilStateRow((int)userNonCohesiveSoil_MoistureID, geoDBEntities);
+                SoilState soilState = NormRowStore.GetSoilStateRow(userNonCohesiveSoil_MoistureID, geoDBEntities);
                 if (soilState != null)
                 {
                     geoSoilEntity.G_CompSoil = soilState.SoilState1;
@@ -119,7 +119,7 @@ namespace GeoSoilDatabase.DB.Norm
             {
                 int moistureTypeID = 0;
                 // For non-cohesive soils the same SoilState ID is looked up as a moisture type.
-                success = int.TryParse((string)iUserSoil.SoilState, out moistureTypeID);
+                success = int.TryParse(iUserSoil.SoilState, out moistureTypeID);
                 if (success)
                 {
                     MoistureType moistureType = NormRowStore.GetMoistureTypeRow(moistureTypeID, geoDBEntities);
