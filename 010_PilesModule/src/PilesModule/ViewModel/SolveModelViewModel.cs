@@ -21,7 +21,7 @@ namespace PilesModule.ViewModel
             // An empty property name tells WPF bindings that every property changed, so all
             // localized texts refresh when the culture changes.
             CultureInfoResourceManager.CultureInfoChanged += (_, __) => OnPropertyChanged("");
-            PileDataModel pDataModel = PileDataModel.GetPileModel() as PileDataModel;
+            PileDataModel pDataModel = PileDataModel.GetPileModel();
             // The stored enum value is used directly as an index into the localized list, so the
             // enum order must match the order the names are added.
             if ((int)pDataModel.CurrentSupportsDistribution < AllSupportsDistriburions.Count)
@@ -42,12 +42,12 @@ namespace PilesModule.ViewModel
             {
                 // Each read rebuilds the name list, so the returned name always follows the
                 // current culture.
-                int index = (int)(PileDataModel.GetPileModel() as PileDataModel).CurrentSupportsDistribution;
+                int index = (int)PileDataModel.GetPileModel().CurrentSupportsDistribution;
                 if (index < AllSupportsDistriburions.Count())
                 {
                     // The visibility flags are refreshed on every read, which keeps them in step
                     // when the model is changed from elsewhere.
-                    AIsVisible = ((PileDataModel.GetPileModel() as PileDataModel).CurrentSupportsDistribution != PileDataModel.AllSupportsDistributions.ListOfPointsIsUsed);
+                    AIsVisible = (PileDataModel.GetPileModel().CurrentSupportsDistribution != PileDataModel.AllSupportsDistributions.ListOfPointsIsUsed);
                     ZonesAreVisible = !AIsVisible;
                     return allSupportsDistributions[index];
                 }
@@ -65,9 +65,9 @@ namespace PilesModule.ViewModel
                 if (index < 0)
                     return;
                 currentDistributionAlongAxis = value;
-                (PileDataModel.GetPileModel() as PileDataModel).CurrentSupportsDistribution = (PileDataModel.AllSupportsDistributions)index;
-                (PileDataModel.GetPileModel() as PileDataModel).CurrentSupportsDistributionName = currentDistributionAlongAxis;
-                AIsVisible = ((PileDataModel.GetPileModel() as PileDataModel).CurrentSupportsDistribution != PileDataModel.AllSupportsDistributions.ListOfPointsIsUsed);
+                PileDataModel.GetPileModel().CurrentSupportsDistribution = (PileDataModel.AllSupportsDistributions)index;
+                PileDataModel.GetPileModel().CurrentSupportsDistributionName = currentDistributionAlongAxis;
+                AIsVisible = (PileDataModel.GetPileModel().CurrentSupportsDistribution != PileDataModel.AllSupportsDistributions.ListOfPointsIsUsed);
                 ZonesAreVisible = !AIsVisible;
                 OnPropertyChanged("SupportsDistributionAlongAxis");
             }
@@ -76,14 +76,14 @@ namespace PilesModule.ViewModel
         // "Supports Distribution" (A) along the pile
         public double A
         {
-            get { return (PileDataModel.GetPileModel() as PileDataModel).SupportsDist_A; }
+            get { return PileDataModel.GetPileModel().SupportsDist_A; }
             set
             {
                 // Equal values raise no notification, which avoids loops between the binding and
                 // the model.
-                if (value != (PileDataModel.GetPileModel() as PileDataModel).SupportsDist_A)
+                if (value != PileDataModel.GetPileModel().SupportsDist_A)
                 {
-                    (PileDataModel.GetPileModel() as PileDataModel).SupportsDist_A  = value;
+                    PileDataModel.GetPileModel().SupportsDist_A  = value;
                     OnPropertyChanged("A");
                 }
             }
@@ -91,15 +91,15 @@ namespace PilesModule.ViewModel
 
         public double HI
         {
-            get { return (PileDataModel.GetPileModel() as PileDataModel).HI; }
+            get { return PileDataModel.GetPileModel().HI; }
             set
             {
                 // A zone depth greater than the pile length is ignored without any error, and the
                 // bound value stays as it was.
-                bool ZoneExists = value <= (PileDataModel.GetPileModel() as PileDataModel).Length;
-                if (value != (PileDataModel.GetPileModel() as PileDataModel).HI && ZoneExists)
+                bool ZoneExists = value <= PileDataModel.GetPileModel().Length;
+                if (value != PileDataModel.GetPileModel().HI && ZoneExists)
                 {
-                    (PileDataModel.GetPileModel() as PileDataModel).HI = value;
+                    PileDataModel.GetPileModel().HI = value;
                     OnPropertyChanged("HI");
                     // HII has no setter, so it is notified here because a change to HI can change
                     // what the model returns for HII.
@@ -109,20 +109,20 @@ namespace PilesModule.ViewModel
         }
         public double HII
         {
-            get { return (PileDataModel.GetPileModel() as PileDataModel).HII; }
+            get { return PileDataModel.GetPileModel().HII; }
         }
 
         public double AI
         {
-            get { return (PileDataModel.GetPileModel() as PileDataModel).AI; }
+            get { return PileDataModel.GetPileModel().AI; }
             set
             {
                 // The flag only records that the value differs; no range check is made on AI or
                 // AII.
-                bool ZoneExists = (value != (PileDataModel.GetPileModel() as PileDataModel).AI);
+                bool ZoneExists = (value != PileDataModel.GetPileModel().AI);
                 if (ZoneExists)
                 {
-                    (PileDataModel.GetPileModel() as PileDataModel).AI = value;
+                    PileDataModel.GetPileModel().AI = value;
                     OnPropertyChanged("AI");
                 }
             }
@@ -130,13 +130,13 @@ namespace PilesModule.ViewModel
 
         public double AII
         {
-            get { return (PileDataModel.GetPileModel() as PileDataModel).AII; }
+            get { return PileDataModel.GetPileModel().AII; }
             set
             {
-                bool ZoneExists = (value != (PileDataModel.GetPileModel() as PileDataModel).AII);
+                bool ZoneExists = (value != PileDataModel.GetPileModel().AII);
                 if (ZoneExists)
                 {
-                    (PileDataModel.GetPileModel() as PileDataModel).AII = value;
+                    PileDataModel.GetPileModel().AII = value;
                     OnPropertyChanged("AII");
                 }
             }
