@@ -168,7 +168,7 @@ namespace CommonControls
                 if (InnerContextMenu.Items == null)
                     return;
 
-                HitColumnPropertyName = (string)dgt.Columns[info.ColumnIndex].DataPropertyName;
+                HitColumnPropertyName = dgt.Columns[info.ColumnIndex].DataPropertyName;
                 var contentmenuPoint = this.PointToScreen(new System.Windows.Point(e.X, e.Y));
 
                 if (InnerContextMenu.Items.Count == 4)

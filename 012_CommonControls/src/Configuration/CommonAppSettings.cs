@@ -265,17 +265,17 @@ namespace CommonControls.Configuration
                 {
                     if (member.PropertyType.IsArray) continue;
 
-                    if (propName == null || propName == (string)member.Name)
+                    if (propName == null || propName == member.Name)
                     {
                         if (!HasSkipThisAttribute(member) && !HasDoNotSaveAttribute(member))
                         {
                             if (config.AppSettings.Settings[member.Name] != null)
                             {
-                                config.AppSettings.Settings.Remove((string)member.Name);
+                                config.AppSettings.Settings.Remove(member.Name);
                             }
                             tmpObj = member.GetValue(this, null);
                             if (tmpObj == null) continue;
-                            config.AppSettings.Settings.Add((string)member.Name, tmpObj.ToString());
+                            config.AppSettings.Settings.Add(member.Name, tmpObj.ToString());
                         }
                     }
                 }

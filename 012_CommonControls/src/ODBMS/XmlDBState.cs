@@ -84,7 +84,7 @@ namespace CommonControls.ODBMS
 
             #region Step 1: Find the class node
 
-            classNode = (XmlNode)MainNode.SelectSingleNode(typeString);
+            classNode = MainNode.SelectSingleNode(typeString);
 
             #endregion
 
@@ -182,7 +182,7 @@ namespace CommonControls.ODBMS
 
             if (XmlDBState.Path != null)
             {
-                ((XmlDocument)Database).Save(XmlDBState.Path);
+                Database.Save(XmlDBState.Path);
             }
         }
         

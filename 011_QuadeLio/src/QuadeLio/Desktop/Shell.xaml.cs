@@ -48,7 +48,7 @@ namespace QuadeLio.Desktop
             try
             {
                 //Add window icon
-                this.Icon = (ImageSource)CommonImagesSources.ApplicationIcon;
+                this.Icon = CommonImagesSources.ApplicationIcon;
                 this.Title = CommonStrings.ApplicationName;
             }
             catch
@@ -77,7 +77,7 @@ namespace QuadeLio.Desktop
                 // An empty setting yields null rather than a parse error.
                 if (nodeValue != string.Empty)
                 {
-                    xm = (System.Xml.Linq.XElement)System.Xml.Linq.XElement.Parse(nodeValue);
+                    xm = System.Xml.Linq.XElement.Parse(nodeValue);
                 }
             }
             catch (System.Configuration.SettingsPropertyNotFoundException e)
