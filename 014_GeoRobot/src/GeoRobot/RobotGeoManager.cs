@@ -46,7 +46,7 @@ namespace GeoRobot
             // Connects once per instance. IsActiveRobot is true only when a connection exists and
             // the application window is visible; a hidden but connected instance still counts as
             // connected elsewhere.
-            RobotGeoData.GetThis.IsActiveRobot = (_aplication = (IRobotApplication)RobotConnection.Connection(false)) != null && _aplication.Visible != 0;
+            RobotGeoData.GetThis.IsActiveRobot = (_aplication = RobotConnection.Connection(false)) != null && _aplication.Visible != 0;
         }
 
         /// <summary>

@@ -66,7 +66,7 @@ namespace GeoRobot
     [MethodImpl(MethodImplOptions.NoInlining)]
     public override string ToString()
     {
-      return string.Format(StringTable.Get(3508), (object) this.id, (object) this.x, (object) this.y, (object) this.z);
+      return string.Format(StringTable.Get(3508), this.id, this.x, this.y, this.z);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

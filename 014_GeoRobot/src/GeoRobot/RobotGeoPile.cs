@@ -143,10 +143,10 @@ namespace GeoRobot
     [MethodImpl(MethodImplOptions.NoInlining)]
     public override string ToString()
     {
-      string str1 = string.Format(StringTable.Get(3586), (object) this.id, (object) this.firstNode.Id.ToString(), (object) this.secondNode.Id.ToString(), (object) this.Length());
-      string str2 = string.Format(StringTable.Get(3672), (object) str1, (object) this.firstNode.ToString(), (object) this.secondNode.ToString(), (object) this.crossSection.ToString());
+      string str1 = string.Format(StringTable.Get(3586), this.id, this.firstNode.Id.ToString(), this.secondNode.Id.ToString(), this.Length());
+      string str2 = string.Format(StringTable.Get(3672), str1, this.firstNode.ToString(), this.secondNode.ToString(), this.crossSection.ToString());
       // The coefficients appear in the order R21, R22, R11, R12, each with its own format string.
-      return str2 + string.Format(StringTable.Get(3716), (object) this.R21.ToString(StringTable.Get(3832)), (object) this.R22.ToString(StringTable.Get(3840)), (object) this.R11.ToString(StringTable.Get(3848)), (object) this.R12.ToString(StringTable.Get(3856)));
+      return str2 + string.Format(StringTable.Get(3716), this.R21.ToString(StringTable.Get(3832)), this.R22.ToString(StringTable.Get(3840)), this.R11.ToString(StringTable.Get(3848)), this.R12.ToString(StringTable.Get(3856)));
     }
   }
 }

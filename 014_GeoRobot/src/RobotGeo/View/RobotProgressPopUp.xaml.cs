@@ -46,7 +46,7 @@ namespace RobotGeo.View
             {
                 // Cancellation is checked only between sleeps, so a cancel request can take up to
                 // 500 ms to take effect.
-                if ((worker as BackgroundWorker).CancellationPending == true)
+                if (worker.CancellationPending == true)
                 {
                     e.Cancel = true;
                     break;
