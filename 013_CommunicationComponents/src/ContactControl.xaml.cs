@@ -197,8 +197,7 @@ namespace CommunicationComponents
             // ASCII turns non-ASCII characters into '?' before encoding; a version string of "1.2"
             // gives "MS4y".
             Byte[] toEncodeAsBytes = System.Text.Encoding.ASCII.GetBytes(toEncode);
-            String returnValue = System.Convert.ToBase64String(toEncodeAsBytes);
-            return returnValue;
+            return System.Convert.ToBase64String(toEncodeAsBytes);
         }
     }
 }

@@ -132,9 +132,7 @@ namespace GeoSoilDatabase.DB.Norm
             B = (Double)nonCohesiveProperty.ShearAngleCurveCoefB;
 
             // The linear fit gives degrees, the unit GetMiFrictionCoef takes.
-            Double result = A * ID + B;
-
-            return result;
+            return A * ID + B;
         }
         #endregion
     }

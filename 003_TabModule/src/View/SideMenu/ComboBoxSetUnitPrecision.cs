@@ -125,9 +125,8 @@ namespace TabModule.View.SideMenu
     private string GetValueFormatString(string unitName)
     {
       XElement unitElement = GetUnitSettings().Dictionary[unitName];
-      string formatString = unitElement.Attribute("ValueFormat")
+      return unitElement.Attribute("ValueFormat")
                  .Value;
-      return formatString;
     }
 
     static ComboBoxSetUnitPrecision()

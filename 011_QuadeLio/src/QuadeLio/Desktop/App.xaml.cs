@@ -436,8 +436,7 @@ namespace QuadeLio.Desktop
             // The handler removes itself before loading, so it runs only once and a failed load
             // cannot recurse into it.
             AppDomain.CurrentDomain.AssemblyResolve -= OnAssemblyResolve;
-            Assembly concretedAssembly = Assembly.LoadFile(assemblyPath);
-            return concretedAssembly;
+            return Assembly.LoadFile(assemblyPath);
         }
         #endregion
         #region Visual Control
