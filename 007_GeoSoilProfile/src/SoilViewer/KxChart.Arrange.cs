@@ -7,7 +7,7 @@ namespace GeoSoilProfile.SoilViewer {
             // Only odd indices are visited, so every second ellipse in the list is treated as a
             // marker point; index counts those visits and selects the matching shape in each
             // parallel list.
-            for (int i = 1; i < dn (points); i += 2)
+            for (int i = 1; i < points.Count; i += 2)
             {
                 System.Windows.Shapes.Ellipse ellipse = points [i];
                 // In Ks and Kw modes each point gets two shapes placed on its vertical centre,
@@ -17,39 +17,39 @@ namespace GeoSoilProfile.SoilViewer {
                 {
                     // The vertical centre is Top plus half of de(ellipse), nudged down by 0.5; for
                     // Top 100 and de 10 the shape goes to 105.5.
-                    SetElementValue (scaleMarkerHeads [index], System.Windows.Controls.Canvas.TopProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
-                    SetElementValue (scaleMarkerHeads [index], System.Windows.Controls.Canvas.LeftProperty, (double) ellipse.GetValue (System.Windows.Controls.Canvas.LeftProperty) + dg (ellipse) - 10d);
-                    SetElementValue (scaleTicks [index], System.Windows.Controls.Canvas.TopProperty, (double) ellipse.GetValue (System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
-                    SetElementValue (scaleTicks [index], System.Windows.Controls.Canvas.LeftProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.LeftProperty) + ellipse.Width - 10d);
+                    SetElementValue (scaleMarkerHeads [index], System.Windows.Controls.Canvas.TopProperty, (double) ellipse.GetValue (System.Windows.Controls.Canvas.TopProperty) + ellipse.Height / 2d + 0.5);
+                    SetElementValue (scaleMarkerHeads [index], System.Windows.Controls.Canvas.LeftProperty, (double) ellipse.GetValue (System.Windows.Controls.Canvas.LeftProperty) + ellipse.Width - 10d);
+                    SetElementValue (scaleTicks [index], System.Windows.Controls.Canvas.TopProperty, (double) ellipse.GetValue (System.Windows.Controls.Canvas.TopProperty) + ellipse.Height / 2d + 0.5);
+                    SetElementValue (scaleTicks [index], System.Windows.Controls.Canvas.LeftProperty, (double) ellipse.GetValue (System.Windows.Controls.Canvas.LeftProperty) + ellipse.Width - 10d);
                     // Once index reaches that count, the point falls back to the first entry of
                     // the two lists the other modes use, so those shapes are reused rather than
                     // indexed past the end.
-                    if (index < dt (guideLines))
+                    if (index < guideLines.Count)
                     {
                         // Both ends of the connector take the same Y, so it is drawn horizontal at
                         // the point's centre, offset by 0.05 rather than the 0.5 used for the
                         // shapes.
-                        guideLines [index].Y1 = (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.05;
-                        cu (guideLines [index], (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.05);
-                        guideLines [index].X1 = (double) eg (ellipse, System.Windows.Controls.Canvas.LeftProperty) + dg (ellipse);
+                        guideLines [index].Y1 = (double) ellipse.GetValue (System.Windows.Controls.Canvas.TopProperty) + ellipse.Height / 2d + 0.05;
+                        guideLines [index].Y2 = (double) ellipse.GetValue (System.Windows.Controls.Canvas.TopProperty) + ellipse.Height / 2d + 0.05;
+                        guideLines [index].X1 = (double) ellipse.GetValue (System.Windows.Controls.Canvas.LeftProperty) + ellipse.Width;
                         // The far end is set 51 units right of df of the same line, giving a
                         // fixed-length connector; for df 120 it ends at 171.
-                        cs (guideLines [index], df (guideLines [index]) + 51d);
+                        guideLines [index].X2 = guideLines [index].X1 + 51d;
                     }
                     else
                     {
-                        SetElementValue (markerHeads [0], System.Windows.Controls.Canvas.TopProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
-                        SetElementValue (markerHeads [0], System.Windows.Controls.Canvas.LeftProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.LeftProperty) + dg (ellipse));
-                        SetElementValue (markerLines [0], System.Windows.Controls.Canvas.TopProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
-                        SetElementValue (markerLines [0], System.Windows.Controls.Canvas.LeftProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.LeftProperty) + dg (ellipse) + 1d);
+                        SetElementValue (markerHeads [0], System.Windows.Controls.Canvas.TopProperty, (double) ellipse.GetValue (System.Windows.Controls.Canvas.TopProperty) + ellipse.Height / 2d + 0.5);
+                        SetElementValue (markerHeads [0], System.Windows.Controls.Canvas.LeftProperty, (double) ellipse.GetValue (System.Windows.Controls.Canvas.LeftProperty) + ellipse.Width);
+                        SetElementValue (markerLines [0], System.Windows.Controls.Canvas.TopProperty, (double) ellipse.GetValue (System.Windows.Controls.Canvas.TopProperty) + ellipse.Height / 2d + 0.5);
+                        SetElementValue (markerLines [0], System.Windows.Controls.Canvas.LeftProperty, (double) ellipse.GetValue (System.Windows.Controls.Canvas.LeftProperty) + ellipse.Width + 1d);
                     }
                 }
                 else
                 {
-                    SetElementValue (markerHeads [index], System.Windows.Controls.Canvas.TopProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
-                    SetElementValue (markerHeads [index], System.Windows.Controls.Canvas.LeftProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.LeftProperty) + dg (ellipse));
-                    SetElementValue (markerLines [index], System.Windows.Controls.Canvas.TopProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.TopProperty) + de (ellipse) / 2d + 0.5);
-                    SetElementValue (markerLines [index], System.Windows.Controls.Canvas.LeftProperty, (double) eg (ellipse, System.Windows.Controls.Canvas.LeftProperty) + dg (ellipse) + 1d);
+                    SetElementValue (markerHeads [index], System.Windows.Controls.Canvas.TopProperty, (double) ellipse.GetValue (System.Windows.Controls.Canvas.TopProperty) + ellipse.Height / 2d + 0.5);
+                    SetElementValue (markerHeads [index], System.Windows.Controls.Canvas.LeftProperty, (double) ellipse.GetValue (System.Windows.Controls.Canvas.LeftProperty) + ellipse.Width);
+                    SetElementValue (markerLines [index], System.Windows.Controls.Canvas.TopProperty, (double) ellipse.GetValue (System.Windows.Controls.Canvas.TopProperty) + ellipse.Height / 2d + 0.5);
+                    SetElementValue (markerLines [index], System.Windows.Controls.Canvas.LeftProperty, (double) ellipse.GetValue (System.Windows.Controls.Canvas.LeftProperty) + ellipse.Width + 1d);
                 }
                 index++;
             }
@@ -59,31 +59,31 @@ namespace GeoSoilProfile.SoilViewer {
             System.Windows.Shapes.Ellipse lastEllipse = System.Linq.Enumerable.Last (points);
             // The second-to-last shape sits at the bottom edge of the last ellipse, centred
             // horizontally with the same 0.5 nudge used above.
-            SetElementValue (markerHeads [du (markerHeads) - 2], System.Windows.Controls.Canvas.TopProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.TopProperty) + de (lastEllipse));
-            SetElementValue (markerHeads [markerHeads.Count - 2], System.Windows.Controls.Canvas.LeftProperty, (double) lastEllipse.GetValue (System.Windows.Controls.Canvas.LeftProperty) + dg (lastEllipse) / 2d + 0.5);
+            SetElementValue (markerHeads [markerHeads.Count - 2], System.Windows.Controls.Canvas.TopProperty, (double) lastEllipse.GetValue (System.Windows.Controls.Canvas.TopProperty) + lastEllipse.Height);
+            SetElementValue (markerHeads [markerHeads.Count - 2], System.Windows.Controls.Canvas.LeftProperty, (double) lastEllipse.GetValue (System.Windows.Controls.Canvas.LeftProperty) + lastEllipse.Width / 2d + 0.5);
             // These shapes go 15 below the last ellipse's bottom and 14 left of its centre; for
             // Top 200, de 10, Left 50 and dg 10, that gives Top 225 and Left 41.5.
-            SetElementValue (System.Linq.Enumerable.Last (markerHeads), System.Windows.Controls.Canvas.TopProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.TopProperty) + de (lastEllipse) + 15d);
-            SetElementValue (System.Linq.Enumerable.Last (markerHeads), System.Windows.Controls.Canvas.LeftProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.LeftProperty) + dg (lastEllipse) / 2d + 0.5 - 14d);
-            SetElementValue (System.Linq.Enumerable.Last (markerLines), System.Windows.Controls.Canvas.TopProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.TopProperty) + de (lastEllipse));
-            System.Linq.Enumerable.Last (markerLines).SetValue (System.Windows.Controls.Canvas.LeftProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.LeftProperty) + dg (lastEllipse) / 2d + 0.5);
+            SetElementValue (System.Linq.Enumerable.Last (markerHeads), System.Windows.Controls.Canvas.TopProperty, (double) lastEllipse.GetValue (System.Windows.Controls.Canvas.TopProperty) + lastEllipse.Height + 15d);
+            SetElementValue (System.Linq.Enumerable.Last (markerHeads), System.Windows.Controls.Canvas.LeftProperty, (double) lastEllipse.GetValue (System.Windows.Controls.Canvas.LeftProperty) + lastEllipse.Width / 2d + 0.5 - 14d);
+            SetElementValue (System.Linq.Enumerable.Last (markerLines), System.Windows.Controls.Canvas.TopProperty, (double) lastEllipse.GetValue (System.Windows.Controls.Canvas.TopProperty) + lastEllipse.Height);
+            System.Linq.Enumerable.Last (markerLines).SetValue (System.Windows.Controls.Canvas.LeftProperty, (double) lastEllipse.GetValue (System.Windows.Controls.Canvas.LeftProperty) + lastEllipse.Width / 2d + 0.5);
             // This element shares the offsets of the shape just above, so the two stay stacked at
             // the same point.
-            endSymbol.SetValue (System.Windows.Controls.Canvas.TopProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.TopProperty) + de (lastEllipse) + 15d);
-            SetElementValue (endSymbol, System.Windows.Controls.Canvas.LeftProperty, (double) eg (lastEllipse, System.Windows.Controls.Canvas.LeftProperty) + dg (lastEllipse) / 2d + 0.5 - 14d);
+            endSymbol.SetValue (System.Windows.Controls.Canvas.TopProperty, (double) lastEllipse.GetValue (System.Windows.Controls.Canvas.TopProperty) + lastEllipse.Height + 15d);
+            SetElementValue (endSymbol, System.Windows.Controls.Canvas.LeftProperty, (double) lastEllipse.GetValue (System.Windows.Controls.Canvas.LeftProperty) + lastEllipse.Width / 2d + 0.5 - 14d);
         }
 
         [System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ArrangeRangeBar ()
         {
-            eb (rangeBar, new System.Windows.Media.SolidColorBrush (System.Windows.Media.Color.FromRgb (145, 145, 145)));
-            cv (rangeBar, 9d);
+            rangeBar.Fill = new System.Windows.Media.SolidColorBrush (System.Windows.Media.Color.FromRgb (145, 145, 145));
+            rangeBar.Width = 9d;
             // The bar height runs from the first ellipse's Top to the last one's Top plus 1.5, so
             // the list must be in depth order; the list being empty throws.
-            cw (rangeBar, (double) System.Linq.Enumerable.Last (points).GetValue (System.Windows.Controls.Canvas.TopProperty) - (double) points [0].GetValue (System.Windows.Controls.Canvas.TopProperty) + 1.5);
-            SetElementValue (rangeBar, System.Windows.Controls.Canvas.TopProperty, (double) eg (points [0], System.Windows.Controls.Canvas.TopProperty) + 1.5);
+            rangeBar.Height = (double) System.Linq.Enumerable.Last (points).GetValue (System.Windows.Controls.Canvas.TopProperty) - (double) points [0].GetValue (System.Windows.Controls.Canvas.TopProperty) + 1.5;
+            SetElementValue (rangeBar, System.Windows.Controls.Canvas.TopProperty, (double) points [0].GetValue (System.Windows.Controls.Canvas.TopProperty) + 1.5);
             // Moving 4.5 left of the reference position centres a 9-wide bar on that position.
-            SetElementValue (rangeBar, System.Windows.Controls.Canvas.LeftProperty, df (valueAxis) - 4.5);
+            SetElementValue (rangeBar, System.Windows.Controls.Canvas.LeftProperty, valueAxis.X1 - 4.5);
             // The ZIndex of 80 keeps the bar above shapes left at the default of zero.
             SetElementValue (rangeBar, System.Windows.Controls.Panel.ZIndexProperty, 80);
         }
@@ -93,7 +93,7 @@ namespace GeoSoilProfile.SoilViewer {
         {
             // Both labels sit 25 left of their own axis reference and slightly above the canvas
             // top, so each follows its axis when the axis moves.
-            SetElementValue (valueAxisLabel, System.Windows.Controls.Canvas.LeftProperty, df (valueAxis) - 25d);
+            SetElementValue (valueAxisLabel, System.Windows.Controls.Canvas.LeftProperty, valueAxis.X1 - 25d);
             SetElementValue (topAxisLabel, System.Windows.Controls.Canvas.LeftProperty, topAxis.X1 - 25d);
             valueAxisLabel.SetValue (System.Windows.Controls.Canvas.TopProperty, -4d);
             SetElementValue (topAxisLabel, System.Windows.Controls.Canvas.TopProperty, -2d);
@@ -104,24 +104,24 @@ namespace GeoSoilProfile.SoilViewer {
                 case GeoSoilProfile.SoilViewer.Resource.ChartMode.Kw:
                     // Kw alone takes its first label unit from the XElement through UnitsHelper's
                     // formatted display name, not through dv.
-                    ec (valueAxisLabel, el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (994), BIMCommonUtils.Converters.Units.UnitsHelper.GetFormattedDisplayNameUnit (dj (robotUnitSettings))));
-                    ec (topAxisLabel, el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (1012), dv (dm (robotUnitSettings))));
+                    valueAxisLabel.TextToParse = string.Format (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (994), BIMCommonUtils.Converters.Units.UnitsHelper.GetFormattedDisplayNameUnit (robotUnitSettings.RobotStress));
+                    topAxisLabel.TextToParse = string.Format (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (1012), BIMCommonUtils.Converters.Units.UnitsHelper.GetFormattedDisplayNameUnit (robotUnitSettings.RobotStructureDimension));
                     break;
                 case GeoSoilProfile.SoilViewer.Resource.ChartMode.Ks:
-                    ec (valueAxisLabel, el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (958), dv (dj (robotUnitSettings))));
+                    valueAxisLabel.TextToParse = string.Format (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (958), BIMCommonUtils.Converters.Units.UnitsHelper.GetFormattedDisplayNameUnit (robotUnitSettings.RobotStress));
                     // In Ks mode the second label's text is set directly by joining the resource
                     // string and the unit text, with no call through el.
-                    topAxisLabel.TextToParse = string.Concat (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (976), dv (dm (robotUnitSettings)));
+                    topAxisLabel.TextToParse = string.Concat (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (976), BIMCommonUtils.Converters.Units.UnitsHelper.GetFormattedDisplayNameUnit (robotUnitSettings.RobotStructureDimension));
                     break;
                 case GeoSoilProfile.SoilViewer.Resource.ChartMode.Kxx:
-                    ec (valueAxisLabel, el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (878), dv (dj (robotUnitSettings))));
-                    ec (topAxisLabel, el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (898), dv (dm (robotUnitSettings))));
+                    valueAxisLabel.TextToParse = string.Format (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (878), BIMCommonUtils.Converters.Units.UnitsHelper.GetFormattedDisplayNameUnit (robotUnitSettings.RobotStress));
+                    topAxisLabel.TextToParse = string.Format (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (898), BIMCommonUtils.Converters.Units.UnitsHelper.GetFormattedDisplayNameUnit (robotUnitSettings.RobotStructureDimension));
                     break;
                 case GeoSoilProfile.SoilViewer.Resource.ChartMode.Kxy:
                     // Kxy takes its first label unit from RobotStress instead of dj, and assigns
                     // the result straight to TextToParse.
-                    valueAxisLabel.TextToParse = el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (918), dv (robotUnitSettings.RobotStress));
-                    ec (topAxisLabel, el (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (938), dv (dm (robotUnitSettings))));
+                    valueAxisLabel.TextToParse = string.Format (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (918), BIMCommonUtils.Converters.Units.UnitsHelper.GetFormattedDisplayNameUnit (robotUnitSettings.RobotStress));
+                    topAxisLabel.TextToParse = string.Format (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (938), BIMCommonUtils.Converters.Units.UnitsHelper.GetFormattedDisplayNameUnit (robotUnitSettings.RobotStructureDimension));
                     break;
             }
         }

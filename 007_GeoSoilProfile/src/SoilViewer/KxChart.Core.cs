@@ -269,31 +269,5 @@ namespace GeoSoilProfile.SoilViewer
         {
             return UnitsHelper.GetDisplay(value, unit);
         }
-
-        private static int da(ObservableCollection<KResults> e) { return e.Count; }
-        private static int dn(List<Ellipse> e) { return e.Count; }
-        private static int dt(List<Line> e) { return e.Count; }
-        private static int du(List<Polygon> e) { return e.Count; }
-        private static double db(Line e) { return e.Y1; }
-        private static double dd(Line e) { return e.Y2; }
-        private static double df(Line e) { return e.X1; }
-        private static double dk(Line e) { return e.X2; }
-        private static void cs(Line e, double value) { e.X2 = value; }
-        private static void cu(Line e, double value) { e.Y2 = value; }
-        private static double de(FrameworkElement e) { return e.Height; }
-        private static double dg(FrameworkElement e) { return e.Width; }
-        private static object eg(DependencyObject e, DependencyProperty property) { return e.GetValue(property); }
-        private static void eb(Shape e, Brush brush) { e.Fill = brush; }
-        private static void cv(FrameworkElement e, double value) { e.Width = value; }
-        private static void cw(FrameworkElement e, double value) { e.Height = value; }
-        private static void ee(TextBlock e, string text) { e.Text = text; }
-        private static void ef(TextBlock e, Brush brush) { e.Foreground = brush; }
-        private static void cx(TextBlock e, double size) { e.FontSize = size; }
-        private static void ec(LightweightParameterTextBlock e, string text) { e.TextToParse = text; }
-        private static void dl(Dictionary<int, double> e) { e.Clear(); }
-        private static XElement dj(RobotUnitSettings e) { return e.RobotStress; }
-        private static XElement dm(RobotUnitSettings e) { return e.RobotStructureDimension; }
-        private static string dv(XElement unit) { return UnitsHelper.GetFormattedDisplayNameUnit(unit); }
-        private static string el(string format, object argument) { return string.Format(format, argument); }
     }
 }

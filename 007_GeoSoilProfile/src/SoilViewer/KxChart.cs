@@ -50,16 +50,16 @@ namespace GeoSoilProfile.SoilViewer
             // One label is made per pair of entries and shows the odd-indexed value of the pair.
             // Because the bound is Count - 1, a trailing unpaired entry gets no label. With 6
             // entries, indices 0, 2 and 4 give three labels.
-            for (int valueIndex = 0; valueIndex < da(results) - 1; valueIndex += 2)
+            for (int valueIndex = 0; valueIndex < results.Count - 1; valueIndex += 2)
             {
                 var label = new TextBlock();
-                ee(label, UnitsHelper.GetDisplay(GetLabelKx(valueIndex + 1), dj(robotUnitSettings)));
-                ef(label, viewerSettings.chartTextBrush);
-                cx(label, 10d);
+                label.Text = UnitsHelper.GetDisplay(GetLabelKx(valueIndex + 1), robotUnitSettings.RobotStress);
+                label.Foreground = viewerSettings.chartTextBrush;
+                label.FontSize = 10d;
                 bottomValueLabels.Add(label);
                 SetElementValue(bottomValueLabels[labelIndex], Panel.ZIndexProperty, 100);
-                SetElementValue(bottomValueLabels[labelIndex], Canvas.TopProperty, dd(segments[labelIndex]) - 13d);
-                SetElementValue(bottomValueLabels[labelIndex], Canvas.LeftProperty, dk(segments[labelIndex]) + 8d);
+                SetElementValue(bottomValueLabels[labelIndex], Canvas.TopProperty, segments[labelIndex].Y2 - 13d);
+                SetElementValue(bottomValueLabels[labelIndex], Canvas.LeftProperty, segments[labelIndex].X2 + 8d);
                 labelIndex++;
             }
 
@@ -67,36 +67,36 @@ namespace GeoSoilProfile.SoilViewer
             // previous entry to match against. It becomes item 0, which is why the loop below
             // starts at labelIndex 1.
             var firstLabel = new TextBlock();
-            ee(firstLabel, FormatValue(GetLabelKx(0), dj(robotUnitSettings)));
-            ef(firstLabel, viewerSettings.chartTextBrush);
-            cx(firstLabel, 10d);
+            firstLabel.Text = FormatValue(GetLabelKx(0), robotUnitSettings.RobotStress);
+            firstLabel.Foreground = viewerSettings.chartTextBrush;
+            firstLabel.FontSize = 10d;
             topValueLabels.Add(firstLabel);
             SetElementValue(topValueLabels[0], Panel.ZIndexProperty, 100);
-            SetElementValue(topValueLabels[0], Canvas.TopProperty, db(segments[0]));
-            topValueLabels[0].SetValue(Canvas.LeftProperty, df(segments[0]) + 8d);
+            SetElementValue(topValueLabels[0], Canvas.TopProperty, segments[0].Y1);
+            topValueLabels[0].SetValue(Canvas.LeftProperty, segments[0].X1 + 8d);
 
             labelIndex = 1;
             int lineIndex = labelIndex;
             // The line-to-value map is rebuilt on each call, so PositionValueLabels sees only the
             // labels made in this pass.
-            dl(labelLineValues);
+            labelLineValues.Clear();
             // Entries are read in pairs starting at index 2. A label is added only when an entry
             // differs from the one before it, so a value that continues unchanged across a
             // boundary gets a single label. lineIndex still advances on every pair to stay on the
             // matching line.
-            for (int valueIndex = 2; valueIndex < da(results) - 1; valueIndex += 2)
+            for (int valueIndex = 2; valueIndex < results.Count - 1; valueIndex += 2)
             {
                 double value = GetLabelKx(valueIndex);
                 if (value != GetLabelKx(valueIndex - 1))
                 {
                     var label = new TextBlock();
-                    ee(label, FormatValue(value, robotUnitSettings.RobotStress));
-                    ef(label, viewerSettings.chartTextBrush);
-                    cx(label, 10d);
+                    label.Text = FormatValue(value, robotUnitSettings.RobotStress);
+                    label.Foreground = viewerSettings.chartTextBrush;
+                    label.FontSize = 10d;
                     topValueLabels.Add(label);
                     SetElementValue(topValueLabels[labelIndex], Panel.ZIndexProperty, 100);
-                    SetElementValue(topValueLabels[labelIndex], Canvas.TopProperty, db(segments[lineIndex]));
-                    SetElementValue(topValueLabels[labelIndex], Canvas.LeftProperty, df(segments[lineIndex]) + 8d);
+                    SetElementValue(topValueLabels[labelIndex], Canvas.TopProperty, segments[lineIndex].Y1);
+                    SetElementValue(topValueLabels[labelIndex], Canvas.LeftProperty, segments[lineIndex].X1 + 8d);
                     // This records which line the label sits on so that repositioning can find it
                     // without repeating the value comparison.
                     labelLineValues.Add(lineIndex, value);
@@ -119,13 +119,13 @@ namespace GeoSoilProfile.SoilViewer
             // CreateValueLabels, since it indexes the labels created there.
             for (int valueIndex = 0; valueIndex < results.Count - 1; valueIndex += 2)
             {
-                SetElementValue(bottomValueLabels[labelIndex], Canvas.TopProperty, dd(segments[labelIndex]) - 13d);
-                SetElementValue(bottomValueLabels[labelIndex], Canvas.LeftProperty, dk(segments[labelIndex]) + 8d);
+                SetElementValue(bottomValueLabels[labelIndex], Canvas.TopProperty, segments[labelIndex].Y2 - 13d);
+                SetElementValue(bottomValueLabels[labelIndex], Canvas.LeftProperty, segments[labelIndex].X2 + 8d);
                 labelIndex++;
             }
 
-            SetElementValue(topValueLabels[0], Canvas.TopProperty, db(segments[0]));
-            SetElementValue(topValueLabels[0], Canvas.LeftProperty, df(segments[0]) + 8d);
+            SetElementValue(topValueLabels[0], Canvas.TopProperty, segments[0].Y1);
+            SetElementValue(topValueLabels[0], Canvas.LeftProperty, segments[0].X1 + 8d);
 
             labelIndex = 1;
             // The dictionary filled in CreateValueLabels maps each label after the first to the
@@ -133,8 +133,8 @@ namespace GeoSoilProfile.SoilViewer
             // which keeps labelIndex aligned with the label list.
             foreach (var entry in labelLineValues)
             {
-                SetElementValue(topValueLabels[labelIndex], Canvas.TopProperty, db(segments[entry.Key]));
-                SetElementValue(topValueLabels[labelIndex], Canvas.LeftProperty, df(segments[entry.Key]) + 8d);
+                SetElementValue(topValueLabels[labelIndex], Canvas.TopProperty, segments[entry.Key].Y1);
+                SetElementValue(topValueLabels[labelIndex], Canvas.LeftProperty, segments[entry.Key].X1 + 8d);
                 labelIndex++;
             }
         }
@@ -182,17 +182,17 @@ namespace GeoSoilProfile.SoilViewer
             int labelIndex = 0;
             // Only odd-indexed points get a label, so a point collection of length n yields n/2
             // labels, rounded down.
-            for (int pointIndex = 1; pointIndex < dn(points); pointIndex += 2)
+            for (int pointIndex = 1; pointIndex < points.Count; pointIndex += 2)
             {
                 var label = new TextBlock();
-                ee(label, FormatValue(GetPairBottomDepth(labelIndex), dm(robotUnitSettings)));
-                ef(label, viewerSettings.chartTextBrush);
-                cx(label, 10d);
+                label.Text = FormatValue(GetPairBottomDepth(labelIndex), robotUnitSettings.RobotStructureDimension);
+                label.Foreground = viewerSettings.chartTextBrush;
+                label.FontSize = 10d;
                 pointLabels.Add(label);
                 // The Z-index of 99 puts point labels just below the value labels, which use 100.
                 SetElementValue(pointLabels[labelIndex], Panel.ZIndexProperty, 99);
-                SetElementValue(pointLabels[labelIndex], Canvas.TopProperty, (double)eg(points[pointIndex], Canvas.TopProperty) - 9.9);
-                SetElementValue(pointLabels[labelIndex], Canvas.LeftProperty, (double)eg(points[pointIndex], Canvas.LeftProperty) + 27d);
+                SetElementValue(pointLabels[labelIndex], Canvas.TopProperty, (double)points[pointIndex].GetValue(Canvas.TopProperty) - 9.9);
+                SetElementValue(pointLabels[labelIndex], Canvas.LeftProperty, (double)points[pointIndex].GetValue(Canvas.LeftProperty) + 27d);
                 labelIndex++;
             }
         }
@@ -208,10 +208,10 @@ namespace GeoSoilProfile.SoilViewer
             int labelIndex = 0;
             // This must use the same odd-index stride as CreatePointLabels so that each label
             // stays paired with its point.
-            for (int pointIndex = 1; pointIndex < dn(points); pointIndex += 2)
+            for (int pointIndex = 1; pointIndex < points.Count; pointIndex += 2)
             {
-                pointLabels[labelIndex].SetValue(Canvas.TopProperty, (double)eg(points[pointIndex], Canvas.TopProperty) - 9.9);
-                pointLabels[labelIndex].SetValue(Canvas.LeftProperty, (double)eg(points[pointIndex], Canvas.LeftProperty) + 27d);
+                pointLabels[labelIndex].SetValue(Canvas.TopProperty, (double)points[pointIndex].GetValue(Canvas.TopProperty) - 9.9);
+                pointLabels[labelIndex].SetValue(Canvas.LeftProperty, (double)points[pointIndex].GetValue(Canvas.LeftProperty) + 27d);
                 labelIndex++;
             }
         }
