@@ -15,8 +15,8 @@ namespace GeoSoilProfile.SoilViewer {
                 // modes place one pair of shapes per point.
                 if (ChartMode == GeoSoilProfile.SoilViewer.Resource.ChartMode.Ks || ChartMode == GeoSoilProfile.SoilViewer.Resource.ChartMode.Kw)
                 {
-                    // The vertical centre is Top plus half of de(ellipse), nudged down by 0.5; for
-                    // Top 100 and de 10 the shape goes to 105.5.
+                    // The vertical centre is Top plus half of the ellipse's Height, nudged down by 0.5; for
+                    // Top 100 and Height 10 the shape goes to 105.5.
                     SetElementValue (scaleMarkerHeads [index], System.Windows.Controls.Canvas.TopProperty, (double) ellipse.GetValue (System.Windows.Controls.Canvas.TopProperty) + ellipse.Height / 2d + 0.5);
                     SetElementValue (scaleMarkerHeads [index], System.Windows.Controls.Canvas.LeftProperty, (double) ellipse.GetValue (System.Windows.Controls.Canvas.LeftProperty) + ellipse.Width - 10d);
                     SetElementValue (scaleTicks [index], System.Windows.Controls.Canvas.TopProperty, (double) ellipse.GetValue (System.Windows.Controls.Canvas.TopProperty) + ellipse.Height / 2d + 0.5);
@@ -32,8 +32,8 @@ namespace GeoSoilProfile.SoilViewer {
                         guideLines [index].Y1 = (double) ellipse.GetValue (System.Windows.Controls.Canvas.TopProperty) + ellipse.Height / 2d + 0.05;
                         guideLines [index].Y2 = (double) ellipse.GetValue (System.Windows.Controls.Canvas.TopProperty) + ellipse.Height / 2d + 0.05;
                         guideLines [index].X1 = (double) ellipse.GetValue (System.Windows.Controls.Canvas.LeftProperty) + ellipse.Width;
-                        // The far end is set 51 units right of df of the same line, giving a
-                        // fixed-length connector; for df 120 it ends at 171.
+                        // The far end is set 51 units right of X1 of the same line, giving a
+                        // fixed-length connector; for X1 120 it ends at 171.
                         guideLines [index].X2 = guideLines [index].X1 + 51d;
                     }
                     else
@@ -62,7 +62,7 @@ namespace GeoSoilProfile.SoilViewer {
             SetElementValue (markerHeads [markerHeads.Count - 2], System.Windows.Controls.Canvas.TopProperty, (double) lastEllipse.GetValue (System.Windows.Controls.Canvas.TopProperty) + lastEllipse.Height);
             SetElementValue (markerHeads [markerHeads.Count - 2], System.Windows.Controls.Canvas.LeftProperty, (double) lastEllipse.GetValue (System.Windows.Controls.Canvas.LeftProperty) + lastEllipse.Width / 2d + 0.5);
             // These shapes go 15 below the last ellipse's bottom and 14 left of its centre; for
-            // Top 200, de 10, Left 50 and dg 10, that gives Top 225 and Left 41.5.
+            // Top 200, Height 10, Left 50 and Width 10, that gives Top 225 and Left 41.5.
             SetElementValue (System.Linq.Enumerable.Last (markerHeads), System.Windows.Controls.Canvas.TopProperty, (double) lastEllipse.GetValue (System.Windows.Controls.Canvas.TopProperty) + lastEllipse.Height + 15d);
             SetElementValue (System.Linq.Enumerable.Last (markerHeads), System.Windows.Controls.Canvas.LeftProperty, (double) lastEllipse.GetValue (System.Windows.Controls.Canvas.LeftProperty) + lastEllipse.Width / 2d + 0.5 - 14d);
             SetElementValue (System.Linq.Enumerable.Last (markerLines), System.Windows.Controls.Canvas.TopProperty, (double) lastEllipse.GetValue (System.Windows.Controls.Canvas.TopProperty) + lastEllipse.Height);
@@ -102,15 +102,11 @@ namespace GeoSoilProfile.SoilViewer {
             switch (ChartMode)
             {
                 case GeoSoilProfile.SoilViewer.Resource.ChartMode.Kw:
-                    // Kw alone takes its first label unit from the XElement through UnitsHelper's
-                    // formatted display name, not through dv.
                     valueAxisLabel.TextToParse = string.Format (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (994), BIMCommonUtils.Converters.Units.UnitsHelper.GetFormattedDisplayNameUnit (robotUnitSettings.RobotStress));
                     topAxisLabel.TextToParse = string.Format (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (1012), BIMCommonUtils.Converters.Units.UnitsHelper.GetFormattedDisplayNameUnit (robotUnitSettings.RobotStructureDimension));
                     break;
                 case GeoSoilProfile.SoilViewer.Resource.ChartMode.Ks:
                     valueAxisLabel.TextToParse = string.Format (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (958), BIMCommonUtils.Converters.Units.UnitsHelper.GetFormattedDisplayNameUnit (robotUnitSettings.RobotStress));
-                    // In Ks mode the second label's text is set directly by joining the resource
-                    // string and the unit text, with no call through el.
                     topAxisLabel.TextToParse = string.Concat (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (976), BIMCommonUtils.Converters.Units.UnitsHelper.GetFormattedDisplayNameUnit (robotUnitSettings.RobotStructureDimension));
                     break;
                 case GeoSoilProfile.SoilViewer.Resource.ChartMode.Kxx:
@@ -118,8 +114,6 @@ namespace GeoSoilProfile.SoilViewer {
                     topAxisLabel.TextToParse = string.Format (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (898), BIMCommonUtils.Converters.Units.UnitsHelper.GetFormattedDisplayNameUnit (robotUnitSettings.RobotStructureDimension));
                     break;
                 case GeoSoilProfile.SoilViewer.Resource.ChartMode.Kxy:
-                    // Kxy takes its first label unit from RobotStress instead of dj, and assigns
-                    // the result straight to TextToParse.
                     valueAxisLabel.TextToParse = string.Format (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (918), BIMCommonUtils.Converters.Units.UnitsHelper.GetFormattedDisplayNameUnit (robotUnitSettings.RobotStress));
                     topAxisLabel.TextToParse = string.Format (OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.FFOHOPFCEFIGBDCBAJLKKNMGIHLKBOFMLEFI (938), BIMCommonUtils.Converters.Units.UnitsHelper.GetFormattedDisplayNameUnit (robotUnitSettings.RobotStructureDimension));
                     break;
