@@ -105,11 +105,11 @@ namespace ResultsModule
         {
             get
             {
-                return CKKPJEBNFKBAFIAKBLPHPKBIDDHFDGICGOGB;
+                return kxChartRefresh;
             }
             set
             {
-                CKKPJEBNFKBAFIAKBLPHPKBIDDHFDGICGOGB = value;
+                kxChartRefresh = value;
                 OnPropertyChanged("KxChartRefresh");
             }
         }
@@ -118,11 +118,11 @@ namespace ResultsModule
         {
             get
             {
-                return DJJCMBJNHGOIIOJGKDEHEAEMMFFNPHPNEHNA;
+                return isWaterPresent;
             }
             set
             {
-                DJJCMBJNHGOIIOJGKDEHEAEMMFFNPHPNEHNA = value;
+                isWaterPresent = value;
             }
         }
 
@@ -130,11 +130,11 @@ namespace ResultsModule
         {
             get
             {
-                return ANPKDHIBCGANEGOOHHPHNKALONIKELBPINGI;
+                return waterLevel;
             }
             set
             {
-                ANPKDHIBCGANEGOOHHPHNKALONIKELBPINGI = value;
+                waterLevel = value;
             }
         }
 
@@ -267,7 +267,7 @@ namespace ResultsModule
         {
             if (GeneralConfiguration.NoRes) return;
             if (FBDDJAHPCEFGHMOCEJOGOKAAIKHJHJEBFFFG.Count > 0) FBDDJAHPCEFGHMOCEJOGOKAAIKHJHJEBFFFG.Clear();
-            if (CEKCFNDMIAKOIHGBIIJMLKHKGJFKFFIEOBFN.Count > 0) CEKCFNDMIAKOIHGBIIJMLKHKGJFKFFIEOBFN.Clear();
+            if (kxPoints.Count > 0) kxPoints.Clear();
 
             // Per layer, Fi must be set before GammaPrim, Hzi and the initial arrays are computed;
             // GammaPrim is only recomputed when missing or not positive, so a positive value
@@ -281,7 +281,7 @@ namespace ResultsModule
                     LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j].GammaPrim = GetGammaPrim(LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j]);
                 LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j].Hzi = GetHzi(LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j], LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP);
                 LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j].TangensAlpha = CalculateTangensAlpha(LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j].IdIl, LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j].IsCohesive);
-                CalculateInitialValuesOfArrays(pileDataModel, LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j], CEKCFNDMIAKOIHGBIIJMLKHKGJFKFFIEOBFN);
+                CalculateInitialValuesOfArrays(pileDataModel, LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j], kxPoints);
             }
 
             double levelOfCap = pileDataModel.LevelOfCap;
@@ -291,12 +291,12 @@ namespace ResultsModule
                 double levelOfPile = -(pileDataModel.Length - levelOfCap);
                 // Display increments are updated at both the cap and tip levels, so these rows are
                 // present in the table.
-                CEKCFNDMIAKOIHGBIIJMLKHKGJFKFFIEOBFN = UpdateDisplayIncrement(CEKCFNDMIAKOIHGBIIJMLKHKGJFKFFIEOBFN, levelOfCap);
-                CEKCFNDMIAKOIHGBIIJMLKHKGJFKFFIEOBFN = UpdateDisplayIncrement(CEKCFNDMIAKOIHGBIIJMLKHKGJFKFFIEOBFN, levelOfPile);
+                kxPoints = UpdateDisplayIncrement(kxPoints, levelOfCap);
+                kxPoints = UpdateDisplayIncrement(kxPoints, levelOfPile);
 
                 LMHAMBJCEHKLNGDDFDLIJNNAFKHCJFPAPNHI = GetInterpolationLevel(soilCollectionData);
 
-                foreach (GeoSoilProfile.SoilViewer.KResults item in CEKCFNDMIAKOIHGBIIJMLKHKGJFKFFIEOBFN)
+                foreach (GeoSoilProfile.SoilViewer.KResults item in kxPoints)
                 {
                     FBDDJAHPCEFGHMOCEJOGOKAAIKHJHJEBFFFG.Add(item);
                 }
@@ -331,16 +331,16 @@ namespace ResultsModule
         protected void InitializeSoilsCollection(ObservableCollection<GeoSoilDataModel> soilDataModel, bool isWaterPresent, double waterLevel, int startUmNumber)
         {
             CGBFJJNEKHILDAPEHHEFFBGIANNMNEMEBENF = soilDataModel;
-            this.DJJCMBJNHGOIIOJGKDEHEAEMMFFNPHPNEHNA = isWaterPresent;
-            this.ANPKDHIBCGANEGOOHHPHNKALONIKELBPINGI = waterLevel;
-            this.ENNKACGAAJPCJKHDJOAIDOFCGAFJNBOCDCEA = startUmNumber;
+            this.isWaterPresent = isWaterPresent;
+            this.waterLevel = waterLevel;
+            this.startLayerNumber = startUmNumber;
         }
         protected void InitializeSoilsCollection(ObservableCollection<GeoSoilDataModel> soilDataModel, bool isWaterPresent, double waterLevel, int startUmNumber, double interpolationLevel, bool isInterpolDefiniedByUser)
         {
             CGBFJJNEKHILDAPEHHEFFBGIANNMNEMEBENF = soilDataModel;
-            this.DJJCMBJNHGOIIOJGKDEHEAEMMFFNPHPNEHNA = isWaterPresent;
-            this.ANPKDHIBCGANEGOOHHPHNKALONIKELBPINGI = waterLevel;
-            this.ENNKACGAAJPCJKHDJOAIDOFCGAFJNBOCDCEA = startUmNumber;
+            this.isWaterPresent = isWaterPresent;
+            this.waterLevel = waterLevel;
+            this.startLayerNumber = startUmNumber;
             // When the user has not fixed the interpolation level, it is derived from the start
             // number before being copied to the pile model.
             if (!isInterpolDefiniedByUser) geoDataService.InterpolationLevel = GetInterpolationLevel(isInterpolDefiniedByUser, startUmNumber);

@@ -37,9 +37,9 @@ namespace ResultsModule
 
             // The water level is stored as a positive depth from here on, so it can be compared
             // directly with the positive distances computed from Z. For example, -2.5 becomes 2.5.
-            if (ANPKDHIBCGANEGOOHHPHNKALONIKELBPINGI < 0)
+            if (waterLevel < 0)
             {
-                ANPKDHIBCGANEGOOHHPHNKALONIKELBPINGI = ANPKDHIBCGANEGOOHHPHNKALONIKELBPINGI * (-1.0);
+                waterLevel = waterLevel * (-1.0);
             }
             double distanceToG, distanceToD;
 
@@ -66,7 +66,7 @@ namespace ResultsModule
                     distanceToD = item.Z * (-1.0);
                     // Расстояние низа слоя до подошвы фундамента
 
-                    if (DJJCMBJNHGOIIOJGKDEHEAEMMFFNPHPNEHNA)
+                    if (isWaterPresent)
                     {
 
                         #region    Обработка условий: h выше; ; frist условие - оба растояния выше; второе условие - -hb < -н.в.
@@ -74,7 +74,7 @@ namespace ResultsModule
                         // Both the top and the bottom are at or above the water, so the whole
                         // layer is one dry row. A bottom exactly at the water level still counts
                         // as dry here.
-                        if (distanceToG <= ANPKDHIBCGANEGOOHHPHNKALONIKELBPINGI && distanceToD <= ANPKDHIBCGANEGOOHHPHNKALONIKELBPINGI)
+                        if (distanceToG <= waterLevel && distanceToD <= waterLevel)
                         {
 
                             calculationDataModel = new CalculationDataModel(false);
@@ -86,7 +86,7 @@ namespace ResultsModule
                             // rows: a dry part above the water and a saturated part below it.
                             // These rows are built here and the method continues before the shared
                             // fill-in at the end of the loop.
-                            if (distanceToG < ANPKDHIBCGANEGOOHHPHNKALONIKELBPINGI && distanceToD > ANPKDHIBCGANEGOOHHPHNKALONIKELBPINGI)
+                            if (distanceToG < waterLevel && distanceToD > waterLevel)
                             {
                                 //Обработка условий: 1 - первое условие - растояние до воды меньше чем до низа фундамента; второе условие -  -hs > -н.в.
                                 if (calculationDataModel == null)
@@ -98,8 +98,8 @@ namespace ResultsModule
                                 // For a water depth of 3 with the layer from 2 to 6, the dry part
                                 // is d = 3 - 2 = 1 and the saturated part is s = 6 - 3 = 3. d + s
                                 // always equals item.H.
-                                d = ANPKDHIBCGANEGOOHHPHNKALONIKELBPINGI - distanceToG;
-                                s = distanceToD - ANPKDHIBCGANEGOOHHPHNKALONIKELBPINGI;
+                                d = waterLevel - distanceToG;
+                                s = distanceToD - waterLevel;
 
                                 CalculationDataModel calculateDataModelDry = new CalculationDataModel(false)
                                 {
@@ -133,7 +133,7 @@ namespace ResultsModule
                                 // The dry part ends at the water level, so its Z is the negated
                                 // water depth, while the saturated part keeps the original layer
                                 // bottom item.Z.
-                                calculateDataModelDry.Z = ANPKDHIBCGANEGOOHHPHNKALONIKELBPINGI * (-1.0);
+                                calculateDataModelDry.Z = waterLevel * (-1.0);
                                 calculateDataModelDry.E0 = item.G_Eo;
 
                                 // The row number comes from its position in the output, so it must
@@ -281,7 +281,7 @@ namespace ResultsModule
                                 // Layer top at or below the water: the whole layer is saturated.
                                 // Because of the earlier branches, this condition always holds
                                 // when it is reached; the check does not add a restriction.
-                                if (distanceToG >= ANPKDHIBCGANEGOOHHPHNKALONIKELBPINGI)
+                                if (distanceToG >= waterLevel)
                                 //обработка условия если слой ниже воды
                                 {
                                     calculationDataModel = new CalculationDataModel(true);

@@ -76,8 +76,8 @@ namespace ResultsModule {
             // result. For example gammaS 26 and gammaD 18 give n about 0.31.
             n = (gammaS - gammaD) / gammaS;
             // The result is also stored in the field as well as returned.
-            GEOGHLBMCBPJDJFONPPMCLCHNHBALKINCJFC = (1 - n) * (gammaS - FIMEEMLADAPHJFBNPIPOOOGEIMJHKJLOMJGJ);
-            return GEOGHLBMCBPJDJFONPPMCLCHNHBALKINCJFC;
+            lastGammaPrim = (1 - n) * (gammaS - FIMEEMLADAPHJFBNPIPOOOGEIMJHKJLOMJGJ);
+            return lastGammaPrim;
         }
 
         private double LayersAboveOneMetterInThickness(CalculationDataModel layer, ObservableCollection<CalculationDataModel> calculationsDataModel) {
@@ -361,7 +361,7 @@ namespace ResultsModule {
                 if (soilCollection.Count < 2) {
                     return 0;
                 }
-                indexOfCapsBottomLayer = ENNKACGAAJPCJKHDJOAIDOFCGAFJNBOCDCEA;
+                indexOfCapsBottomLayer = startLayerNumber;
                 for (int i = 0; i < indexOfCapsBottomLayer; i++) {
                     var item = soilCollection[i];
                     thicknessOfSoilAboveCapsBottom += item.H;

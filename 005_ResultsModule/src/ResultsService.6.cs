@@ -174,22 +174,22 @@ namespace ResultsModule
         {
             get
             {
-                return PAGDNJDLMCCEPOIFGLCJCCHCGPHHAEMPDONM;
+                return selectedRow;
             }
-            set { PAGDNJDLMCCEPOIFGLCJCCHCGPHHAEMPDONM = value; }
+            set { selectedRow = value; }
         }
         public int currentColumn
         {
             get
             {
-                return LLIHOJDLMIFCGFJAKDNHAOCMDBIABDDLMDPN;
+                return selectedColumn;
             }
-            set { LLIHOJDLMIFCGFJAKDNHAOCMDBIABDDLMDPN = value; }
+            set { selectedColumn = value; }
         }
         public void SelectedCell(int row, int column)
         {
-            this.PAGDNJDLMCCEPOIFGLCJCCHCGPHHAEMPDONM = row;
-            this.LLIHOJDLMIFCGFJAKDNHAOCMDBIABDDLMDPN = column;
+            this.selectedRow = row;
+            this.selectedColumn = column;
         }
 
         /// <summary>
@@ -209,11 +209,11 @@ namespace ResultsModule
             }
             else
             {
-                currentRow = PAGDNJDLMCCEPOIFGLCJCCHCGPHHAEMPDONM;
+                currentRow = selectedRow;
 
                 if (currentRow == -1) return;
 
-                currentColumn = LLIHOJDLMIFCGFJAKDNHAOCMDBIABDDLMDPN;
+                currentColumn = selectedColumn;
 
                 if (currentColumn == -1) return;
             }

@@ -50,8 +50,8 @@ namespace ResultsModule
         private ObservableCollection<kResults> kResultsL { get { return kxResults_v; } set { kxResults_v = value; } }
         private ObservableCollection<kResults> ECENDBGCJNDBJIHPOJPKPBLAKPHJFIMPNNDC { get { return kxResults_m; } }
         private ObservableCollection<kResults> kResultsN { get { return kxResults_m; } set { kxResults_m = value; } }
-        private ObservableCollection<KResults> CEKCFNDMIAKOIHGBIIJMLKHKGJFKFFIEOBFN = new ObservableCollection<KResults>();
-        private ObservableCollection<KResults> kResultsTemp { get { return CEKCFNDMIAKOIHGBIIJMLKHKGJFKFFIEOBFN; } set { CEKCFNDMIAKOIHGBIIJMLKHKGJFKFFIEOBFN = value; } }
+        private ObservableCollection<KResults> kxPoints = new ObservableCollection<KResults>();
+        private ObservableCollection<KResults> kResultsTemp { get { return kxPoints; } set { kxPoints = value; } }
         private ObservableCollection<KResults> kResultsTempAll { get { return kResults_filtered; } set { kResults_filtered = value; } }
         private int JPAEDDGFHKHHCKNPFCMLIHHGOGADILPNNGHM { get { return _SelectedKResults; } }
         private ObservableCollection<string> PBLKIICCIGEACJHMHJCDMOMHIMGOMIMFJGLC { get { return _ResultNames; } }
@@ -60,12 +60,12 @@ namespace ResultsModule
         // The reference level (the top of the first bearing layer), the water, the start layer, the
         // selected cell, the chart refresh switch, the last γ' computed and the unit weight of water.
         private double LMHAMBJCEHKLNGDDFDLIJNNAFKHCJFPAPNHI { get { return _ReferenceDepth; } set { _ReferenceDepth = value; } }
-        private bool DJJCMBJNHGOIIOJGKDEHEAEMMFFNPHPNEHNA;
-        private double ANPKDHIBCGANEGOOHHPHNKALONIKELBPINGI;
-        private int ENNKACGAAJPCJKHDJOAIDOFCGAFJNBOCDCEA;
-        private int PAGDNJDLMCCEPOIFGLCJCCHCGPHHAEMPDONM, LLIHOJDLMIFCGFJAKDNHAOCMDBIABDDLMDPN;
-        private bool CKKPJEBNFKBAFIAKBLPHPKBIDDHFDGICGOGB;
-        private double? GEOGHLBMCBPJDJFONPPMCLCHNHBALKINCJFC;
+        private bool isWaterPresent;
+        private double waterLevel;
+        private int startLayerNumber;
+        private int selectedRow, selectedColumn;
+        private bool kxChartRefresh;
+        private double? lastGammaPrim;
         private double FIMEEMLADAPHJFBNPIPOOOGEIMJHKJLOMJGJ { get { return RHO_W; } }
 
         // The tooltips of the profile (left) and spring (right) columns, for Kx and for Kt (_m).
