@@ -27,9 +27,9 @@ namespace ResultsModule
             {
                 // A selector value of zero chooses the first result set and its matching headers;
                 // any other value chooses the second set.
-                if (this.JPAEDDGFHKHHCKNPFCMLIHHGOGADILPNNGHM == 0)
-                    return GLEGGJOMMDIABBDEPKLLNJHCCLOCFGJIIKKD;
-                else return ECENDBGCJNDBJIHPOJPKPBLAKPHJFIMPNNDC;
+                if (this._SelectedKResults == 0)
+                    return kxResults_v;
+                else return kxResults_m;
             }
             set { }
         }
@@ -38,7 +38,7 @@ namespace ResultsModule
         {
             get
             {
-                return JPAEDDGFHKHHCKNPFCMLIHHGOGADILPNNGHM == 0 ? ResultsModuleStrings.ResultsModule_Rig_Kx : ResultsModuleStrings.ResultsModule_Rig_Ks;
+                return _SelectedKResults == 0 ? ResultsModuleStrings.ResultsModule_Rig_Kx : ResultsModuleStrings.ResultsModule_Rig_Ks;
             }
             set { }
         }
@@ -46,7 +46,7 @@ namespace ResultsModule
         {
             get
             {
-                return JPAEDDGFHKHHCKNPFCMLIHHGOGADILPNNGHM == 0 ? ResultsModuleStrings.ResultsModule_Rig_Kf : ResultsModuleStrings.ResultsModule_Rig_Kw;
+                return _SelectedKResults == 0 ? ResultsModuleStrings.ResultsModule_Rig_Kf : ResultsModuleStrings.ResultsModule_Rig_Kw;
             }
             set { }
         }
@@ -55,7 +55,7 @@ namespace ResultsModule
         {
             get
             {
-                return JPAEDDGFHKHHCKNPFCMLIHHGOGADILPNNGHM == 0 ? ResultsModuleStrings.ResultsModule_Rig_kx : ResultsModuleStrings.ResultsModule_Rig_ks;
+                return _SelectedKResults == 0 ? ResultsModuleStrings.ResultsModule_Rig_kx : ResultsModuleStrings.ResultsModule_Rig_ks;
             }
             set { }
         }
@@ -63,7 +63,7 @@ namespace ResultsModule
         {
             get
             {
-                return JPAEDDGFHKHHCKNPFCMLIHHGOGADILPNNGHM == 0 ? ResultsModuleStrings.ResultsModule_Rig_kf : ResultsModuleStrings.ResultsModule_Rig_kw;
+                return _SelectedKResults == 0 ? ResultsModuleStrings.ResultsModule_Rig_kf : ResultsModuleStrings.ResultsModule_Rig_kw;
             }
             set { }
         }
@@ -72,7 +72,7 @@ namespace ResultsModule
         {
             get
             {
-                return JPAEDDGFHKHHCKNPFCMLIHHGOGADILPNNGHM == 0 ? ResultsModuleStrings.ResultsModule_Rig_kp_tooltip : ResultsModuleStrings.ResultsModule_Rig_kt_tooltip;
+                return _SelectedKResults == 0 ? ResultsModuleStrings.ResultsModule_Rig_kp_tooltip : ResultsModuleStrings.ResultsModule_Rig_kt_tooltip;
             }
             set { }
         }
@@ -83,20 +83,20 @@ namespace ResultsModule
             {
                 // The same collection instance is cleared and refilled on every read, so bindings
                 // holding it see the new two labels.
-                PBLKIICCIGEACJHMHJCDMOMHIMGOMIMFJGLC.Clear();
+                _ResultNames.Clear();
                 // Mode zero labels the chart axes by the X and Y directions, any other mode by the
                 // pressed and pulled cases.
                 if (this.SelectedKResults == 0)
                 {
-                    PBLKIICCIGEACJHMHJCDMOMHIMGOMIMFJGLC.Add(ResultsModuleStrings.ResultsModule_Direction_X);
-                    PBLKIICCIGEACJHMHJCDMOMHIMGOMIMFJGLC.Add(ResultsModuleStrings.ResultsModule_Direction_Y);
+                    _ResultNames.Add(ResultsModuleStrings.ResultsModule_Direction_X);
+                    _ResultNames.Add(ResultsModuleStrings.ResultsModule_Direction_Y);
                 }
                 else
                 {
-                    PBLKIICCIGEACJHMHJCDMOMHIMGOMIMFJGLC.Add(ResultsModuleStrings.ResultsModule_Pressed);
-                    PBLKIICCIGEACJHMHJCDMOMHIMGOMIMFJGLC.Add(ResultsModuleStrings.ResultsModule_Pulled);
+                    _ResultNames.Add(ResultsModuleStrings.ResultsModule_Pressed);
+                    _ResultNames.Add(ResultsModuleStrings.ResultsModule_Pulled);
                 }
-                return PBLKIICCIGEACJHMHJCDMOMHIMGOMIMFJGLC;
+                return _ResultNames;
             }
             set { }
         }
@@ -199,7 +199,7 @@ namespace ResultsModule
             {
                 ResetSoilCollectionData();
             }
-            else if (LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP.Count > geoDataService.GetCollection().Count() - 1)
+            else if (_CalculatedResults.Count > geoDataService.GetCollection().Count() - 1)
             {
                 return;
             }
@@ -207,22 +207,22 @@ namespace ResultsModule
             {
                 return;
             }
-            else if (LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP.Count > 0)
+            else if (_CalculatedResults.Count > 0)
             {
                 // Walks the rows looking for the first pair of neighbours with the same Ident; a
                 // differing pair stops the handler without change, and a matching pair replaces
                 // only the second row with a fresh model.
-                for (int i = 0; i < LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP.Count; i++)
+                for (int i = 0; i < _CalculatedResults.Count; i++)
                 {
-                    if (i + 1 < LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP.Count)
+                    if (i + 1 < _CalculatedResults.Count)
                     {
-                        if (LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i].Ident != LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i + 1].Ident)
+                        if (_CalculatedResults[i].Ident != _CalculatedResults[i + 1].Ident)
                         {
                             return;
                         }
                         else
                         {
-                            LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i + 1] = new CalculationDataModel();
+                            _CalculatedResults[i + 1] = new CalculationDataModel();
                             break;
                         }
                     }
@@ -230,7 +230,7 @@ namespace ResultsModule
                     {
                         // Reached only on the last row, so a single-row collection always gets its
                         // row replaced with a fresh model.
-                        LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i] = new CalculationDataModel();
+                        _CalculatedResults[i] = new CalculationDataModel();
                     }
                 }
             }
@@ -241,13 +241,13 @@ namespace ResultsModule
         public void ResultsService_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
         {
             if (geoDataService.DataTestCollection != null)
-                if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Remove && LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP.Count > 0)
+                if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Remove && _CalculatedResults.Count > 0)
                 {
                     // The removed index must still exist in the calculation rows before AddItemAt
                     // is called with it; a removal past the end is ignored.
-                    if (LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP.Count > e.OldStartingIndex)
+                    if (_CalculatedResults.Count > e.OldStartingIndex)
                     {
-                        AddItemAt(LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP, e.OldStartingIndex);
+                        AddItemAt(_CalculatedResults, e.OldStartingIndex);
                     }
                 }
         }
@@ -258,30 +258,30 @@ namespace ResultsModule
         // Build new soils collection
         protected ObservableCollectionExtended<CalculationDataModel> SetModel()
         {
-            LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP = SoilCollectionPreparation(CGBFJJNEKHILDAPEHHEFFBGIANNMNEMEBENF, LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP);
-            return LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP;
+            _CalculatedResults = SoilCollectionPreparation(_SoilData, _CalculatedResults);
+            return _CalculatedResults;
         }
 
         // Solve pile problem and build chart table
         protected void CalculateModel(ObservableCollectionExtended<CalculationDataModel> soilCollectionData)
         {
             if (GeneralConfiguration.NoRes) return;
-            if (FBDDJAHPCEFGHMOCEJOGOKAAIKHJHJEBFFFG.Count > 0) FBDDJAHPCEFGHMOCEJOGOKAAIKHJHJEBFFFG.Clear();
+            if (kResults_v.Count > 0) kResults_v.Clear();
             if (kxPoints.Count > 0) kxPoints.Clear();
 
             // Per layer, Fi must be set before GammaPrim, Hzi and the initial arrays are computed;
             // GammaPrim is only recomputed when missing or not positive, so a positive value
             // already on the layer is kept.
-            for (int j = 0; j < LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP.Count; j++)
+            for (int j = 0; j < _CalculatedResults.Count; j++)
             {
-                LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j].Fi = GetFi(LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j]);
+                _CalculatedResults[j].Fi = GetFi(_CalculatedResults[j]);
                 // The non-short-circuit | still evaluates the comparison when GammaPrim is null; a
                 // lifted comparison with null yields false, so this does not throw.
-                if ((LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j].GammaPrim == null | (LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j].GammaPrim <= 0)))
-                    LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j].GammaPrim = GetGammaPrim(LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j]);
-                LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j].Hzi = GetHzi(LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j], LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP);
-                LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j].TangensAlpha = CalculateTangensAlpha(LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j].IdIl, LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j].IsCohesive);
-                CalculateInitialValuesOfArrays(pileDataModel, LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[j], kxPoints);
+                if ((_CalculatedResults[j].GammaPrim == null | (_CalculatedResults[j].GammaPrim <= 0)))
+                    _CalculatedResults[j].GammaPrim = GetGammaPrim(_CalculatedResults[j]);
+                _CalculatedResults[j].Hzi = GetHzi(_CalculatedResults[j], _CalculatedResults);
+                _CalculatedResults[j].TangensAlpha = CalculateTangensAlpha(_CalculatedResults[j].IdIl, _CalculatedResults[j].IsCohesive);
+                CalculateInitialValuesOfArrays(pileDataModel, _CalculatedResults[j], kxPoints);
             }
 
             double levelOfCap = pileDataModel.LevelOfCap;
@@ -294,16 +294,16 @@ namespace ResultsModule
                 kxPoints = UpdateDisplayIncrement(kxPoints, levelOfCap);
                 kxPoints = UpdateDisplayIncrement(kxPoints, levelOfPile);
 
-                LMHAMBJCEHKLNGDDFDLIJNNAFKHCJFPAPNHI = GetInterpolationLevel(soilCollectionData);
+                _ReferenceDepth = GetInterpolationLevel(soilCollectionData);
 
                 foreach (GeoSoilProfile.SoilViewer.KResults item in kxPoints)
                 {
-                    FBDDJAHPCEFGHMOCEJOGOKAAIKHJHJEBFFFG.Add(item);
+                    kResults_v.Add(item);
                 }
 
                 // The Kx springs at the supports are built here; CalculateKt builds the Kt profile
                 // and its springs, so kResultsFiltered reads whichever matches the selected mode.
-                RefreshKxResults(FBDDJAHPCEFGHMOCEJOGOKAAIKHJHJEBFFFG, ref kxResults_v);
+                RefreshKxResults(kResults_v, ref kxResults_v);
                 CalculateKt(pileDataModel);
                 UpdateResultsTables();
                 // Toggling the flag, rather than setting it, makes every call register as a change
@@ -319,10 +319,10 @@ namespace ResultsModule
         {
             // The parameter collection is created once and holds the current pileDataModel; later
             // calls only raise the change notification.
-            if (KCLBHDALGEFOEINCNCHCFMCACLKCOPIFPBNN == null)
+            if (_PileParameters == null)
             {
-                KCLBHDALGEFOEINCNCHCFMCACLKCOPIFPBNN = new ObservableCollection<PileDataModel>();
-                KCLBHDALGEFOEINCNCHCFMCACLKCOPIFPBNN.Add(pileDataModel);
+                _PileParameters = new ObservableCollection<PileDataModel>();
+                _PileParameters.Add(pileDataModel);
             }
             OnPropertyChanged(ResultsModuleStrings.ResultsModule_OnPropertyChanged_PileParameters);
 
@@ -330,14 +330,14 @@ namespace ResultsModule
 
         protected void InitializeSoilsCollection(ObservableCollection<GeoSoilDataModel> soilDataModel, bool isWaterPresent, double waterLevel, int startUmNumber)
         {
-            CGBFJJNEKHILDAPEHHEFFBGIANNMNEMEBENF = soilDataModel;
+            _SoilData = soilDataModel;
             this.isWaterPresent = isWaterPresent;
             this.waterLevel = waterLevel;
             this.startLayerNumber = startUmNumber;
         }
         protected void InitializeSoilsCollection(ObservableCollection<GeoSoilDataModel> soilDataModel, bool isWaterPresent, double waterLevel, int startUmNumber, double interpolationLevel, bool isInterpolDefiniedByUser)
         {
-            CGBFJJNEKHILDAPEHHEFFBGIANNMNEMEBENF = soilDataModel;
+            _SoilData = soilDataModel;
             this.isWaterPresent = isWaterPresent;
             this.waterLevel = waterLevel;
             this.startLayerNumber = startUmNumber;
@@ -349,7 +349,7 @@ namespace ResultsModule
             // Derived again after the copy, so the service holds a freshly computed level even if
             // the pile model assignment affected it.
             if (!isInterpolDefiniedByUser) geoDataService.InterpolationLevel = GetInterpolationLevel(isInterpolDefiniedByUser, startUmNumber);
-            PileParameters = KCLBHDALGEFOEINCNCHCFMCACLKCOPIFPBNN;
+            PileParameters = _PileParameters;
         }
         #endregion
     }

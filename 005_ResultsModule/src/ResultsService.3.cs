@@ -29,9 +29,9 @@ namespace ResultsModule
             // input.
             ObservableCollectionExtended<CalculationDataModel> tempCalculatedResults = new ObservableCollectionExtended<CalculationDataModel>();
 
-            if (GIMADNMHNOMIGLLIHKNAEENHEGFPEOMIGCIM.Count > 0)
+            if (DefaultValuesCollection.Count > 0)
             {
-                GIMADNMHNOMIGLLIHKNAEENHEGFPEOMIGCIM.Clear();
+                DefaultValuesCollection.Clear();
             }
             bool isFound = false; //находится ли ПГВ в каком-либо слое
 
@@ -144,7 +144,7 @@ namespace ResultsModule
                                 calculateDataModelDry.LayerNumberDesignation = string.Format(ResultsModuleStrings.LayerNumberDesignation1Format, layerNumber);
 
                                 defaultValue = new DefaultValues() { Symbol = item.G_Symbol, Sn = CalculateSn(calculateDataModelDry, pileDataModel), Zc = item.G_Zc, GammaPrim = CalculateGammaPrim(calculateDataModelDry) };
-                                GIMADNMHNOMIGLLIHKNAEENHEGFPEOMIGCIM.Add(defaultValue);
+                                DefaultValuesCollection.Add(defaultValue);
 
                                 CalculationDataModel calculateDataModelSaturated = new CalculationDataModel(true)
                                 {
@@ -189,7 +189,7 @@ namespace ResultsModule
                                 isFound = true;
 
                                 defaultValues = new DefaultValues() { Symbol = item.G_Symbol, Sn = CalculateSn(calculateDataModelSaturated, pileDataModel), Zc = item.G_Zc, GammaPrim = CalculateGammaPrim(calculateDataModelSaturated) };
-                                GIMADNMHNOMIGLLIHKNAEENHEGFPEOMIGCIM.Add(defaultValues);
+                                DefaultValuesCollection.Add(defaultValues);
 
                                 // Earlier values are matched by Symbol and MoistureType, not by
                                 // position. Any values the user entered survive a recalculation as
@@ -331,7 +331,7 @@ namespace ResultsModule
                         // A2, Sw and Ss are stored in the defaults only for unsplit layers. The
                         // entries added for split layers carry just Symbol, Sn, Zc and GammaPrim.
                         defValues = new DefaultValues() { Symbol = item.G_Symbol, Sn = CalculateSn(calculationDataModel, pileDataModel), Zc = item.G_Zc, GammaPrim = CalculateGammaPrim(calculationDataModel), A2 = CalculateA2(calculationDataModel), Sw = pileDataModel.CalculateSSS(calculationDataModel).Sw, Ss = pileDataModel.CalculateSSS(calculationDataModel).Ss };
-                        GIMADNMHNOMIGLLIHKNAEENHEGFPEOMIGCIM.Add(defValues);
+                        DefaultValuesCollection.Add(defValues);
 
                         if (oldSoilCollection.Count > 0)
                         {
@@ -400,7 +400,7 @@ namespace ResultsModule
             // Returns the row the pile toe stands in (the last one, in collection order), or null
             // when the toe is in none.
             CalculationDataModel res = null;
-            foreach (var item in LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP)
+            foreach (var item in _CalculatedResults)
             {
                 if (item.IsBaseLayer)
                 {
@@ -451,14 +451,14 @@ namespace ResultsModule
                 // The handler is attached before the collection is published, so item edits are
                 // observed from the start. Each call subscribes a new collection.
                 tempData.ItemPropertyChanged += new PropertyChangedEventHandler(solisDataModel_ItemPropertyChanged);
-                LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP = tempData;
+                _CalculatedResults = tempData;
 
                 // The order matters: the base soil, Hz and Hn must be set before the dependent
                 // pile calculations run. Those calculations run in sequence because each step may
                 // depend on the one before it.
                 pileDataModel.BaseSoil = FindBaseSoil();
                 pileDataModel.Hz = LungthOfOnePileFoundation();
-                pileDataModel.Hn = LMHAMBJCEHKLNGDDFDLIJNNAFKHCJFPAPNHI;
+                pileDataModel.Hn = _ReferenceDepth;
                 pileDataModel.Kp = pileDataModel.CalculateKp();
                 pileDataModel.Kb = pileDataModel.CalculateKb();
                 pileDataModel.Krx = pileDataModel.CalculateKrx();
@@ -467,7 +467,7 @@ namespace ResultsModule
             else
             {
                 kxResults.Clear();
-                FBDDJAHPCEFGHMOCEJOGOKAAIKHJHJEBFFFG.Clear();
+                kResults_v.Clear();
                 CalculatedResults.Clear();
             }
 
@@ -487,11 +487,11 @@ namespace ResultsModule
             {
                 if (i == 0)
                 {
-                    h = CalculatePileDepth(LMHAMBJCEHKLNGDDFDLIJNNAFKHCJFPAPNHI) - LungthOfOnePileFoundation();
+                    h = CalculatePileDepth(_ReferenceDepth) - LungthOfOnePileFoundation();
                 }
                 else if (i > 0)
                 {
-                    h = CalculatePileDepth(LMHAMBJCEHKLNGDDFDLIJNNAFKHCJFPAPNHI) - LungthOfOnePileFoundation(i);
+                    h = CalculatePileDepth(_ReferenceDepth) - LungthOfOnePileFoundation(i);
                 }
             }
             return -(h);

@@ -16,10 +16,10 @@ namespace ResultsModule {
 
         private double ClayLiquidity() {
             double calculatedB = 0;
-            foreach (var layer in LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP) {
+            foreach (var layer in _CalculatedResults) {
                 // A layer matches when its depth minus its pile interval equals the reference
                 // depth; if several match, the last one wins, and with no match the result is 0.
-                if (Math.Abs(Math.Abs(layer.Z) - Math.Abs(layer.H)) == Math.Abs(LMHAMBJCEHKLNGDDFDLIJNNAFKHCJFPAPNHI)) {
+                if (Math.Abs(Math.Abs(layer.Z) - Math.Abs(layer.H)) == Math.Abs(_ReferenceDepth)) {
                     calculatedB = Math.Abs(layer.Hzi);
                 }
             }
@@ -27,10 +27,10 @@ namespace ResultsModule {
         }
 
         private void CalculateMaximumUnitFrictionForce() {
-            foreach (var layer in LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP) {
+            foreach (var layer in _CalculatedResults) {
                 // Layers that do not match get a null Hz, so a previous value never remains on
                 // them.
-                if (Math.Abs(Math.Abs(layer.Z) - Math.Abs(layer.H)) != Math.Abs(LMHAMBJCEHKLNGDDFDLIJNNAFKHCJFPAPNHI)) {
+                if (Math.Abs(Math.Abs(layer.Z) - Math.Abs(layer.H)) != Math.Abs(_ReferenceDepth)) {
                     layer.Hz = null;
                     continue;
                 }
@@ -44,20 +44,20 @@ namespace ResultsModule {
             int index = 0;
             if (!OCJMNCOPBLKPCMPFDOHJFJFPLCDKOMNBKDGK.BEEIBCCMONLOHDHGOJDAKHLPFIJHGBBNCIOG.MNGAFBCPJCAPDECEPLLFCJPMPMMLGGEELMCL(124)) {
                 // An index at or past the end gives 0 rather than throwing.
-                if (LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP.Count <= indexFromWhichTheCalculationStart) {
+                if (_CalculatedResults.Count <= indexFromWhichTheCalculationStart) {
                     return interpretation * 0.65;
                 }
-                if (LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[indexFromWhichTheCalculationStart].T0 > 0) {
-                    interpretation = LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[indexFromWhichTheCalculationStart].Hzi;
+                if (_CalculatedResults[indexFromWhichTheCalculationStart].T0 > 0) {
+                    interpretation = _CalculatedResults[indexFromWhichTheCalculationStart].Hzi;
                     return interpretation * 0.65;
                 }
                 index = indexFromWhichTheCalculationStart + 1;
             }
             // Searches forward for the first layer with positive T0; with none found the result is
             // 0.
-            for (; index < LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP.Count; index++) {
-                if (LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[index].T0 > 0) {
-                    interpretation = LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[index].Hzi;
+            for (; index < _CalculatedResults.Count; index++) {
+                if (_CalculatedResults[index].T0 > 0) {
+                    interpretation = _CalculatedResults[index].Hzi;
                     break;
                 }
             }
@@ -76,7 +76,7 @@ namespace ResultsModule {
             // result. For example gammaS 26 and gammaD 18 give n about 0.31.
             n = (gammaS - gammaD) / gammaS;
             // The result is also stored in the field as well as returned.
-            lastGammaPrim = (1 - n) * (gammaS - FIMEEMLADAPHJFBNPIPOOOGEIMJHKJLOMJGJ);
+            lastGammaPrim = (1 - n) * (gammaS - RHO_W);
             return lastGammaPrim;
         }
 

@@ -162,9 +162,9 @@ namespace ResultsModule
 
         public void ResetSoilCollectionData()
         {
-            if (LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP != null && LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP.Count > 0)
+            if (_CalculatedResults != null && _CalculatedResults.Count > 0)
             {
-                LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP.Clear();
+                _CalculatedResults.Clear();
             }
         }
 
@@ -351,7 +351,7 @@ namespace ResultsModule
         {
             geoDataService.IsDrawingDisabled = true;
 
-            this.CalculateModel(LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP);
+            this.CalculateModel(_CalculatedResults);
 
             geoDataService.IsDrawingDisabled = false;
         }

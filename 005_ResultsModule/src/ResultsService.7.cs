@@ -25,14 +25,14 @@ namespace ResultsModule
         /// <param name="context">Streaming context.</param>
         protected ResultsService(SerializationInfo info, StreamingContext context)
         {
-            this.kResultsTemp = new ObservableCollection<KResults>();
-            this.kResultsCopy = new ObservableCollection<KResults>();
-            this.kResultsL = new ObservableCollection<kResults>();
-            this.kResultsAll = new ObservableCollection<KResults>();
-            this.kResultsN = new ObservableCollection<kResults>();
-            this.kResultsDefaultValueA = new List<DefaultValues>();
-            this.kResultsTempAll = new ObservableCollection<KResults>();
-            this.kResultsDefaultValue = new ObservableCollection<string>();
+            this.kxPoints = new ObservableCollection<KResults>();
+            this.kResults_v = new ObservableCollection<KResults>();
+            this.kxResults_v = new ObservableCollection<kResults>();
+            this.kResults_m = new ObservableCollection<KResults>();
+            this.kxResults_m = new ObservableCollection<kResults>();
+            this.DefaultValuesCollection = new List<DefaultValues>();
+            this.kResults_filtered = new ObservableCollection<KResults>();
+            this._ResultNames = new ObservableCollection<string>();
 
             // Collections are created before any field is read, so they exist even when the soil
             // data or results below fail to load.
@@ -84,7 +84,7 @@ namespace ResultsModule
                 // A stored null does not replace the current results.
                 if (calculated != null)
                 {
-                    this.results = calculated;
+                    this._CalculatedResults = calculated;
                 }
             }
             catch
@@ -110,7 +110,7 @@ namespace ResultsModule
             info.AddValue("ProjectProperties", ProjectProperties.Instance);
             info.AddValue("PileParameters", PileDataModel.Instance);
             info.AddValue("GeoDataService", this.geoDataService);
-            info.AddValue("CalculatedResults", this.results);
+            info.AddValue("CalculatedResults", this._CalculatedResults);
         }
 
         /// <summary>
@@ -122,7 +122,7 @@ namespace ResultsModule
             // Soil data is copied into the existing instance, so holders of the current reference
             // see the new values, while results are shared by reference with the source.
             this.geoDataService.CopySelected((GeoDataService)resultsService.GetGeoDataService);
-            this.results = resultsService.CalculatedResults;
+            this._CalculatedResults = resultsService.CalculatedResults;
             // Both names are raised because the screen may bind to either property for the same
             // results.
             this.OnPropertyChanged("CalculatedResults");

@@ -201,25 +201,25 @@ namespace ResultsModule
             pileDataModel.Rs = lengthOfPileInCohesiveSoil;
             pileDataModel.Rw = d22;
 
-            for (int i = 0; i < LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP.Count; i++)
+            for (int i = 0; i < _CalculatedResults.Count; i++)
             {
                 // Shear modulus from elasticity: G0 = E0 / (2(1 + Ni)). For example, E0 = 30 and
                 // Ni = 0.25 give 12.
-                LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i].G0 = LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i].E0 / (2 * (1 + LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i].Ni));
+                _CalculatedResults[i].G0 = _CalculatedResults[i].E0 / (2 * (1 + _CalculatedResults[i].Ni));
                 // These lists use M1s and M2, not the *_calculated values set above. They are
                 // filled in the layer order from before the reversal below, and they are indexed
                 // by i1 in the profile loop.
-                listaZnaczenio.Add(pileDataModel.M1s * pileDataModel.M2 * LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i].A2 * LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i].Ss * LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i].Fi * LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i].G0);
-                listaZznak.Add(pileDataModel.M1w * LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i].A2 * LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i].Sw * LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i].Fi * LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i].G0);
+                listaZnaczenio.Add(pileDataModel.M1s * pileDataModel.M2 * _CalculatedResults[i].A2 * _CalculatedResults[i].Ss * _CalculatedResults[i].Fi * _CalculatedResults[i].G0);
+                listaZznak.Add(pileDataModel.M1w * _CalculatedResults[i].A2 * _CalculatedResults[i].Sw * _CalculatedResults[i].Fi * _CalculatedResults[i].G0);
             }
 
             var index1 = -1;
-            LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP.Reverse();
+            _CalculatedResults.Reverse();
             if (!geoDataService.IsInterpolationDefinedByUser)
             {
-                for (int i1 = 0; i1 < LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP.Count; i1++)
+                for (int i1 = 0; i1 < _CalculatedResults.Count; i1++)
                 {
-                    if (LMHAMBJCEHKLNGDDFDLIJNNAFKHCJFPAPNHI > LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i1].Z)
+                    if (_ReferenceDepth > _CalculatedResults[i1].Z)
                     {
                         index1 = i1;
                         break;
@@ -239,13 +239,13 @@ namespace ResultsModule
                 }
                 else
                 {
-                    for (int i1 = 0; i1 < LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP.Count - 1; i1++)
+                    for (int i1 = 0; i1 < _CalculatedResults.Count - 1; i1++)
                     {
-                        if (z1 == true && LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i1+1].IsSaturated == true)
+                        if (z1 == true && _CalculatedResults[i1+1].IsSaturated == true)
                         {
                             z1 = false;
                         }
-                        else if (geoDataService.InterpolationLevel > LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i1].Z)
+                        else if (geoDataService.InterpolationLevel > _CalculatedResults[i1].Z)
                         {
                             index1 = i1+1;
                             break;
@@ -259,7 +259,7 @@ namespace ResultsModule
             if (index1 < 0)
             {
                 KResults.Add(new KResults() { Z = 0, Kxx = 0 });
-                KResults.Add(new KResults() { Z = LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP.Last().Z, Kxx = 0 });
+                KResults.Add(new KResults() { Z = _CalculatedResults.Last().Z, Kxx = 0 });
                 return KResults;
             }
 
@@ -270,7 +270,7 @@ namespace ResultsModule
                 // Depths above the first loaded layer get a zero segment from 0 down to the bottom
                 // of the layer just above it.
                 KResults.Add(new KResults() { Z = 0, Kxx = 0 });
-                KResults.Add(new KResults() { Z = LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[index1 - 1].Z, Kxx = 0 });
+                KResults.Add(new KResults() { Z = _CalculatedResults[index1 - 1].Z, Kxx = 0 });
             }
 
             // fb records that the cap level is already in the profile and fb2 does the same for
@@ -282,22 +282,22 @@ namespace ResultsModule
             }
             if (index1 > 0)
             {
-                if (LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[index1 - 1].Z < pileDataModel.LevelOfCap)
+                if (_CalculatedResults[index1 - 1].Z < pileDataModel.LevelOfCap)
                 {
                     fb = true;
                 }
-                if (LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[index1 - 1].Z < (pileDataModel.LevelOfCap - pileDataModel.Length))
+                if (_CalculatedResults[index1 - 1].Z < (pileDataModel.LevelOfCap - pileDataModel.Length))
                 {
                     fb2 = true;
                 }
             }
 
-            for (int i1 = index1; i1 < LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP.Count; i1++)
+            for (int i1 = index1; i1 < _CalculatedResults.Count; i1++)
             {
                 double znak;
                 if (!geoDataService.IsInterpolationDefinedByUser)
                 {
-                    znak = LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[index1].Z + LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[index1].H + GetInterpolationOffset();
+                    znak = _CalculatedResults[index1].Z + _CalculatedResults[index1].H + GetInterpolationOffset();
                 }
                 else
                 {
@@ -307,19 +307,19 @@ namespace ResultsModule
                 // it. For example, with znak = 0 and znak1 = -5, a point at Z = -2 gets (-2 - 0) /
                 // (-5 - 0) = 0.4 of the layer value.
                 var znak1 = znak - 5;
-                var znak2 = LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i1].Z + LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i1].H;
-                var znak3 = LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i1].Z;
+                var znak2 = _CalculatedResults[i1].Z + _CalculatedResults[i1].H;
+                var znak3 = _CalculatedResults[i1].Z;
 
                 if (fb == false)
                 {
                     // A layer boundary within 0.01 of the cap level counts as the cap, so no extra
                     // step is inserted for it.
-                    if (Math.Abs(pileDataModel.LevelOfCap - LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i1].Z) < 0.01)
+                    if (Math.Abs(pileDataModel.LevelOfCap - _CalculatedResults[i1].Z) < 0.01)
                         fb = true;
                 }
                 if (fb2 == false)
                 {
-                    if (Math.Abs((pileDataModel.LevelOfCap - pileDataModel.Length) - LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i1].Z) < 0.01)
+                    if (Math.Abs((pileDataModel.LevelOfCap - pileDataModel.Length) - _CalculatedResults[i1].Z) < 0.01)
                         fb2 = true;
                 }
 
@@ -332,7 +332,7 @@ namespace ResultsModule
                     {
                         KResults.Add(new KResults() { Z = znak2, Kxx = listaZnaczenio[i1], Kxy = listaZznak[i1] });
 
-                        if (fb == false && pileDataModel.LevelOfCap > LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i1].Z)
+                        if (fb == false && pileDataModel.LevelOfCap > _CalculatedResults[i1].Z)
                         {
                             // The cap level is emitted twice so that the profile has a step there.
                             // The fb flag then makes sure this happens once only.
@@ -340,14 +340,14 @@ namespace ResultsModule
                             KResults.Add(new KResults() { Z = pileDataModel.LevelOfCap, Kxx = listaZnaczenio[i1], Kxy = listaZznak[i1] });
                             fb = true;
                         }
-                        if (fb2 == false && (pileDataModel.LevelOfCap - pileDataModel.Length) > LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i1].Z)
+                        if (fb2 == false && (pileDataModel.LevelOfCap - pileDataModel.Length) > _CalculatedResults[i1].Z)
                         {
                             KResults.Add(new KResults() { Z = pileDataModel.LevelOfCap - pileDataModel.Length, Kxx = listaZnaczenio[i1], Kxy = listaZznak[i1] });
                             KResults.Add(new KResults() { Z = pileDataModel.LevelOfCap - pileDataModel.Length, Kxx = listaZnaczenio[i1], Kxy = listaZznak[i1] });
                             fb2 = true;
                         }
 
-                        KResults.Add(new KResults() { Z = LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i1].Z, Kxx = listaZnaczenio[i1], Kxy = listaZznak[i1] });
+                        KResults.Add(new KResults() { Z = _CalculatedResults[i1].Z, Kxx = listaZnaczenio[i1], Kxy = listaZznak[i1] });
                     }
                     else if (znak1 > znak3)
                     {
@@ -369,21 +369,21 @@ namespace ResultsModule
                         KResults.Add(new KResults() { Z = znak1, Kxx = listaZnaczenio[i1], Kxy = listaZznak[i1] });
                         KResults.Add(new KResults() { Z = znak1, Kxx = listaZnaczenio[i1], Kxy = listaZznak[i1] });
 
-                        if (fb == false && pileDataModel.LevelOfCap > LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i1].Z)
+                        if (fb == false && pileDataModel.LevelOfCap > _CalculatedResults[i1].Z)
                         {
                             KResults.Add(new KResults() { Z = pileDataModel.LevelOfCap, Kxx = listaZnaczenio[i1], Kxy = listaZznak[i1] });
                             KResults.Add(new KResults() { Z = pileDataModel.LevelOfCap, Kxx = listaZnaczenio[i1], Kxy = listaZznak[i1] });
                             fb = true;
                         }
 
-                        if (fb2 == false && (pileDataModel.LevelOfCap - pileDataModel.Length) > LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i1].Z)
+                        if (fb2 == false && (pileDataModel.LevelOfCap - pileDataModel.Length) > _CalculatedResults[i1].Z)
                         {
                             KResults.Add(new KResults() { Z = pileDataModel.LevelOfCap - pileDataModel.Length, Kxx = listaZnaczenio[i1], Kxy = listaZznak[i1] });
                             KResults.Add(new KResults() { Z = pileDataModel.LevelOfCap - pileDataModel.Length, Kxx = listaZnaczenio[i1], Kxy = listaZznak[i1] });
                             fb2 = true;
                         }
 
-                        KResults.Add(new KResults() { Z = LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i1].Z, Kxx = listaZnaczenio[i1], Kxy = listaZznak[i1] });
+                        KResults.Add(new KResults() { Z = _CalculatedResults[i1].Z, Kxx = listaZnaczenio[i1], Kxy = listaZznak[i1] });
                     }
                     else
                     {
@@ -395,7 +395,7 @@ namespace ResultsModule
                             KResults.Add(new KResults() { Z = pileDataModel.LevelOfCap, Kxx = ((pileDataModel.LevelOfCap - znak) * listaZnaczenio[i1] / (znak1 - znak)), Kxy = ((pileDataModel.LevelOfCap - znak) * listaZznak[i1] / (znak1 - znak)) });
                             fb = true;
                         }
-                        if (fb2 == false && (pileDataModel.LevelOfCap - pileDataModel.Length) > LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP[i1].Z)
+                        if (fb2 == false && (pileDataModel.LevelOfCap - pileDataModel.Length) > _CalculatedResults[i1].Z)
                         {
                             KResults.Add(new KResults() { Z = pileDataModel.LevelOfCap - pileDataModel.Length, Kxx = ((pileDataModel.LevelOfCap - pileDataModel.Length - znak) * listaZnaczenio[i1] / (znak1 - znak)), Kxy = ((pileDataModel.LevelOfCap - pileDataModel.Length - znak) * listaZznak[i1] / (znak1 - znak)) });
                             KResults.Add(new KResults() { Z = pileDataModel.LevelOfCap - pileDataModel.Length, Kxx = ((pileDataModel.LevelOfCap - pileDataModel.Length - znak) * listaZnaczenio[i1] / (znak1 - znak)), Kxy = ((pileDataModel.LevelOfCap - pileDataModel.Length - znak) * listaZznak[i1] / (znak1 - znak)) });
@@ -482,12 +482,12 @@ namespace ResultsModule
         #region new Created Kx and kx Results to np Tolerence
 
         /// <summary>
-        /// Builds the Kx profile with one pass per layer of LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP.
+        /// Builds the Kx profile with one pass per layer of _CalculatedResults.
         /// </summary>
         public List<KResults> ProduceKxResults(PileDataModel pileDataModel)
         {
             ObservableCollectionExtended<KResults> KxResults = new ObservableCollectionExtended<KResults>();
-            foreach (CalculationDataModel currentLayerData in LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP)
+            foreach (CalculationDataModel currentLayerData in _CalculatedResults)
                 AddLayerKxResults(pileDataModel, currentLayerData, KxResults);
             return KxResults.ToList();
         }

@@ -12,8 +12,7 @@ namespace ResultsModule
 
     /// <summary>
     /// The service as the program builds it, and the joins of its pieces. The pieces come from
-    /// several versions that name the same state and the same steps differently: each name below
-    /// reads and writes the state that ResultsService.cs keeps and its readers use, or calls the
+    /// several versions that name the same steps differently: each step name below calls the
     /// method that does the step.
     /// </summary>
     public partial class ResultsService
@@ -31,52 +30,17 @@ namespace ResultsModule
             this.SelectedCell(-1, -1);
         }
 
-        #region The state under the names of the other pieces
+        #region The state that only the other pieces use
 
-        // The soil rows, their computed values, the soil layers and the pile.
-        private ObservableCollectionExtended<CalculationDataModel> LPHLPONFEACNNKOCEDHPCKBOFNAJLKGLAPHP { get { return _CalculatedResults; } set { _CalculatedResults = value; } }
-        private ObservableCollectionExtended<CalculationDataModel> results { get { return _CalculatedResults; } set { _CalculatedResults = value; } }
-        private List<DefaultValues> GIMADNMHNOMIGLLIHKNAEENHEGFPEOMIGCIM { get { return DefaultValuesCollection; } }
-        private List<DefaultValues> kResultsDefaultValueA { get { return DefaultValuesCollection; } set { DefaultValuesCollection = value; } }
-        private ObservableCollection<GeoSoilDataModel> CGBFJJNEKHILDAPEHHEFFBGIANNMNEMEBENF { get { return _SoilData; } set { _SoilData = value; } }
-        private ObservableCollection<PileDataModel> KCLBHDALGEFOEINCNCHCFMCACLKCOPIFPBNN { get { return _PileParameters; } set { _PileParameters = value; } }
-
-        // The Kx and Kt profiles, their springs at the supports, the points being built, the
-        // selection between Kx and Kt and the names of its chart axes.
-        private ObservableCollection<KResults> FBDDJAHPCEFGHMOCEJOGOKAAIKHJHJEBFFFG { get { return kResults_v; } }
-        private ObservableCollection<KResults> kResultsCopy { get { return kResults_v; } set { kResults_v = value; } }
-        private ObservableCollection<KResults> kResultsAll { get { return kResults_m; } set { kResults_m = value; } }
-        private ObservableCollection<kResults> GLEGGJOMMDIABBDEPKLLNJHCCLOCFGJIIKKD { get { return kxResults_v; } }
-        private ObservableCollection<kResults> kResultsL { get { return kxResults_v; } set { kxResults_v = value; } }
-        private ObservableCollection<kResults> ECENDBGCJNDBJIHPOJPKPBLAKPHJFIMPNNDC { get { return kxResults_m; } }
-        private ObservableCollection<kResults> kResultsN { get { return kxResults_m; } set { kxResults_m = value; } }
+        // The Kx points being built, the water, the start layer, the selected cell, the chart
+        // refresh switch and the last γ' computed.
         private ObservableCollection<KResults> kxPoints = new ObservableCollection<KResults>();
-        private ObservableCollection<KResults> kResultsTemp { get { return kxPoints; } set { kxPoints = value; } }
-        private ObservableCollection<KResults> kResultsTempAll { get { return kResults_filtered; } set { kResults_filtered = value; } }
-        private int JPAEDDGFHKHHCKNPFCMLIHHGOGADILPNNGHM { get { return _SelectedKResults; } }
-        private ObservableCollection<string> PBLKIICCIGEACJHMHJCDMOMHIMGOMIMFJGLC { get { return _ResultNames; } }
-        private ObservableCollection<string> kResultsDefaultValue { get { return _ResultNames; } set { _ResultNames = value; } }
-
-        // The reference level (the top of the first bearing layer), the water, the start layer, the
-        // selected cell, the chart refresh switch, the last γ' computed and the unit weight of water.
-        private double LMHAMBJCEHKLNGDDFDLIJNNAFKHCJFPAPNHI { get { return _ReferenceDepth; } set { _ReferenceDepth = value; } }
         private bool isWaterPresent;
         private double waterLevel;
         private int startLayerNumber;
         private int selectedRow, selectedColumn;
         private bool kxChartRefresh;
         private double? lastGammaPrim;
-        private double FIMEEMLADAPHJFBNPIPOOOGEIMJHKJLOMJGJ { get { return RHO_W; } }
-
-        // The tooltips of the profile (left) and spring (right) columns, for Kx and for Kt (_m).
-        private string kxxLeftToolTip { get { return ResultsModuleStrings.ResultsModule_Kxx_Left_ToolTip; } }
-        private string kxxLeftToolTip_m { get { return ResultsModuleStrings.ResultsModule_Ks_Left_ToolTip; } }
-        private string kxyLeftToolTip { get { return ResultsModuleStrings.ResultsModule_Kxy_Left_ToolTip; } }
-        private string kxyLeftToolTip_m { get { return ResultsModuleStrings.ResultsModule_Kw_Left_ToolTip; } }
-        private string kxxRightToolTip_R { get { return ResultsModuleStrings.ResultsModule_kxx_Right_ToolTip; } }
-        private string kxxRightToolTip_R_m { get { return ResultsModuleStrings.ResultsModule_ks_Right_ToolTip; } }
-        private string kxyRightToolTip_R { get { return ResultsModuleStrings.ResultsModule_kxy_Right_ToolTip; } }
-        private string kxyRightToolTip_R_m { get { return ResultsModuleStrings.ResultsModule_kw_Right_ToolTip; } }
 
         #endregion
 

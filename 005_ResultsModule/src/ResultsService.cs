@@ -11,6 +11,8 @@ using System.Runtime.Serialization;
 
 using ResultsModule.Component;
 
+using ResultsModule.Resource;
+
 
 using GeoSoilProfile;
 
@@ -121,9 +123,9 @@ namespace ResultsModule
     /// </summary>
     public string KxxLeftToolTip { get {
       if(_SelectedKResults == 0)
-        return this.kxxLeftToolTip;
+        return ResultsModuleStrings.ResultsModule_Kxx_Left_ToolTip;
 
-      return this.kxxLeftToolTip_m;
+      return ResultsModuleStrings.ResultsModule_Ks_Left_ToolTip;
 
     } set {} }
     public string KxyLeftToolTip
@@ -131,9 +133,9 @@ namespace ResultsModule
       get
       {
         if (_SelectedKResults == 0)
-          return this.kxyLeftToolTip;
+          return ResultsModuleStrings.ResultsModule_Kxy_Left_ToolTip;
 
-        return this.kxyLeftToolTip_m;
+        return ResultsModuleStrings.ResultsModule_Kw_Left_ToolTip;
 
       }
       set { }
@@ -144,9 +146,9 @@ namespace ResultsModule
       get
       {
         if (_SelectedKResults == 0)
-          return this.kxxRightToolTip_R;
+          return ResultsModuleStrings.ResultsModule_kxx_Right_ToolTip;
 
-        return this.kxxRightToolTip_R_m;
+        return ResultsModuleStrings.ResultsModule_ks_Right_ToolTip;
 
       }
       set { }
@@ -157,9 +159,9 @@ namespace ResultsModule
       get
       {
         if (_SelectedKResults == 0)
-          return this.kxyRightToolTip_R;
+          return ResultsModuleStrings.ResultsModule_kxy_Right_ToolTip;
 
-        return this.kxyRightToolTip_R_m;
+        return ResultsModuleStrings.ResultsModule_kw_Right_ToolTip;
 
       }
       set { }
