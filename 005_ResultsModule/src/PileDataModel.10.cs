@@ -106,7 +106,7 @@ namespace ResultsModule
             }
             // Any value above this limit, including double.MaxValue left when no capacity is
             // positive, turns R_min into 0, which the ratio getters treat as "no ratio".
-            if (min > PFGAMBEBBLIOKMKOAMOFAIIGEOKGMJLPJFOK)
+            if (min > ResistanceKoeff)
             {
                 min = 0;
             }

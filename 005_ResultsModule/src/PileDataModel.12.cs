@@ -250,7 +250,7 @@ namespace ResultsModule {
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged {
             add {
-                PropertyChangedEventHandler current = FCLDKFBIIDGBCKOMMEKIMMFKJFALBIAKCMIA;
+                PropertyChangedEventHandler current = propertyChangedHandler;
                 PropertyChangedEventHandler previous;
                 // This is a lock-free compare-and-swap loop. If another thread changed the handler
                 // list between the read and the exchange, the combine is retried on the newer
@@ -258,18 +258,18 @@ namespace ResultsModule {
                 do {
                     previous = current;
                     var combined = (PropertyChangedEventHandler)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref FCLDKFBIIDGBCKOMMEKIMMFKJFALBIAKCMIA, combined, previous);
+                    current = Interlocked.CompareExchange(ref propertyChangedHandler, combined, previous);
                 } while (current != previous);
             }
             remove {
-                PropertyChangedEventHandler current = FCLDKFBIIDGBCKOMMEKIMMFKJFALBIAKCMIA;
+                PropertyChangedEventHandler current = propertyChangedHandler;
                 PropertyChangedEventHandler previous;
                 // Removal uses the same retry loop so that concurrent add and remove calls cannot
                 // overwrite each other's result.
                 do {
                     previous = current;
                     var remaining = (PropertyChangedEventHandler)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref FCLDKFBIIDGBCKOMMEKIMMFKJFALBIAKCMIA, remaining, previous);
+                    current = Interlocked.CompareExchange(ref propertyChangedHandler, remaining, previous);
                 } while (current != previous);
             }
         }
@@ -283,8 +283,8 @@ namespace ResultsModule {
             if (propertyName == null) {
                 return;
             }
-            if (FCLDKFBIIDGBCKOMMEKIMMFKJFALBIAKCMIA != null) {
-                FCLDKFBIIDGBCKOMMEKIMMFKJFALBIAKCMIA(this, new PropertyChangedEventArgs(propertyName));
+            if (propertyChangedHandler != null) {
+                propertyChangedHandler(this, new PropertyChangedEventArgs(propertyName));
             }
 
         }

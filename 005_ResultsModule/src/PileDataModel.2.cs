@@ -205,6 +205,6 @@ namespace ResultsModule
         /// Creates the shared instance on first call and returns the same instance afterwards.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static PileDataModel GetPileModel() { if(DMJNNIMBDEIBHKFOOMGCLDCPOFIIGKPBAKLI == null) { DMJNNIMBDEIBHKFOOMGCLDCPOFIIGKPBAKLI = new PileDataModel(); } return DMJNNIMBDEIBHKFOOMGCLDCPOFIIGKPBAKLI; }
+        public static PileDataModel GetPileModel() { if(sharedModel == null) { sharedModel = new PileDataModel(); } return sharedModel; }
     }
 }

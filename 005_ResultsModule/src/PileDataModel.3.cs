@@ -16,7 +16,7 @@ namespace ResultsModule
             // Handlers are detached and kept so the many assignments below raise no
             // PropertyChanged; without this each setter would notify listeners mid-copy with a
             // half-copied state.
-            Delegate[] handlers = FCLDKFBIIDGBCKOMMEKIMMFKJFALBIAKCMIA != null ? FCLDKFBIIDGBCKOMMEKIMMFKJFALBIAKCMIA.GetInvocationList() : new Delegate[0];
+            Delegate[] handlers = propertyChangedHandler != null ? propertyChangedHandler.GetInvocationList() : new Delegate[0];
             foreach (PropertyChangedEventHandler handler in handlers)
                 PropertyChanged -= handler;
 

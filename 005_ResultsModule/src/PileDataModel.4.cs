@@ -21,7 +21,7 @@ namespace ResultsModule
         {
             // Choosing the pile already shown returns early, so the reset below never runs and no
             // entered values are touched.
-            if (_id == DMJNNIMBDEIBHKFOOMGCLDCPOFIIGKPBAKLI.Id)
+            if (_id == sharedModel.Id)
             {
                 return;
             }

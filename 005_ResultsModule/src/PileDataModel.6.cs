@@ -19,7 +19,7 @@ namespace ResultsModule
                 return 1;
             }
             // The result is kept in a local, so a value a user typed into N1x is left as it is.
-            double n1x = 0.2 * KKINGKMENHJKPIDJBNKPALGCNKCFPNCBDEBC() / D + 0.4;
+            double n1x = 0.2 * GetR1Value() / D + 0.4;
             // The negated test also sends NaN to the cap of 1, for instance when D is zero and the
             // spacing is zero too.
             if (!(n1x <= 1))
@@ -41,7 +41,7 @@ namespace ResultsModule
                 return 1;
             }
             // Uses a local, so any user-entered N2x is left as it is.
-            double n2x = BetaX + (1 - BetaX) * (IPIDJPCPEBMOIGMOHFAJNGNOLNPIAJEPGHEH() - D) / (1.8 * D0);
+            double n2x = BetaX + (1 - BetaX) * (GetR2Value() - D) / (1.8 * D0);
             if (!(n2x <= 1))
             {
                 return 1;
@@ -57,7 +57,7 @@ namespace ResultsModule
             }
             // Same formula as GetN1x but fed by the spacing helper that GetN2x uses; the two
             // directions swap helpers.
-            double n1y = 0.2 * IPIDJPCPEBMOIGMOHFAJNGNOLNPIAJEPGHEH() / D + 0.4;
+            double n1y = 0.2 * GetR2Value() / D + 0.4;
             if (!(n1y <= 1))
             {
                 return 1;
@@ -72,7 +72,7 @@ namespace ResultsModule
                 return 1;
             }
             // Uses a local, so any user-entered N2y is left as it is.
-            double n2y = BetaY + (1 - BetaY) * (KKINGKMENHJKPIDJBNKPALGCNKCFPNCBDEBC() - D) / (1.8 * D0);
+            double n2y = BetaY + (1 - BetaY) * (GetR1Value() - D) / (1.8 * D0);
             if (!(n2y <= 1))
             {
                 return 1;
@@ -110,7 +110,7 @@ namespace ResultsModule
                 // The getter caches the computed value in the same field the setter uses. Because
                 // of that, a later set to the value just shown is ignored and does not mark the
                 // factor as user-modified.
-                MAFLLFOJDMBPOPKCAKMAAFHEAALHIIJAAGAK = 0.2 * KKINGKMENHJKPIDJBNKPALGCNKCFPNCBDEBC() / D + 0.4;
+                MAFLLFOJDMBPOPKCAKMAAFHEAALHIIJAAGAK = 0.2 * GetR1Value() / D + 0.4;
                 if (!(MAFLLFOJDMBPOPKCAKMAAFHEAALHIIJAAGAK <= 1))
                 {
                     return 1;
@@ -163,7 +163,7 @@ namespace ResultsModule
                 }
                 // Caching here means a set that equals the displayed value does not count as a
                 // user edit.
-                BLLLCGFHNOBNEGGMJDDBJMKLJJDDNJPHNKJB = BetaX + (1 - BetaX) * (IPIDJPCPEBMOIGMOHFAJNGNOLNPIAJEPGHEH() - D) / (1.8 * D0);
+                BLLLCGFHNOBNEGGMJDDBJMKLJJDDNJPHNKJB = BetaX + (1 - BetaX) * (GetR2Value() - D) / (1.8 * D0);
                 if (!(BLLLCGFHNOBNEGGMJDDBJMKLJJDDNJPHNKJB <= 1))
                 {
                     return 1;
@@ -219,7 +219,7 @@ namespace ResultsModule
                 {
                     return 1;
                 }
-                CFGEHOABGFCDHJELNNLIKGGDEOADGNAPDHDJ = 0.2 * IPIDJPCPEBMOIGMOHFAJNGNOLNPIAJEPGHEH() / D + 0.4;
+                CFGEHOABGFCDHJELNNLIKGGDEOADGNAPDHDJ = 0.2 * GetR2Value() / D + 0.4;
                 if (!(CFGEHOABGFCDHJELNNLIKGGDEOADGNAPDHDJ <= 1))
                 {
                     return 1;
@@ -254,7 +254,7 @@ namespace ResultsModule
                 }
                 // Uses the spacing helper that N1x uses, mirroring how N2x uses the helper that
                 // N1y uses.
-                KIEELMMNGLPLDCBLCJKAAAHOGHLDGACIOLKC = BetaY + (1 - BetaY) * (KKINGKMENHJKPIDJBNKPALGCNKCFPNCBDEBC() - D) / (1.8 * D0);
+                KIEELMMNGLPLDCBLCJKAAAHOGHLDGACIOLKC = BetaY + (1 - BetaY) * (GetR1Value() - D) / (1.8 * D0);
                 if (!(KIEELMMNGLPLDCBLCJKAAAHOGHLDGACIOLKC <= 1))
                 {
                     return 1;

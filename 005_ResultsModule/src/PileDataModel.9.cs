@@ -215,7 +215,7 @@ namespace ResultsModule
                     if (this.AI > double.Epsilon)
                     {
                         count = (int)(this.HI / this.AI);
-                        if (this.HI % this.AI > BFCNAELGMFLBMCMGFLKGJNOKMADIEFCNIADG)
+                        if (this.HI % this.AI > Epsilon)
                         {
                             count++;
                         }
@@ -241,7 +241,7 @@ namespace ResultsModule
                     if (this.AII > double.Epsilon)
                     {
                         count = (int)(this.HII / this.AII);
-                        if (this.HII % this.AII > BFCNAELGMFLBMCMGFLKGJNOKMADIEFCNIADG)
+                        if (this.HII % this.AII > Epsilon)
                         {
                             count++;
                         }
@@ -266,7 +266,7 @@ namespace ResultsModule
                         // Uniform mode applies the same rounding-up rule over the whole Length.
                         // For example, Length 12 and spacing 5 give 3 steps of 4, and so 4 levels.
                         count = (int)(this.Length / this.SupportsDist_A);
-                        if (this.Length % this.SupportsDist_A > BFCNAELGMFLBMCMGFLKGJNOKMADIEFCNIADG)
+                        if (this.Length % this.SupportsDist_A > Epsilon)
                         {
                             count++;
                         }

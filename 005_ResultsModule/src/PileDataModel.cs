@@ -166,9 +166,7 @@ namespace ResultsModule
         /// The fields behind the properties of the other pieces. The user values of M1s, M1w and M2
         /// start as NaN, the mark of "not entered yet" that their calculated setters test.
         /// </summary>
-        private static PileDataModel DMJNNIMBDEIBHKFOOMGCLDCPOFIIGKPBAKLI;
-        private const double BFCNAELGMFLBMCMGFLKGJNOKMADIEFCNIADG = Epsilon;
-        private const double PFGAMBEBBLIOKMKOAMOFAIIGEOKGMJLPJFOK = ResistanceKoeff;
+        private static PileDataModel sharedModel;
         private RobotGeoSection HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ;
         private AllTypes CFDKCNPKJKNHPJAPGANJJODFBAFIENNGMEEO;
         private AllTechnologies EEOLABONPAMBKPFIACMFEBCEKBMMMHDKPJCN;
@@ -208,7 +206,7 @@ namespace ResultsModule
         private double GNLNDKKGGHAPPFGMDKKKHBBBMBNJIBEIGMHA = double.NaN, LJJCHBMHBKAAFEIEEFOBJPFENFGFMMNOLIHN = double.NaN,
             CJCEAKOPMNEFOMPKPENNJLEMJANKFFEFPAGF = double.NaN;
         [NonSerialized]
-        private PropertyChangedEventHandler FCLDKFBIIDGBCKOMMEKIMMFKJFALBIAKCMIA;
+        private PropertyChangedEventHandler propertyChangedHandler;
 
         /// <summary>
         /// Subscribers are not part of the serialized state; after deserialization this is null and
@@ -341,7 +339,7 @@ namespace ResultsModule
         }
 
         // Call helpers of the other pieces: the pile length, the Robot data and its column count,
-        // square root, minimum, maximum and power, and the two spacings (rows and columns).
+        // square root, minimum, maximum and power.
         private static double AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(double value) => Math.Abs(value);
         private static object AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL() => RobotGeoData.GetThis;
         private static int av(object robotData) => ((RobotGeoData)robotData).RowByYCount;
@@ -349,7 +347,5 @@ namespace ResultsModule
         private static double cj(double a, double b) => Math.Min(a, b);
         private static double AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(double a, double b) => Math.Max(a, b);
         private static double ck(double value, double power) => Math.Pow(value, power);
-        private double KKINGKMENHJKPIDJBNKPALGCNKCFPNCBDEBC() => GetR1Value();
-        private double IPIDJPCPEBMOIGMOHFAJNGNOLNPIAJEPGHEH() => GetR2Value();
     }
 }
