@@ -40,12 +40,12 @@ namespace ResultsModule
         /// <summary>
         /// R_min/Rs
         /// </summary>
-        public System.Nullable<double> rRs { get { if (R_min == 0) { return (double?)null; } if (Rs > 0) { return R_min / Rs; } return (double?)null; } }
+        public System.Nullable<double> rRs { get { if (R_min == 0) { return null; } if (Rs > 0) { return R_min / Rs; } return null; } }
 
         /// <summary>
         /// R_min/Rw
         /// </summary>
-        public System.Nullable<double> rRw { get { if (R_min == 0) { return (double?)null; } if (Rw > 0) { return R_min / Rw; } return (double?)null; } }
+        public System.Nullable<double> rRw { get { if (R_min == 0) { return null; } if (Rw > 0) { return R_min / Rw; } return null; } }
 
         /// <summary>
         /// The first calculated value also seeds the user value while that is still NaN, so M1s

@@ -328,9 +328,7 @@ namespace ResultsModule
                 // outlives one loop pass.
                 using (var pileData = new PileDataModel(pile, rowCount, columnCount, pile.R11, pile.R12, pile.R21, pile.R22, true))
                 {
-                    var result = pileData.N1N2;
-                    
-                    n1n2Mas.Add(result);
+                    n1n2Mas.Add(pileData.N1N2);
                 }
 
             }

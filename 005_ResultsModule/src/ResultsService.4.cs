@@ -97,8 +97,7 @@ namespace ResultsModule {
 
             // Converts the overburden into an equivalent thickness of this layer's soil; a zero
             // unit weight gives a non-finite value.
-            double z0 = sigmaCn / (layer.GammaPrim ?? layer.GammaD);
-            return z0;
+            return sigmaCn / (layer.GammaPrim ?? layer.GammaD);
         }
 
         private double CalculateK(CalculationDataModel selectedSoilModel) {

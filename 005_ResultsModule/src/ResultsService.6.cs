@@ -198,8 +198,6 @@ namespace ResultsModule
         /// </summary>
         public void CheckIfOrginal(int row = -1, int column = -1)
         {
-            PileDataModel _pileDataModel;
-
             int currentColumn, currentRow;
 
             if (row != -1 || column != -1)
@@ -314,28 +312,25 @@ namespace ResultsModule
             }
 
             #region pile dataModel
-            // This cast throws if pileDataModel is not a PileDataModel.
-            _pileDataModel = (PileDataModel)pileDataModel;
-
             // The pile-level checks run even when the row collections are empty. Column 23
             // compares the user M2 with GetM2_calculated(), 22 the user M1w with
             // GetM1w_calculated(), and 21 the user M1s with GetM1s_calculated().
             switch (currentColumn)
             {
                 case 23: if (pileDataModel.GetM2_user() != pileDataModel.GetM2_calculated())
-                    { _pileDataModel.IsM2UserModified = true; }
+                    { pileDataModel.IsM2UserModified = true; }
                     else
-                    { _pileDataModel.IsM2UserModified = false; }
+                    { pileDataModel.IsM2UserModified = false; }
                     break;
                 case 22: if (pileDataModel.GetM1w_user() != pileDataModel.GetM1w_calculated())
-                    { _pileDataModel.IsM1wUserModified = true; }
+                    { pileDataModel.IsM1wUserModified = true; }
                     else
-                    { _pileDataModel.IsM1wUserModified = false; }
+                    { pileDataModel.IsM1wUserModified = false; }
                     break;
                 case 21: if (pileDataModel.GetM1s_user() != pileDataModel.GetM1s_calculated())
-                    { _pileDataModel.IsM1sUserModified = true; }
+                    { pileDataModel.IsM1sUserModified = true; }
                     else
-                    { _pileDataModel.IsM1sUserModified = false; }
+                    { pileDataModel.IsM1sUserModified = false; }
                     break;
                 default: break;
 

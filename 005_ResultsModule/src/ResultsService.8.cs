@@ -52,7 +52,7 @@ namespace ResultsModule
                     }
                 }
 
-                lengthOfPileInCohesiveSoil -= (soilCollection[indexStart].Z - pileDataModel.LevelOfCap) * GetCohesiveSoilFactor(((GeoSoilEntity)soilCollection[indexStart]).G_IDIL, ((GeoSoilEntity)soilCollection[indexStart]).G_IsCohesive);
+                lengthOfPileInCohesiveSoil -= (soilCollection[indexStart].Z - pileDataModel.LevelOfCap) * GetCohesiveSoilFactor(soilCollection[indexStart].G_IDIL, soilCollection[indexStart].G_IsCohesive);
                 var pileTp = pileDataModel.LevelOfCap - pileDataModel.Length;
 
                 for (int k = indexStart + 1; k < soilCollection.Count - 1; k++)
@@ -65,7 +65,7 @@ namespace ResultsModule
                         break;
                     }
 
-                    lengthOfPileInCohesiveSoil += soilCollection[k].H * GetCohesiveSoilFactor(((GeoSoilEntity)soilCollection[k]).G_IDIL, ((GeoSoilEntity)soilCollection[k]).G_IsCohesive);
+                    lengthOfPileInCohesiveSoil += soilCollection[k].H * GetCohesiveSoilFactor(soilCollection[k].G_IDIL, soilCollection[k].G_IsCohesive);
                 }
 
 
@@ -73,7 +73,7 @@ namespace ResultsModule
                 {
                     // Adds the part between the bottom of the previous layer and the toe, weighted
                     // by the factor of layer i2.
-                    lengthOfPileInCohesiveSoil += (soilCollection[i2 - 1].Z - pileTp) * GetCohesiveSoilFactor(((GeoSoilEntity)soilCollection[i2]).G_IDIL, ((GeoSoilEntity)soilCollection[i2]).G_IsCohesive);
+                    lengthOfPileInCohesiveSoil += (soilCollection[i2 - 1].Z - pileTp) * GetCohesiveSoilFactor(soilCollection[i2].G_IDIL, soilCollection[i2].G_IsCohesive);
                 }
             }
             if (geoDataService.IloscOsiadajacychChecked)
@@ -86,9 +86,9 @@ namespace ResultsModule
                 // G_CapacityQ of the start layer are non-zero. The checks inside the loop also
                 // test the start layer, so all of these contributions are added together or none
                 // are.
-                if ((((GeoSoilEntity)soilCollection[indexStart]).G_CapacityT != 0) && (((GeoSoilEntity)soilCollection[indexStart]).G_CapacityQ != 0))
+                if ((soilCollection[indexStart].G_CapacityT != 0) && (soilCollection[indexStart].G_CapacityQ != 0))
                 {
-                    lengthOfPileInCohesiveSoil += (soilCollection[indexStart].Z - pileDataModel.LevelOfCap) * GetCohesiveSoilFactor(((GeoSoilEntity)soilCollection[indexStart]).G_IDIL, ((GeoSoilEntity)soilCollection[indexStart]).G_IsCohesive);
+                    lengthOfPileInCohesiveSoil += (soilCollection[indexStart].Z - pileDataModel.LevelOfCap) * GetCohesiveSoilFactor(soilCollection[indexStart].G_IDIL, soilCollection[indexStart].G_IsCohesive);
                 }
                 var pileTp = pileDataModel.LevelOfCap - pileDataModel.Length;
 
@@ -100,15 +100,15 @@ namespace ResultsModule
                         break;
                     }
 
-                    if ((((GeoSoilEntity)soilCollection[indexStart]).G_CapacityT != 0) && (((GeoSoilEntity)soilCollection[indexStart]).G_CapacityQ != 0))
+                    if ((soilCollection[indexStart].G_CapacityT != 0) && (soilCollection[indexStart].G_CapacityQ != 0))
                     {
-                        lengthOfPileInCohesiveSoil += soilCollection[k].H * GetCohesiveSoilFactor(((GeoSoilEntity)soilCollection[k]).G_IDIL, ((GeoSoilEntity)soilCollection[k]).G_IsCohesive);
+                        lengthOfPileInCohesiveSoil += soilCollection[k].H * GetCohesiveSoilFactor(soilCollection[k].G_IDIL, soilCollection[k].G_IsCohesive);
                     }
                 }
 
-                if (i2 < soilCollection.Count && i2 != 0 && (((GeoSoilEntity)soilCollection[indexStart]).G_CapacityT != 0) && (((GeoSoilEntity)soilCollection[indexStart]).G_CapacityQ != 0))
+                if (i2 < soilCollection.Count && i2 != 0 && (soilCollection[indexStart].G_CapacityT != 0) && (soilCollection[indexStart].G_CapacityQ != 0))
                 {
-                    lengthOfPileInCohesiveSoil += (soilCollection[i2 - 1].Z - pileTp) * GetCohesiveSoilFactor(((GeoSoilEntity)soilCollection[i2]).G_IDIL, ((GeoSoilEntity)soilCollection[i2]).G_IsCohesive);
+                    lengthOfPileInCohesiveSoil += (soilCollection[i2 - 1].Z - pileTp) * GetCohesiveSoilFactor(soilCollection[i2].G_IDIL, soilCollection[i2].G_IsCohesive);
                 }
             }
             if (geoDataService.IsInterpolationDefinedByUser)
@@ -126,7 +126,7 @@ namespace ResultsModule
                     }
                 }
 
-                lengthOfPileInCohesiveSoil -= (soilCollection[indexStart].Z - pileDataModel.LevelOfCap) * GetCohesiveSoilFactor(((GeoSoilEntity)soilCollection[indexStart]).G_IDIL, ((GeoSoilEntity)soilCollection[indexStart]).G_IsCohesive);
+                lengthOfPileInCohesiveSoil -= (soilCollection[indexStart].Z - pileDataModel.LevelOfCap) * GetCohesiveSoilFactor(soilCollection[indexStart].G_IDIL, soilCollection[indexStart].G_IsCohesive);
                 var pileTp = pileDataModel.LevelOfCap - pileDataModel.Length;
 
                 for (int k = indexStart + 1; k < soilCollection.Count - 1; k++)
@@ -137,13 +137,13 @@ namespace ResultsModule
                         break;
                     }
 
-                    lengthOfPileInCohesiveSoil += soilCollection[k].H * GetCohesiveSoilFactor(((GeoSoilEntity)soilCollection[k]).G_IDIL, ((GeoSoilEntity)soilCollection[k]).G_IsCohesive);
+                    lengthOfPileInCohesiveSoil += soilCollection[k].H * GetCohesiveSoilFactor(soilCollection[k].G_IDIL, soilCollection[k].G_IsCohesive);
                 }
 
 
                 if (i2 < soilCollection.Count && i2 != 0)
                 {
-                    lengthOfPileInCohesiveSoil += (soilCollection[i2 - 1].Z - pileTp) * GetCohesiveSoilFactor(((GeoSoilEntity)soilCollection[i2]).G_IDIL, ((GeoSoilEntity)soilCollection[i2]).G_IsCohesive);
+                    lengthOfPileInCohesiveSoil += (soilCollection[i2 - 1].Z - pileTp) * GetCohesiveSoilFactor(soilCollection[i2].G_IDIL, soilCollection[i2].G_IsCohesive);
                 }
             }
             // For example, D = 0.6 and Length = 10 give 0.3 + 1.0 = 1.3.
@@ -181,7 +181,7 @@ namespace ResultsModule
                     // 0 otherwise.
                     for (int i = indexStart2; i < i2; i++)
                     {
-                        if (((GeoSoilEntity)soilCollection[i]).G_IsCohesive == true && ((GeoSoilEntity)soilCollection[i]).G_IDIL <= 0.33)
+                        if (soilCollection[i].G_IsCohesive == true && soilCollection[i].G_IDIL <= 0.33)
                         {
                             ExpressionConditionForICT = false;
                             break;

@@ -56,8 +56,7 @@ public class UnitService : IUnitService, INotifyPropertyChanged
         /// </summary>
         private void OnUnitProviderPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            var eventKind = (string)e.PropertyName;
-            this.UnitsNameLastChanged = eventKind;
+            this.UnitsNameLastChanged = e.PropertyName;
         }
 
         /// <summary>
