@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 
@@ -154,9 +155,9 @@ namespace ResultsModule
                         // The perimeter is divided by pi here and multiplied back in the setter,
                         // so setting D and then reading it returns the same value for this
                         // section.
-                        return (2.0 * this.Rectangle_A + 2.0 * this.Rectangle_B) / 3.141592653589793;
+                        return (2.0 * this.Rectangle_A + 2.0 * this.Rectangle_B) / Math.PI;
                     case AllSections.S03_Complex:
-                        return this.Circuit_O / 3.141592653589793;
+                        return this.Circuit_O / Math.PI;
                     case AllSections.S04_Wall:
                         return this.Wall_D;
                     default:
@@ -184,7 +185,7 @@ namespace ResultsModule
                             }
                             else
                             {
-                                this.Circuit_O = value * 3.141592653589793;
+                                this.Circuit_O = value * Math.PI;
                             }
                         }
                         else
@@ -192,7 +193,7 @@ namespace ResultsModule
                             // The setter cannot recover two sides from one diameter, so it writes
                             // a square with the same perimeter. For D = 0.637 that gives sides of
                             // 0.5 each, and any earlier aspect ratio is lost.
-                            double num = value * 3.141592653589793 / 2.0;
+                            double num = value * Math.PI / 2.0;
                             // Each side assignment raises its own change notice. Listeners can see
                             // one side already updated while the other still holds its old value.
                             this.Rectangle_A = num / 2.0;
@@ -268,13 +269,13 @@ namespace ResultsModule
                     }
                     if (currentSection == AllSections.S02_Rectangle)
                     {
-                        return 2.0 * ca(this.Rectangle_A * this.Rectangle_B / 3.141592653589793);
+                        return 2.0 * ca(this.Rectangle_A * this.Rectangle_B / Math.PI);
                     }
                     if (currentSection == AllSections.S03_Complex)
                     {
                         // The complex section combines the perimeter-based diameter with the
                         // area-based diameter through a two-argument helper.
-                        return AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.Circuit_O / 3.141592653589793, 2.0 * ca(this.Surface_A / 3.141592653589793));
+                        return AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.Circuit_O / Math.PI, 2.0 * ca(this.Surface_A / Math.PI));
                     }
                     // An unlisted section falls back to 1.0 here, while D gives 0.0 for the same
                     // case.
