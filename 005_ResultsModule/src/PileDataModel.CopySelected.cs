@@ -22,7 +22,7 @@ namespace ResultsModule
 
             // The type and technology are copied as is. The members of the other product's
             // copy (method, bell, pile kind, job and the twenty parameters) have no place here:
-            // those lines stand in PileDataModel.13.cs, out of the build.
+            // those lines stand in PileDataModel.CopyOtherProduct.cs, out of the build.
             this.CurrentType = model.CurrentType;
             this.TypeName = model.TypeName;
             this.CurrentTechnologie = model.CurrentTechnologie;

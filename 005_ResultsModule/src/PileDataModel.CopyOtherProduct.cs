@@ -1,6 +1,7 @@
-// The lines of PileDataModel.CopySelected (PileDataModel.3.cs) written for another product's pile
-// model: the calculation method, the bell, the pile kind and its context, the job and the twenty
-// parameters, which this program's pile model has not; kept out of the build (see README).
+// The lines of PileDataModel.CopySelected (PileDataModel.CopySelected.cs) written for another
+// product's pile model: the calculation method, the bell, the pile kind and its context, the job
+// and the twenty parameters, which this program's pile model has not; kept out of the build (see
+// README).
 using GeoCommonUtils.Enum;
 using ResultsModule.Resource;
 
