@@ -269,13 +269,13 @@ namespace ResultsModule
                     }
                     if (currentSection == AllSections.S02_Rectangle)
                     {
-                        return 2.0 * ca(this.Rectangle_A * this.Rectangle_B / Math.PI);
+                        return 2.0 * Math.Sqrt(this.Rectangle_A * this.Rectangle_B / Math.PI);
                     }
                     if (currentSection == AllSections.S03_Complex)
                     {
                         // The complex section combines the perimeter-based diameter with the
                         // area-based diameter through a two-argument helper.
-                        return AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(this.Circuit_O / Math.PI, 2.0 * ca(this.Surface_A / Math.PI));
+                        return Math.Max(this.Circuit_O / Math.PI, 2.0 * Math.Sqrt(this.Surface_A / Math.PI));
                     }
                     // An unlisted section falls back to 1.0 here, while D gives 0.0 for the same
                     // case.
@@ -366,7 +366,7 @@ namespace ResultsModule
             {
                 return this.R11.GetValueOrDefault();
             }
-            return cj(this.R11.GetValueOrDefault(), this.R12.GetValueOrDefault());
+            return Math.Min(this.R11.GetValueOrDefault(), this.R12.GetValueOrDefault());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -381,7 +381,7 @@ namespace ResultsModule
             {
                 return this.R21.GetValueOrDefault();
             }
-            return cj(this.R21.GetValueOrDefault(), this.R22.GetValueOrDefault());
+            return Math.Min(this.R21.GetValueOrDefault(), this.R22.GetValueOrDefault());
         }
     }
 }

@@ -284,7 +284,7 @@ namespace ResultsModule
             {
                 // The x product N1x*N2x and the y product N1y*N2y are merged by cj, so each
                 // direction's user overrides carry through.
-                return cj(N1x * N2x, N1y * N2y);
+                return Math.Min(N1x * N2x, N1y * N2y);
             }
         }
         #endregion

@@ -32,7 +32,7 @@ namespace ResultsModule
             IMOMGFJJCBFMEGIDBDKPBGANADEGMEIBFEED = double.MaxValue;
             HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ = pile.CrossSection;
             LCJENMBOMDKPDBBOKJAGIDJEBNJNJKNAILOJ = pile.Id;
-            MOHFHIMMMECKHLGAMKNAKDDDMLPINFDIPFCG = AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(pile.VerticalLength());
+            MOHFHIMMMECKHLGAMKNAKDDDMLPINFDIPFCG = Math.Abs(pile.VerticalLength());
             if (HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.IsRound)
             {
                 MPPCEOIKEKINNKPCKKADFFHHIAKNJLKEEIPG = pile.CrossSection.Width;
@@ -71,8 +71,8 @@ namespace ResultsModule
             {
                 HAIDEFPGNAPHEEICNBDMMDHNFBCCDAMHPKOM = AllSections.S03_Complex;
             }
-            DIONFMDCKPHEMOEPLKCMFKGMGFMBGGBJHJGA = ((RobotGeoData)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL()).RowByXCount;
-            APIMJEJMLMLDGDKJFCICFEDBLEBANPEJCKDF = av(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL());
+            DIONFMDCKPHEMOEPLKCMFKGMGFMBGGBJHJGA = RobotGeoData.GetThis.RowByXCount;
+            APIMJEJMLMLDGDKJFCICFEDBLEBANPEJCKDF = RobotGeoData.GetThis.RowByYCount;
             // A zero allowed load is stored as null, so the view shows it as not set instead of as
             // 0. The same rule applies to the other three loads.
             if (pile.R11 == 0)
@@ -128,7 +128,7 @@ namespace ResultsModule
             }
             HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ = pile.CrossSection;
             LCJENMBOMDKPDBBOKJAGIDJEBNJNJKNAILOJ = pile.Id;
-            MOHFHIMMMECKHLGAMKNAKDDDMLPINFDIPFCG = AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(pile.VerticalLength());
+            MOHFHIMMMECKHLGAMKNAKDDDMLPINFDIPFCG = Math.Abs(pile.VerticalLength());
             if (HGMJNMLIEFPACPPHCBAKCOOPDAKMHAABKFOJ.IsRound)
             {
                 MPPCEOIKEKINNKPCKKADFFHHIAKNJLKEEIPG = pile.CrossSection.Width;

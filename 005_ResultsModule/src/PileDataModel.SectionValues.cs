@@ -65,8 +65,8 @@ namespace ResultsModule {
             // Every section other than circular and square, including complex and wall, falls
             // through to the rectangle formula using Rectangle_B and Rectangle_A.
             return CurrentSection == AllSections.S01_Square
-                ? (Square_A) * (ck(Square_A, 3)) / 12
-                : (Rectangle_B) * (ck(Rectangle_A, 3)) / 12;
+                ? (Square_A) * (Math.Pow(Square_A, 3)) / 12
+                : (Rectangle_B) * (Math.Pow(Rectangle_A, 3)) / 12;
         }
 
         public Boolean IsIpyUserModified {

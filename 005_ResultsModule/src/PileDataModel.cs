@@ -335,15 +335,5 @@ namespace ResultsModule
 
             return n1n2Mas;
         }
-
-        // Call helpers of the other pieces: the pile length, the Robot data and its column count,
-        // square root, minimum, maximum and power.
-        private static double AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(double value) => Math.Abs(value);
-        private static object AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL() => RobotGeoData.GetThis;
-        private static int av(object robotData) => ((RobotGeoData)robotData).RowByYCount;
-        private static double ca(double value) => Math.Sqrt(value);
-        private static double cj(double a, double b) => Math.Min(a, b);
-        private static double AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(double a, double b) => Math.Max(a, b);
-        private static double ck(double value, double power) => Math.Pow(value, power);
     }
 }
