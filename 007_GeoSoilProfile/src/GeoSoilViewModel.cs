@@ -530,6 +530,7 @@ namespace GeoSoilProfile
 			try
 			{
 				BinaryFormatter formatter = new BinaryFormatter();
+				formatter.Binder = new ProjectFileBinder();
 
 				using (Stream stream = File.OpenRead(fileName))
 				{

@@ -468,6 +468,7 @@ namespace MenuModule.ViewModel
                     try
                     {
                         BinaryFormatter formatter = new BinaryFormatter();
+                        formatter.Binder = new GeoSoilProfile.ProjectFileBinder();
                         using (System.IO.Stream stream = System.IO.File.OpenRead(res))
                         {
 
@@ -609,6 +610,7 @@ namespace MenuModule.ViewModel
                 if (entryPoint.ContentStream.Length > 0)
                 {
                     BinaryFormatter formatter = new BinaryFormatter();
+                    formatter.Binder = new GeoSoilProfile.ProjectFileBinder();
                     try
                     {
                         ResultsService _Loadedresults = formatter.Deserialize(entryPoint.ContentStream) as ResultsService;

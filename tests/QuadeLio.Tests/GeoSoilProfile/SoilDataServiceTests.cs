@@ -121,7 +121,7 @@ namespace QuadeLio.Tests.GeoSoilProfile
             {
                 new BinaryFormatter().Serialize(stream, service);
                 stream.Position = 0;
-                loaded = (GeoDataService)new BinaryFormatter().Deserialize(stream);
+                loaded = (GeoDataService)new BinaryFormatter { Binder = new ProjectFileBinder() }.Deserialize(stream);
             }
 
             ObservableCollection<GeoSoilDataModel> read = loaded.GetCollection();

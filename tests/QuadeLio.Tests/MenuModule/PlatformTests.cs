@@ -39,7 +39,7 @@ namespace QuadeLio.Tests.MenuModule
 
             // With content: the project file, as Open reads it.
             Assert.True(entry.ContentStream.Length > 0);
-            var loaded = (ResultsService)new BinaryFormatter().Deserialize(entry.ContentStream);
+            var loaded = (ResultsService)new BinaryFormatter { Binder = new global::GeoSoilProfile.ProjectFileBinder() }.Deserialize(entry.ContentStream);
             Assert.Equal(new[] { "Clay", "Sand", null }, Project.SoilNames(loaded));
             Assert.Equal(results.CalculatedResults.Count, loaded.CalculatedResults.Count);
 

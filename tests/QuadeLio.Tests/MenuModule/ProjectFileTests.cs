@@ -25,7 +25,7 @@ namespace QuadeLio.Tests.MenuModule
     {
         private static ResultsService Read(Stream stream)
         {
-            return new BinaryFormatter().Deserialize(stream) as ResultsService;
+            return new BinaryFormatter { Binder = new global::GeoSoilProfile.ProjectFileBinder() }.Deserialize(stream) as ResultsService;
         }
 
         [Fact]
@@ -96,7 +96,7 @@ namespace QuadeLio.Tests.MenuModule
             Assembly menu = typeof(global::MenuModule.MenuLoader).Assembly;
             using (Stream stream = new ResourceManager("MenuModule.g", menu).GetStream("resources/emptymemobat.dat"))
             {
-                empty = Read(stream);
+                empty = new BinaryFormatter().Deserialize(stream) as ResultsService;
             }
 
             Assert.Equal(new string[] { null }, Project.SoilNames(empty));
@@ -106,6 +106,16 @@ namespace QuadeLio.Tests.MenuModule
             Assert.Equal(PileDataModel.AllTypes.T00_User, pile.CurrentType);
             Assert.Equal(1, pile.M);
             Assert.Equal(new double?[] { null, null }, new[] { pile.R11, pile.R21 });
+        }
+
+        [Fact]
+        public void AFileHoldingOtherTypesThanAProjectsIsRefused()
+        {
+            var stream = new MemoryStream();
+            new BinaryFormatter().Serialize(stream, new System.Collections.Hashtable { { "Clay", 1 } });
+            stream.Position = 0;
+
+            Assert.Throws<SerializationException>(() => Read(stream));
         }
 
         [Fact]
