@@ -474,6 +474,7 @@ namespace GeoSoilProfile
             OnPropertyChanged("IloscOsiadajacychChecked");
 
             _iloscOsiadajacych = _geoDataService._iloscOsiadajacych;
+            OnPropertyChanged("IloscOsiadajacych");
             OnPropertyChanged("ActiveViewerId");
             _isCopying = false;
 
