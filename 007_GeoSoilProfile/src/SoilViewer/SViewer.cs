@@ -1052,6 +1052,13 @@ namespace GeoSoilProfile.SoilViewer
     private void ResizeContent()
     {
       var collection = SV_ItemsSource.GetCollection();
+      // Changes skipped while the data service had drawing disabled leave lists built for another
+      // collection (one level line per entry); those are drawn anew instead of resized.
+      if (lstLevelLines.Count != collection.Count)
+      {
+        Redraw(ViewerMode.DrawEverything);
+        return;
+      }
       var drawingHeight = ActualHeight - SV_TopOffset - vSettings.BottomInternalOffset;
       scale = drawingHeight / -SV_MinScale;
       if (collection.Count > 1)
