@@ -81,19 +81,18 @@ namespace ReportModule.Report
                 r2.Add(new LineObject { CellElement = PrepareTables.Precision(2).ToString(), ColumnSpan = 2 });
                 this.Lines.Add(r2);
 
-                // Unlike the first block, these cells are formatted with PrepareTables.Precision
-                // and not through the user's display units.
+                // As in the first block, these cells are formatted through the user's display units.
                 foreach (GeoSoilProfile.SoilViewer.kResults result in this.kxResults)
                 {
                     List<LineObject> row = new List<LineObject>();
 
                     // depth
-                    LineObject ls = new LineObject { CellElement = PrepareTables.Precision(result.Z) };
+                    LineObject ls = new LineObject { CellElement = UnitsHelper.GetDisplay(result.Z, settings.RobotStructureDimension) };
                     ls.ColumnSpan = 1;
                     row.Add(ls);
 
                     // spring value
-                    LineObject lr = new LineObject { CellElement = PrepareTables.Precision(result.kx) };
+                    LineObject lr = new LineObject { CellElement = UnitsHelper.GetDisplay(result.kxx, settings.RobotForceByLength) };
                     lr.ColumnSpan = 1;
                     row.Add(lr);
 
