@@ -124,9 +124,11 @@ namespace GeoSoilDatabase.DB.Norm
                 if (isMoistureSuccess)
                 {
                     MoistureType moistureType = NormRowStore.GetMoistureTypeRow(intMoistureID, geoDBEntities);
-                    // The looked-up row is used without a null check, so an ID with no matching
-                    // moisture row throws here.
-                    user_soilEntity.G_MoistureType = moistureType.MoistureType1;
+                    // If no moisture-type row matches the ID, G_MoistureType keeps its start value.
+                    if (moistureType != null)
+                    {
+                        user_soilEntity.G_MoistureType = moistureType.MoistureType1;
+                    }
                     user_soilEntity.G_Consolid = NonCohesiveConsolidation;
                 }
             }

@@ -100,6 +100,21 @@ namespace QuadeLio.Tests.GeoSoilDatabase
         }
 
         [DatabaseFact]
+        public void ANonCohesiveSpecialSoilWhoseStateIsNoMoistureRowStillLoads()
+        {
+            string copy = Path.Combine(Path.GetTempPath(), "GeoDB-special.sqlite");
+            File.Copy(ShippedDatabase, copy, true);
+            Execute(copy, "UPDATE SpecialSoil SET CohesiveSoil = 0, SoilState = '7';");
+
+            using (var db = new GeoDBEntities(new GeoDBStore("data source=" + copy, LocalizationNameEnum.PL_048).EntityConnectionString))
+            {
+                GeoSoilEntity soil = NormSpecialStore.Get(db, 1);
+                Assert.Equal("medium dense", soil.G_CompSoil);
+                Assert.Equal("NonCohesiveConsolidation", soil.G_Consolid);
+            }
+        }
+
+        [DatabaseFact]
         public void DatabaseIsCopiedWhenMissingOrOfAnotherVersionAndLeftAloneWhenEqual()
         {
             string local = Path.Combine(FileUtil.GetApplicationDataBasesFolder(), "GeoDB.sqlite");
