@@ -92,41 +92,42 @@ namespace GeoSoilDatabase.DB
 
                 // Field<T> casts without converting, so each column's stored type must match T
                 // exactly; a mismatch or NULL in a bool, double or long column throws
-                // InvalidCastException.
-                geoEntity.G_IsVisible = modifiedTable.Rows[i].Field<bool>("IsVisible");
-                geoEntity.G_GammaS = modifiedTable.Rows[i].Field<double>("GammaS");
-                geoEntity.G_NaturalMoisture = modifiedTable.Rows[i].Field<double>("NaturalMoisture");
-                geoEntity.G_M = modifiedTable.Rows[i].Field<double>("M");
-                geoEntity.G_Mo = modifiedTable.Rows[i].Field<double>("Mo");
-                geoEntity.G_E = modifiedTable.Rows[i].Field<double>("E");
-                geoEntity.G_FiU = modifiedTable.Rows[i].Field<double>("FiU");
-                geoEntity.G_Symbol = modifiedTable.Rows[i].Field<string>("Symbol");
-                geoEntity.G_CapacityQ = modifiedTable.Rows[i].Field<double>("CapacityQ");
-                geoEntity.G_CapacityT = modifiedTable.Rows[i].Field<double>("CapacityT");
-                geoEntity.G_CompSoil = modifiedTable.Rows[i].Field<string>("CompSoil");
-                geoEntity.G_GammaMin = modifiedTable.Rows[i].Field<double>("GammaMin");
-                geoEntity.G_GammaMax = modifiedTable.Rows[i].Field<double>("GammaMax");
-                geoEntity.G_CalcMet = modifiedTable.Rows[i].Field<string>("CalcMet");
-                geoEntity.G_F = modifiedTable.Rows[i].Field<double>("F");
-                geoEntity.G_Type = modifiedTable.Rows[i].Field<string>("Type");
-                geoEntity.G_Name = modifiedTable.Rows[i].Field<string>("Name");
-                geoEntity.G_Consolid = modifiedTable.Rows[i].Field<string>("Consolid");
-                geoEntity.G_MoistureType = modifiedTable.Rows[i].Field<string>("MoistureType");
-                geoEntity.G_IDIL = modifiedTable.Rows[i].Field<double>("IDIL");
+                // InvalidCastException. As in GeoDBStore, G_GammaD is read from the G_Gamma
+                // column and G_Beta from the G_Cni column.
+                geoEntity.G_IsVisible = modifiedTable.Rows[i].Field<bool>("G_IsVisible");
+                geoEntity.G_GammaS = modifiedTable.Rows[i].Field<double>("G_GammaS");
+                geoEntity.G_NaturalMoisture = modifiedTable.Rows[i].Field<double>("G_NaturalMoisture");
+                geoEntity.G_M = modifiedTable.Rows[i].Field<double>("G_M");
+                geoEntity.G_Mo = modifiedTable.Rows[i].Field<double>("G_Mo");
+                geoEntity.G_E = modifiedTable.Rows[i].Field<double>("G_E");
+                geoEntity.G_FiU = modifiedTable.Rows[i].Field<double>("G_FiU");
+                geoEntity.G_Symbol = modifiedTable.Rows[i].Field<string>("G_Symbol");
+                geoEntity.G_CapacityQ = modifiedTable.Rows[i].Field<double>("G_CapacityQ");
+                geoEntity.G_CapacityT = modifiedTable.Rows[i].Field<double>("G_CapacityT");
+                geoEntity.G_CompSoil = modifiedTable.Rows[i].Field<string>("G_CompSoil");
+                geoEntity.G_GammaMin = modifiedTable.Rows[i].Field<double>("G_GammaMin");
+                geoEntity.G_GammaMax = modifiedTable.Rows[i].Field<double>("G_GammaMax");
+                geoEntity.G_CalcMet = modifiedTable.Rows[i].Field<string>("G_CalcMet");
+                geoEntity.G_F = modifiedTable.Rows[i].Field<double>("G_F");
+                geoEntity.G_Type = modifiedTable.Rows[i].Field<string>("G_Type");
+                geoEntity.G_Name = modifiedTable.Rows[i].Field<string>("G_Name");
+                geoEntity.G_Consolid = modifiedTable.Rows[i].Field<string>("G_Consolid");
+                geoEntity.G_MoistureType = modifiedTable.Rows[i].Field<string>("G_MoistureType");
+                geoEntity.G_IDIL = modifiedTable.Rows[i].Field<double>("G_IDIL");
                 // SQLite returns INTEGER values as Int64, which is why this is read as long.
-                geoEntity.G_Color = modifiedTable.Rows[i].Field<long>("Color");
-                geoEntity.G_GammaD = modifiedTable.Rows[i].Field<double>("GammaD");
-                geoEntity.G_FrictionAngle2 = modifiedTable.Rows[i].Field<double>("FrictionAngle2");
-                geoEntity.G_C = modifiedTable.Rows[i].Field<double>("C");
-                geoEntity.G_Cu = modifiedTable.Rows[i].Field<double>("Cu");
-                geoEntity.G_Mi = modifiedTable.Rows[i].Field<double>("Mi");
-                geoEntity.G_Ni = modifiedTable.Rows[i].Field<double>("Ni");
-                geoEntity.G_Eo = modifiedTable.Rows[i].Field<double>("Eo");
-                geoEntity.G_Beta = modifiedTable.Rows[i].Field<double>("Beta");
-                geoEntity.G_qMax = modifiedTable.Rows[i].Field<double>("qMax");
-                geoEntity.G_IsCohesive = modifiedTable.Rows[i].Field<bool>("IsCohesive");
-                geoEntity.G_Group = modifiedTable.Rows[i].Field<string>("Group");
-                geoEntity.G_Zc = modifiedTable.Rows[i].Field<double>("Zc");
+                geoEntity.G_Color = modifiedTable.Rows[i].Field<long>("G_Color");
+                geoEntity.G_GammaD = modifiedTable.Rows[i].Field<double>("G_Gamma");
+                geoEntity.G_FrictionAngle2 = modifiedTable.Rows[i].Field<double>("G_FrictionAngle2");
+                geoEntity.G_C = modifiedTable.Rows[i].Field<double>("G_C");
+                geoEntity.G_Cu = modifiedTable.Rows[i].Field<double>("G_Cu");
+                geoEntity.G_Mi = modifiedTable.Rows[i].Field<double>("G_Mi");
+                geoEntity.G_Ni = modifiedTable.Rows[i].Field<double>("G_Ni");
+                geoEntity.G_Eo = modifiedTable.Rows[i].Field<double>("G_Eo");
+                geoEntity.G_Beta = modifiedTable.Rows[i].Field<double>("G_Cni");
+                geoEntity.G_qMax = modifiedTable.Rows[i].Field<double>("G_qMax");
+                geoEntity.G_IsCohesive = modifiedTable.Rows[i].Field<bool>("G_IsCohesive");
+                geoEntity.G_Group = modifiedTable.Rows[i].Field<string>("G_Group");
+                geoEntity.G_Zc = modifiedTable.Rows[i].Field<double>("G_Zc");
 
                 geoSoils.Add(geoEntity);
                 
