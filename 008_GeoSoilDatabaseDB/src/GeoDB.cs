@@ -68,10 +68,13 @@ namespace GeoSoilDatabase.DB
 
         public void AddRowToGrunty(DataTable modifiedTable)
         {
-            // The new row holds column defaults, usually DBNull, and Update inserts it as is;
-            // GetSoilCollection then throws on that row, because Field of a value type cannot take
-            // DBNull.
+            // The new row is a blank soil: each number or flag column holds its type's default (0,
+            // false), since GetSoilCollection cannot read DBNull into a value type; text stays null
+            // and the database assigns RowID.
             DataRow newRow = modifiedTable.NewRow();
+            foreach (DataColumn column in modifiedTable.Columns)
+                if (column.DataType.IsValueType && column.ColumnName != "RowID")
+                    newRow[column] = Activator.CreateInstance(column.DataType);
             modifiedTable.Rows.Add(newRow);
             UpdateGrunty(modifiedTable);
         }

@@ -100,6 +100,22 @@ namespace QuadeLio.Tests.GeoSoilDatabase
         }
 
         [DatabaseFact]
+        public void ARowAddedToGruntyIsReadBackAsABlankSoil()
+        {
+            string copy = Path.Combine(Path.GetTempPath(), "GeoDB-grunty.sqlite");
+            File.Copy(ShippedDatabase, copy, true);
+            var db = new GeoDB("data source=" + copy);
+
+            db.AddRowToGrunty(db.GetAllGrunty());
+            db.AddRowToGrunty(db.GetAllGrunty());
+
+            GeoSoilCollection soils = db.GetSoilCollection();
+            Assert.Equal(2, soils.Count);
+            Assert.False(soils[0].G_IsVisible);
+            Assert.Equal(0, soils[1].G_GammaD);
+        }
+
+        [DatabaseFact]
         public void ANonCohesiveSpecialSoilWhoseStateIsNoMoistureRowStillLoads()
         {
             string copy = Path.Combine(Path.GetTempPath(), "GeoDB-special.sqlite");
