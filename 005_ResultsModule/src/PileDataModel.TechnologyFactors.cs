@@ -516,13 +516,12 @@ namespace ResultsModule
                                 ret.Ss = 0.8;
                                 ret.Sw = 0.6;
                             }
-
-                            // PiASKi -62
-                            if (soil.IdIl > 0.67)                                        
-                            {
-                                ret.Ss = 1.0;
-                                ret.Sw = 0.6;
-                            }
+                        }
+                        // PiASKi -62
+                        if (soil.IdIl > 0.67)                                        
+                        {
+                            ret.Ss = 1.0;
+                            ret.Sw = 0.6;
                         }
                         return ret;
                     }                      

@@ -190,6 +190,16 @@ namespace QuadeLio.Tests.ResultsModule
         }
 
         [Fact]
+        public void AVibratedInFrankiPileInLooseSandGetsItsFactors()
+        {
+            PileDataModel pile = NewModel();
+            pile.CurrentType = PileDataModel.AllTypes.T05_Franki;
+            pile.CurrentTechnologie = PileDataModel.AllTechnologies.T01_VibratedIn;
+            SpSsSw factors = pile.CalculateSSS(new CalculationDataModel { IsCohesive = false, IdIl = 0.8 });
+            Assert.Equal(new[] { 1.0, 1.0, 0.6 }, new[] { factors.Sp, factors.Ss, factors.Sw });
+        }
+
+        [Fact]
         public void TheSpringsAtTheSupportsCoverTheWholeProfile()
         {
             // Support levels of a 12 m pile (their arithmetic is the Piles tab's test): uniform, and
