@@ -333,10 +333,8 @@ namespace ResultsModule
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                // Both sides are compared at 2 decimals. Entering the calculated value rounded,
-                // for example 0.05 when GetIpx gives 0.0491, clears the user flag. Any other value
-                // sets it.
-                if (Math.Round(GetIpx(), 2) != Math.Round(value, 2))
+                // Entering the calculated value clears the user flag. Any other value sets it.
+                if (GetIpx() != value)
                 {
                     IsIpxUserModified = true;
                 }
@@ -344,9 +342,9 @@ namespace ResultsModule
                 {
                     IsIpxUserModified = false;
                 }
-                // The stored value is always rounded to 2 decimals. Small inertias are cut hard:
-                // 0.00307 is stored as 0.
-                BFLFNGBCIADJKOPNJGMOJBCEPKHEGEFFFHLO = Math.Round(value, 2);
+                // The value is stored as entered: inertias are small (0.00307 for Dp = 0.5), so a
+                // rounding to 2 decimals would store 0.
+                BFLFNGBCIADJKOPNJGMOJBCEPKHEGEFFFHLO = value;
                 OnKChanged(this, "Ipx");
                 // "IpxDefault" is raised here as well as from IsIpxUserModified. This is because
                 // the flag setter raises it only when the flag actually flips.

@@ -20,7 +20,7 @@ namespace ResultsModule {
         /// </summary>
         public Double Ipy {
             get {
-                // While a user override is active, the stored rounded value is returned and the
+                // While a user override is active, the stored value is returned and the
                 // section dimensions no longer affect Ipy.
                 if (IsIpyUserModified) {
                     return HELPKAMMIHLNOMBONELAFMGBCEPMLODFCCLN;
@@ -28,20 +28,17 @@ namespace ResultsModule {
                 return GetIpy();
             }
             set {
-                // Both sides are rounded to two decimals so that entering the computed value
-                // again, to display precision, clears the override. For example, a computed 12.344
-                // and an entered 12.341 both give 12.34, so the value is not treated as user
-                // modified.
-                if (Math.Round(GetIpy(), 2) != Math.Round(value, 2)) {
+                // Entering the computed value again clears the override. Any other value sets it.
+                if (GetIpy() != value) {
                     IsIpyUserModified = true;
                 }
                 else {
                     IsIpyUserModified = false;
                 }
 
-                // The value is stored rounded even when it matches the computed one, so a later
-                // override always reads back with two decimals.
-                HELPKAMMIHLNOMBONELAFMGBCEPMLODFCCLN = Math.Round(value, 2);
+                // The value is stored as entered, as Ipx: a rounding to two decimals would store
+                // 0 for the usual inertias below 0.005.
+                HELPKAMMIHLNOMBONELAFMGBCEPMLODFCCLN = value;
                 // Both listeners are notified on every set, even when neither the value nor the
                 // modified flag changed.
                 OnKChanged(this, "Ipy");

@@ -187,6 +187,11 @@ namespace QuadeLio.Tests.ResultsModule
             Assert.Equal(40 * ap / 0.01, pile.CalculateKb(), 6);
             Assert.Equal(1.5 * q * 0.25 / 0.01, pile.CalculateKrx(), 6);
             Assert.Equal(1.5 * q * ip / 0.01, pile.CalculateKry(), 6);
+            // Inertias below 0.005, as of this 0.5 m pile (0.00307), are kept as typed.
+            pile.Ipx = 0.004;
+            pile.Ipy = 0.002;
+            Assert.Equal(1.5 * q * 0.004 / 0.01, pile.CalculateKrx(), 6);
+            Assert.Equal(1.5 * q * 0.002 / 0.01, pile.CalculateKry(), 6);
         }
 
         [Fact]
