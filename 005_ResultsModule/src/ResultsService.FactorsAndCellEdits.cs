@@ -155,7 +155,7 @@ namespace ResultsModule
             }
             else
             {
-                Kxs = 0.27 + ((L32_8 - 5d) * 0.022);
+                Kxs = 0.27 + ((L32_8 - 5d) * 0.02);
             }
             return Kxs;
         }

@@ -177,6 +177,20 @@ namespace QuadeLio.Tests.ResultsModule
         }
 
         [Fact]
+        public void TheFactorA2OfAnOpenSteelPipeInLooseSandFollowsHbDw()
+        {
+            // Sand with ID 0.8, moisture "m", HbDw (8 - 0.6) / 0.5 = 14.8: 0.27 + (HbDw - 5) 0.02.
+            ResultsService results = Profile(out GeoDataService soils, out PileDataModel pile);
+            soils.GetCollection()[1].G_IDIL = 0.8;
+            pile.CurrentType = PileDataModel.AllTypes.T03_SteelPipeOppened;
+            pile.Pipe_Dz = 0.6;
+            pile.Pipe_Dw = 0.5;
+            results.CalculateResults();
+            Assert.Equal(14.8, results.HbDw, 9);
+            Assert.Equal(0.27 + (14.8 - 5) * 0.02, results.CalculatedResults[2].A2, 9);
+        }
+
+        [Fact]
         public void AnOverrideInThePileGridRecalculatesKtOrTheToeSprings()
         {
             ResultsService results = Profile(out _, out PileDataModel pile);
