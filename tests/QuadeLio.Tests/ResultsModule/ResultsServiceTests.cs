@@ -122,6 +122,11 @@ namespace QuadeLio.Tests.ResultsModule
             Assert.Equal(pile.CalculateKp(), pile.Kp);
             Assert.Equal(pile.CalculateKrx(), pile.Krx);
             Assert.Same(pile, results.PileParameters.Single());
+
+            // Vibrated in, Sn follows the soil: 0 in the clay, 1.1 in the sand (ID 0.6), dry or not.
+            pile.CurrentTechnologie = PileDataModel.AllTechnologies.T01_VibratedIn;
+            results.CalculateResults();
+            Assert.Equal(new[] { 0.0, 1.1, 1.1 }, results.DefaultValuesCollection.Select(d => d.Sn));
         }
 
         [Fact]
